@@ -1,0 +1,1342 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using Enterprise.UpdaterPDK.AI.Interop;
+using Enterprise.AI.Interfaces;
+using Enterprise.AI.Interop;
+using Enterprise.Eka.Interfaces;
+using Enterprise.Common.Interop.Interfaces;
+using Enterprise.UpdaterPDK.Interfaces;
+
+namespace Enterprise.UpdaterPDK.AI.Interop
+{
+	internal partial class Module1
+	{
+		internal static unsafe char* GetWideStringData(std.ge* str)
+		{
+			char* data = (char*)str;
+			// The capacity word at offset 20 decides where the characters live. At 8 or more the
+			// first word points to heap storage; below 8 the characters are held in the object's
+			// own bytes starting at offset 0.
+			if (8u <= (uint)(*(int*)((byte*)str + 20)))
+			{
+				data = (char*)(*(int*)str);
+			}
+			return data;
+		}
+
+		internal static unsafe std.jk* ConstructCharAllocator(std.jk* allocator, std.jk* _Al)
+		{
+			return allocator;
+		}
+
+		/// <summary>
+		/// Memory is freed only when both the data pointer and the allocator pointer are non-null;
+		/// the size at offset 8 is passed to emm along with them.
+		/// </summary>
+		internal static unsafe void ReleaseBuffer(eka.types.fv* buffer)
+		{
+			uint data = (uint)(*(int*)buffer);
+			if (data != 0u)
+			{
+				uint allocator = (uint)(*(int*)((byte*)buffer + 4));
+				if (allocator != 0u)
+				{
+					Module1.emm((eka.abi_v1_allocator*)allocator, (void*)data, (uint)(*(int*)((byte*)buffer + 8)));
+				}
+			}
+		}
+
+		internal static unsafe eka.types.fv* InitBuffer(eka.types.fv* buffer)
+		{
+			*(int*)buffer = 0;
+			*(int*)((byte*)buffer + 4) = 0;
+			*(int*)((byte*)buffer + 8) = 0;
+			return buffer;
+		}
+
+		internal static unsafe void DeallocateFileInfoStorage(eka.types.xv* storage)
+		{
+			uint begin = (uint)(*(int*)storage);
+			if (begin != 0u)
+			{
+				// The element count passed to emy is (capacity end - begin) / 152, so the whole
+				// reserved block is freed and not only the used part. The allocator is embedded at
+				// offset 12.
+				Module1.emy((eka.abi_v1_allocator*)((byte*)storage + 12), (void*)begin, (uint)((*(int*)((byte*)storage + 8) - (int)begin) / 152));
+			}
+		}
+
+		internal static unsafe void ClearFileInfoVector(eka.types.lq* vector)
+		{
+			updater.FileInfo* end = (updater.FileInfo*)(*(int*)((byte*)vector + 4));
+			updater.FileInfo* item = (updater.FileInfo*)(*(int*)vector);
+			if (item != end)
+			{
+				do
+				{
+					Module1.dai(item);
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
+			}
+			*(int*)((byte*)vector + 4) = *(int*)vector;
+		}
+
+		internal static unsafe void SwapFileInfoVectors(eka.types.lq* vector, eka.types.lq* other)
+		{
+			eka.abi_v1_allocator* otherAllocator;
+			if (other != null)
+			{
+				otherAllocator = (eka.abi_v1_allocator*)((byte*)other + 12);
+			}
+			else
+			{
+				otherAllocator = null;
+			}
+			eka.abi_v1_allocator* ownAllocator;
+			if (vector != null)
+			{
+				ownAllocator = (eka.abi_v1_allocator*)((byte*)vector + 12);
+			}
+			else
+			{
+				ownAllocator = null;
+			}
+			// The allocators are exchanged through crr before the three pointers are swapped, so
+			// each buffer stays with the allocator that owns it. Both vectors are dereferenced
+			// afterwards, so neither may be null despite the checks above.
+			Module1.crr(ownAllocator, otherAllocator);
+			int first = *(int*)vector;
+			*(int*)vector = *(int*)other;
+			*(int*)other = first;
+			int last = *(int*)((byte*)vector + 4);
+			*(int*)((byte*)vector + 4) = *(int*)((byte*)other + 4);
+			*(int*)((byte*)other + 4) = last;
+			int capacityEnd = *(int*)((byte*)vector + 8);
+			*(int*)((byte*)vector + 8) = *(int*)((byte*)other + 8);
+			*(int*)((byte*)other + 8) = capacityEnd;
+		}
+
+		internal static unsafe uint GetFileInfoCount(eka.types.lq* vector)
+		{
+			return (uint)((*(int*)((byte*)vector + 4) - *(int*)vector) / 152);
+		}
+
+		internal static unsafe eka.abi_v1_allocator* GetFileInfoVectorAllocator(eka.types.lq* vector)
+		{
+			eka.abi_v1_allocator* allocator;
+			if (vector != null)
+			{
+				allocator = (eka.abi_v1_allocator*)((byte*)vector + 12);
+			}
+			else
+			{
+				allocator = null;
+			}
+			return allocator;
+		}
+
+		internal static unsafe void DestroyFileInfoVector(eka.types.lq* vector)
+		{
+		}
+
+		internal static unsafe eka.types.mw* AsFileInfoRange(eka.types.lq* vector)
+		{
+			return (eka.types.mw*)vector;
+		}
+
+		internal static unsafe std.gg* AsWideCharAllocator(std.gi* value)
+		{
+			return (std.gg*)value;
+		}
+
+		internal static unsafe std.gg* AsWideCharAllocatorBase(std.cz* value)
+		{
+			return (std.gg*)value;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool IsWideStringOnHeap(std.ge* str)
+		{
+			return 8u <= (uint)(*(int*)((byte*)str + 20));
+		}
+
+		internal static unsafe std.gg* ConstructWideCharAllocator(std.gg* allocator, std.gg* _Al)
+		{
+			return allocator;
+		}
+
+		internal static unsafe void AssignWideChar(char* _Left, char* _Right)
+		{
+			*(ushort*)_Left = *(ushort*)_Right;
+		}
+
+		internal static unsafe void ResetFileInfoStorage(eka.types.xv* storage)
+		{
+			*(int*)storage = 0;
+			*(int*)((byte*)storage + 4) = 0;
+			*(int*)((byte*)storage + 8) = 0;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool HasFileInfoStorage(eka.types.xv* storage)
+		{
+			return *(int*)storage != 0;
+		}
+
+		internal static unsafe uint GetFileInfoStorageMaxSize(eka.types.xv* storage)
+		{
+			return 28256363U;
+		}
+
+		internal static unsafe eka.types.xw* ConstructFileInfoStorage(eka.types.xw* storage, eka.abi_v1_allocator* allocator)
+		{
+			eka.abi_v1_allocator* ownAllocator = (eka.abi_v1_allocator*)((byte*)storage + 12);
+			Module1.bvw((eka.gq*)ownAllocator, (eka.gq*)allocator);
+			return storage;
+		}
+
+		/// <summary>
+		/// The range starts empty (first equals last) and has room for n elements of 152 bytes
+		/// each.
+		/// </summary>
+		internal static unsafe void InitFileInfoRange(eka.types.mw* range, updater.FileInfo* storage, uint n)
+		{
+			*(int*)range = (int)storage;
+			*(int*)((byte*)range + 4) = (int)storage;
+			*(int*)((byte*)range + 8) = (int)((byte*)storage + (int)n * 152);
+		}
+
+		internal static unsafe uint GetFileInfoCapacity(eka.types.mw* range)
+		{
+			return (uint)((*(int*)((byte*)range + 8) - *(int*)range) / 152);
+		}
+
+		internal static unsafe std.gg* GetWideCharAllocator(std.gi* value)
+		{
+			return (std.gg*)value;
+		}
+
+		internal static unsafe uint GetWideCharMaxSize(std.cz* allocator)
+		{
+			return 2147483646U;
+		}
+
+		internal static unsafe char* AllocateWideChars(std.gg* allocator, uint _Count)
+		{
+			// Counts above 2147483647 go to cft; at that size, doubling into bytes would overflow
+			// 32 bits.
+			if (_Count > 2147483647u)
+			{
+				Module1.cft();
+			}
+			uint byteCount = _Count * 2u;
+			void* memory;
+			// Requests of 4096 bytes or more go through cfq and smaller ones through new. A count
+			// of 0 returns null without allocating anything.
+			if (byteCount >= 4096u)
+			{
+				memory = Module1.cfq(byteCount);
+			}
+			else if (byteCount != 0u)
+			{
+				memory = Module1.@new(byteCount);
+			}
+			else
+			{
+				memory = null;
+			}
+			return (char*)memory;
+		}
+
+		/// <summary>
+		/// The used part ends at storage + size * 152 and the capacity at storage + capacity * 152,
+		/// so size must not be greater than capacity.
+		/// </summary>
+		internal static unsafe void InitFileInfoRangeWithSize(eka.types.mw* range, updater.FileInfo* storage, uint size, uint capacity)
+		{
+			*(int*)range = (int)storage;
+			*(int*)((byte*)range + 4) = (int)((byte*)storage + (int)size * 152);
+			*(int*)((byte*)range + 8) = (int)((byte*)storage + (int)capacity * 152);
+		}
+
+		internal static unsafe uint GetAllocatorMaxSize(std.gg* A_0)
+		{
+			return 2147483647u;
+		}
+
+		internal static unsafe void InitVariant(eka.types.variant_t* variant, eka.types.variant_t.init_variant_visitor* visitor)
+		{
+			Module1.ddc(visitor, variant);
+		}
+
+		internal static unsafe eka.hj** GetVariantDescriptorReference(eka.types.variant_t* variant)
+		{
+			return (eka.hj**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.hj* GetVariantDescriptorValue(eka.types.variant_t* variant)
+		{
+			return (eka.hj*)((byte*)variant + 8);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool CopyUpdateInfo(updater.UpdateInfo* from, updater.UpdateInfo* to, void* __unnamed002)
+		{
+			// The copy is done by err with the target first, so from and to are in reverse order
+			// at this call. The result is always true.
+			Module1.err(to, from);
+			return true;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool CopyFileInfo(updater.FileInfo* from, updater.FileInfo* to, void* __unnamed002)
+		{
+			Module1.ers(to, from);
+			return true;
+		}
+
+		internal static unsafe updater.FileInfo* RelocateFileInfos(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			return Module1.die(begin, end, @out);
+		}
+
+		internal static unsafe void DestroyWideCharPointer(char** _Obj)
+		{
+		}
+
+		internal static unsafe char* ForwardWideCharPointer(char* _Ptr)
+		{
+			return _Ptr;
+		}
+
+		internal static unsafe void DestroyFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.dai(item);
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
+			}
+		}
+
+		internal static unsafe void SwapFileInfoPointers(updater.FileInfo** _Left, updater.FileInfo** _Right)
+		{
+			int left = *(int*)_Left;
+			*(int*)_Left = *(int*)_Right;
+			*(int*)_Right = left;
+		}
+
+		internal static unsafe void ConstructWideCharPointer(char** _Obj, char** source)
+		{
+			*(int*)_Obj = *(int*)source;
+		}
+
+		internal static uint GetWideCharByteCount(uint _Count)
+		{
+			if (_Count > 2147483647u)
+			{
+				Module1.cft();
+			}
+			// Shifting left by one doubles the count into a byte count, for example 10 characters
+			// give 20 bytes; the check above keeps the result within 32 bits.
+			return _Count << 1;
+		}
+
+		internal static unsafe eka.types.lq* MoveAssignFileInfoVector(eka.types.lq* vector, eka.types.lq* x)
+		{
+			// The target's elements are destroyed first; the swap then hands the target's old, now
+			// empty buffer to x, so x is left empty but keeps its capacity.
+			Module1.ClearFileInfoVector(vector);
+			Module1.SwapFileInfoVectors(vector, x);
+			return vector;
+		}
+
+		internal static unsafe std.ge._Bxty* ConstructStringBuffer(std.ge._Bxty* buffer)
+		{
+			return buffer;
+		}
+
+		internal static unsafe void HandleResultCodeException(eka.detail.VoidExceptionProcessor* processor, eka.ResultCodeException* A_0)
+		{
+		}
+
+		internal static unsafe void HandleEkaException(eka.detail.VoidExceptionProcessor* processor, eka.Exception* A_0)
+		{
+		}
+
+		internal static unsafe void HandleBadAlloc(eka.detail.VoidExceptionProcessor* processor, std.bad_alloc* A_0)
+		{
+		}
+
+		internal static unsafe void HandleLengthError(eka.detail.VoidExceptionProcessor* processor, std.length_error* A_0)
+		{
+		}
+
+		internal static unsafe void HandleStdException(eka.detail.VoidExceptionProcessor* processor, std.exception* A_0)
+		{
+		}
+
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.da* t)
+		{
+			Module1.dhs((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.cr* t)
+		{
+			Module1.dhu((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.jt* t)
+		{
+			Module1.dhw((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.go* t)
+		{
+			Module1.dhy((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.hj* t)
+		{
+			Module1.dic((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		internal static unsafe datetime_t* GetVariantDateTimeValue(eka.types.variant_t* variant)
+		{
+			return (datetime_t*)((byte*)variant + 8);
+		}
+
+		internal static unsafe updater.UpdateInfo* ForwardUpdateInfo(updater.UpdateInfo* _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe updater.FileInfo* ForwardFileInfo(updater.FileInfo* _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe std.gg* ForwardWideCharAllocator(std.gg* _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe std.jk* ForwardCharAllocator(std.jk* _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe updater.FileInfo* RelocateFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			return Module1.die(begin, end, @out);
+		}
+
+		internal static unsafe void DestroyFileInfos(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.dai(item);
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
+			}
+		}
+
+		internal static unsafe updater.FileInfo** ForwardFileInfoPointer(updater.FileInfo** _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe char** ForwardWideCharPointerValue(char** _Val)
+		{
+			return _Val;
+		}
+
+		internal static unsafe char** ForwardWideCharPointerReference(char** _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe sbyte* GetStringData(eka.types.da* str)
+		{
+			return (sbyte*)(*(int*)str);
+		}
+
+		internal static unsafe uint GetStringLength(eka.types.da* str)
+		{
+			return (uint)(*(int*)((byte*)str + 4));
+		}
+
+		internal static unsafe eka.types.null_t* GetVariantNullValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.null_t*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.null_t** GetVariantNullReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.null_t**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.empty_t* GetVariantEmptyValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.empty_t*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.empty_t** GetVariantEmptyReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.empty_t**)((byte*)variant + 8);
+		}
+
+		internal static unsafe bool* GetVariantBoolValue(eka.types.variant_t* variant)
+		{
+			return (bool*)((byte*)variant + 8);
+		}
+
+		internal static unsafe bool** GetVariantBoolReference(eka.types.variant_t* variant)
+		{
+			return (bool**)((byte*)variant + 8);
+		}
+
+		internal static unsafe sbyte* GetVariantSByteValue(eka.types.variant_t* variant)
+		{
+			return (sbyte*)((byte*)variant + 8);
+		}
+
+		internal static unsafe sbyte** GetVariantSByteReference(eka.types.variant_t* variant)
+		{
+			return (sbyte**)((byte*)variant + 8);
+		}
+
+		internal static unsafe short* GetVariantInt16Value(eka.types.variant_t* variant)
+		{
+			return (short*)((byte*)variant + 8);
+		}
+
+		internal static unsafe short** GetVariantInt16Reference(eka.types.variant_t* variant)
+		{
+			return (short**)((byte*)variant + 8);
+		}
+
+		internal static unsafe int* GetVariantInt32Value(eka.types.variant_t* variant)
+		{
+			return (int*)((byte*)variant + 8);
+		}
+
+		internal static unsafe int** GetVariantInt32Reference(eka.types.variant_t* variant)
+		{
+			return (int**)((byte*)variant + 8);
+		}
+
+		internal static unsafe long* GetVariantInt64Value(eka.types.variant_t* variant)
+		{
+			return (long*)((byte*)variant + 8);
+		}
+
+		internal static unsafe long** GetVariantInt64Reference(eka.types.variant_t* variant)
+		{
+			return (long**)((byte*)variant + 8);
+		}
+
+		internal static unsafe byte* GetVariantByteValue(eka.types.variant_t* variant)
+		{
+			return (byte*)variant + 8;
+		}
+
+		internal static unsafe byte** GetVariantByteReference(eka.types.variant_t* variant)
+		{
+			return (byte**)((byte*)variant + 8);
+		}
+
+		internal static unsafe ushort* GetVariantUInt16Value(eka.types.variant_t* variant)
+		{
+			return (ushort*)((byte*)variant + 8);
+		}
+
+		internal static unsafe ushort** GetVariantUInt16Reference(eka.types.variant_t* variant)
+		{
+			return (ushort**)((byte*)variant + 8);
+		}
+
+		internal static unsafe uint* GetVariantUInt32Value(eka.types.variant_t* variant)
+		{
+			return (uint*)((byte*)variant + 8);
+		}
+
+		internal static unsafe uint** GetVariantUInt32Reference(eka.types.variant_t* variant)
+		{
+			return (uint**)((byte*)variant + 8);
+		}
+
+		internal static unsafe ulong* GetVariantUInt64Value(eka.types.variant_t* variant)
+		{
+			return (ulong*)((byte*)variant + 8);
+		}
+
+		internal static unsafe ulong** GetVariantUInt64Reference(eka.types.variant_t* variant)
+		{
+			return (ulong**)((byte*)variant + 8);
+		}
+
+		internal static unsafe double* GetVariantDoubleValue(eka.types.variant_t* variant)
+		{
+			return (double*)((byte*)variant + 8);
+		}
+
+		internal static unsafe double** GetVariantDoubleReference(eka.types.variant_t* variant)
+		{
+			return (double**)((byte*)variant + 8);
+		}
+
+		internal static unsafe datetime_t** GetVariantDateTimeReference(eka.types.variant_t* variant)
+		{
+			return (datetime_t**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.da* GetVariantStringValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.da*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.da** GetVariantStringReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.da**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.cr* GetVariantWideStringValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.cr*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.cr** GetVariantWideStringReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.cr**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.jt* GetVariantObjectValue(eka.types.variant_t* variant)
+		{
+			return (eka.jt*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.jt** GetVariantObjectReference(eka.types.variant_t* variant)
+		{
+			return (eka.jt**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.go* GetVariantBinaryValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.go*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.go** GetVariantBinaryReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.go**)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.ao* GetVariantArrayValue(eka.types.variant_t* variant)
+		{
+			return (eka.types.ao*)((byte*)variant + 8);
+		}
+
+		internal static unsafe eka.types.ao** GetVariantArrayReference(eka.types.variant_t* variant)
+		{
+			return (eka.types.ao**)((byte*)variant + 8);
+		}
+
+		internal static unsafe void DestroyFileInfoElements(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.dai(item);
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
+			}
+		}
+
+		/// <summary>
+		/// Clearing the active byte at offset 8 stops the guard from acting on its range.
+		/// </summary>
+		internal static unsafe void DismissRangeGuard(eka.memory_detail.ze* guard)
+		{
+			*(sbyte*)((byte*)guard + 8) = 0;
+		}
+
+		internal static unsafe eka.memory_detail.ze* ConstructRangeGuard(eka.memory_detail.ze* guard, updater.FileInfo** begin, updater.FileInfo** end)
+		{
+			*(int*)guard = (int)begin;
+			*(int*)((byte*)guard + 4) = (int)end;
+			*(sbyte*)((byte*)guard + 8) = 1;
+			return guard;
+		}
+
+		internal static uint GetFileInfoSerializationId()
+		{
+			return 73728U;
+		}
+
+		internal static unsafe eka.SerVectorHelper* GetFirstVectorHelper()
+		{
+			return null;
+		}
+
+		internal static uint GetFirstVectorHelperFlags()
+		{
+			return 0u;
+		}
+
+		internal static unsafe eka.SerVectorHelper* GetSecondVectorHelper()
+		{
+			return null;
+		}
+
+		internal static uint GetSecondVectorHelperFlags()
+		{
+			return 0u;
+		}
+
+		internal static unsafe eka.SerVectorHelper* GetThirdVectorHelper()
+		{
+			return null;
+		}
+
+		internal static uint GetThirdVectorHelperFlags()
+		{
+			return 0u;
+		}
+
+		/// <summary>
+		/// The item size reported to the serializer is the 152-byte element stride used throughout
+		/// this file.
+		/// </summary>
+		internal static unsafe int GetItemSize(eka.zj* helper, uint* size)
+		{
+			int result;
+			if (size == null)
+			{
+				// -2147483578 is the error code used throughout this file when a required pointer
+				// is null or an index is out of range.
+				result = -2147483578;
+			}
+			else
+			{
+				*(int*)size = 152;
+				result = 0;
+			}
+			return result;
+		}
+
+		internal static unsafe int GetItemDescriptor(eka.zj* helper, eka.SerObjDescriptor** descr)
+		{
+			return Module1.dix(descr);
+		}
+
+		internal static unsafe int GetItem(eka.zj* helper, void* vecPtr, uint idx, void** item)
+		{
+			return Module1.GetFileInfoItem(vecPtr, idx, item);
+		}
+
+		internal static unsafe int GetVectorSize(eka.zj* helper, void* vecPtr, uint* size)
+		{
+			int result;
+			if (vecPtr == null)
+			{
+				result = -2147483578;
+			}
+			else if (size == null)
+			{
+				result = -2147483578;
+			}
+			else
+			{
+				*(int*)size = (*(int*)((byte*)vecPtr + 4) - *(int*)vecPtr) / 152;
+				result = 0;
+			}
+			return result;
+		}
+
+		internal static unsafe int ResizeVector(eka.zj* helper, void* vecPtr, uint size)
+		{
+			int result;
+			if (vecPtr == null)
+			{
+				result = -2147483578;
+			}
+			else
+			{
+				result = Module1.dkt((eka.types.lq*)vecPtr, size);
+			}
+			return result;
+		}
+
+		internal static unsafe int GetFileInfoItemSize(uint* size)
+		{
+			if (size == null)
+			{
+				return -2147483578;
+			}
+			*(int*)size = 152;
+			return 0;
+		}
+
+		internal static unsafe int GetFileInfoItem(void* vec, uint idx, void** item)
+		{
+			if (vec == null)
+			{
+				return -2147483578;
+			}
+			if (item == null)
+			{
+				return -2147483578;
+			}
+			int first = *(int*)vec;
+			uint count = (uint)((*(int*)((byte*)vec + 4) - first) / 152);
+			// idx is checked against the current element count, so an index at or past the end
+			// returns the error code without writing to item.
+			if (idx >= count)
+			{
+				return -2147483578;
+			}
+			*(int*)item = (int)idx * 152 + first;
+			return 0;
+		}
+
+		internal static unsafe int GetFileInfoVectorSize(void* vec, uint* size)
+		{
+			if (vec == null)
+			{
+				return -2147483578;
+			}
+			if (size == null)
+			{
+				return -2147483578;
+			}
+			*(int*)size = (*(int*)((byte*)vec + 4) - *(int*)vec) / 152;
+			return 0;
+		}
+
+		internal static unsafe int ResizeFileInfoVector(void* vec, uint size)
+		{
+			if (vec == null)
+			{
+				return -2147483578;
+			}
+			return Module1.dkt((eka.types.lq*)vec, size);
+		}
+
+		internal static unsafe void CopyString(eka.types.da* @out, eka.types.da* @in)
+		{
+			Module1.btc(@out, @in);
+		}
+
+		internal static unsafe void CopyWideString(eka.types.cr* @out, eka.types.cr* @in)
+		{
+			Module1.bve(@out, @in);
+		}
+
+		internal static unsafe void CopyObject(eka.jt* @out, eka.jt* @in)
+		{
+			Module1.dpq(@out, @in);
+		}
+
+		internal static unsafe void CopyBinary(eka.types.go* @out, eka.types.go* @in)
+		{
+			Module1.bua(@out, @in);
+		}
+
+		internal static unsafe void CopyConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
+		{
+			Module1.cyi(@out, @in);
+		}
+
+		internal static unsafe void DestroyFileInfo(updater.FileInfo* p)
+		{
+			Module1.dai(p);
+		}
+
+		internal static unsafe void DestroyFileInfoRangeReverse(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = end;
+			if (end != begin)
+			{
+				do
+				{
+					// The pointer steps back before each destroy, so elements are destroyed from
+					// last to first and end itself is never touched.
+					item = (updater.FileInfo*)((byte*)item - 152);
+					Module1.dai(item);
+				}
+				while (item != begin);
+			}
+		}
+
+		internal static unsafe int GetContainerSize(eka.types.lq* container, uint* sizeOut)
+		{
+			*(int*)sizeOut = (*(int*)((byte*)container + 4) - *(int*)container) / 152;
+			return 0;
+		}
+
+		/// <summary>
+		/// Unlike GetFileInfoItem, this does no null or bounds check; the caller must pass a valid
+		/// index.
+		/// </summary>
+		internal static unsafe int GetContainerItem(eka.types.lq* container, uint index, void** item)
+		{
+			*(int*)item = (int)index * 152 + *(int*)container;
+			return 0;
+		}
+
+		internal static unsafe updater.FileInfo* GetFileInfoAt(eka.types.lq* vector, uint n)
+		{
+			return (updater.FileInfo*)((int)(n * 152u) + *(int*)vector);
+		}
+
+		internal static unsafe void CopyStringValue(eka.types.da* @out, eka.types.da* @in)
+		{
+			Module1.btc(@out, @in);
+		}
+
+		internal static unsafe void CopyWideStringValue(eka.types.cr* @out, eka.types.cr* @in)
+		{
+			Module1.bve(@out, @in);
+		}
+
+		internal static unsafe void CopyObjectValue(eka.jt* @out, eka.jt* @in)
+		{
+			Module1.dpq(@out, @in);
+		}
+
+		internal static unsafe void CopyBinaryValue(eka.types.go* @out, eka.types.go* @in)
+		{
+			Module1.bua(@out, @in);
+		}
+
+		internal static unsafe updater.FileInfo* ForwardFileInfoValue(updater.FileInfo* _Arg)
+		{
+			return _Arg;
+		}
+
+		internal static unsafe void DestroyFileInfosReverse(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = end;
+			if (end != begin)
+			{
+				do
+				{
+					item = (updater.FileInfo*)((byte*)item - 152);
+					Module1.dai(item);
+				}
+				while (item != begin);
+			}
+		}
+
+		internal static unsafe void AppendDefaultFileInfos(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
+		{
+			// 28256363 is the largest element count handled here; with 152-byte elements, 28256363
+			// * 152 = 4294966976, which still fits in 32 bits, so n * 152 below cannot wrap.
+			if (n <= 28256363u)
+			{
+				uint last = (uint)(*(int*)((byte*)vector + 4));
+				uint byteCount = n * 152u;
+				// Free room is capacity end minus last, in bytes. For example, with 3 free slots
+				// (456 bytes) and n = 2 (304 bytes), the elements are built in place; otherwise
+				// dpi takes over to grow the storage.
+				if ((uint)(*(int*)((byte*)vector + 8) - (int)last) >= byteCount)
+				{
+					updater.FileInfo* position = (updater.FileInfo*)last;
+					if (n != 0u)
+					{
+						Module1.dqc(position, (updater.FileInfo*)((byte*)position + (int)byteCount));
+					}
+					*(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + (int)byteCount;
+					return;
+				}
+			}
+			// This path is taken when n is over the limit or the room is too small; dpi gets the
+			// same inserter and count.
+			Module1.dpi(vector, inserter, n);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool CanAppendInPlace(eka.types.lq* vector, uint n)
+		{
+			// Counts over the maximum are refused here so that n * 152 cannot overflow in the
+			// comparison that follows.
+			if (n > 28256363u)
+			{
+				return false;
+			}
+			return (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4)) >= n * 152u;
+		}
+
+		internal static unsafe uint GetFileInfoVectorMaxSize(eka.types.lq* vector)
+		{
+			return 28256363U;
+		}
+
+		internal static unsafe void CopyStringItem(eka.types.da* @out, eka.types.da* @in)
+		{
+			Module1.btc(@out, @in);
+		}
+
+		internal static unsafe void CopyWideStringItem(eka.types.cr* @out, eka.types.cr* @in)
+		{
+			Module1.bve(@out, @in);
+		}
+
+		internal static unsafe void CopyObjectItem(eka.jt* @out, eka.jt* @in)
+		{
+			Module1.dpq(@out, @in);
+		}
+
+		internal static unsafe void CopyBinaryItem(eka.types.go* @out, eka.types.go* @in)
+		{
+			Module1.bua(@out, @in);
+		}
+
+		internal static unsafe void InsertDefaultFileInfos(eka.vector_detail.inserter_default_1_t* inserter, updater.FileInfo* ptr, uint n)
+		{
+			if (n != 0u)
+			{
+				Module1.dqc(ptr, (updater.FileInfo*)((byte*)ptr + (int)(n * 152u)));
+			}
+		}
+
+		internal static unsafe void ReleaseDestroyGuard(eka.zx* guard)
+		{
+			*(int*)guard = 0;
+		}
+
+		/// <summary>
+		/// A begin of 0 means the guard was released, and then nothing is destroyed. Otherwise the
+		/// elements in [begin, end) are destroyed in reverse order.
+		/// </summary>
+		internal static unsafe void DestroyGuardedFileInfos(eka.zx* guard)
+		{
+			uint begin = (uint)(*(int*)guard);
+			if (begin != 0u)
+			{
+				updater.FileInfo* first = (updater.FileInfo*)begin;
+				updater.FileInfo* item = (updater.FileInfo*)(*(int*)((byte*)guard + 4));
+				if (item != first)
+				{
+					do
+					{
+						item = (updater.FileInfo*)((byte*)item - 152);
+						Module1.dai(item);
+					}
+					while (item != first);
+				}
+			}
+		}
+
+		internal static unsafe eka.zx* ConstructDestroyGuard(eka.zx* guard, updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			*(int*)guard = (int)begin;
+			*(int*)((byte*)guard + 4) = (int)end;
+			return guard;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static unsafe bool HasTemporaryStorage(eka.zy* storage)
+		{
+			return *(int*)storage != 0;
+		}
+
+		internal static unsafe void FreeTemporaryStorage(eka.zy* storage)
+		{
+			uint begin = (uint)(*(int*)storage);
+			if (begin != 0u)
+			{
+				// Here the allocator is read as a pointer stored at offset 8, unlike the embedded
+				// allocator used by the file info storage above. The end at offset 4 marks the
+				// full allocated block.
+				Module1.emy((eka.abi_v1_allocator*)(*(int*)((byte*)storage + 8)), (void*)begin, (uint)((*(int*)((byte*)storage + 4) - (int)begin) / 152));
+			}
+		}
+
+		internal static unsafe eka.zy* AllocateTemporaryStorage(eka.zy* storage, eka.abi_v1_allocator* allocator, uint n)
+		{
+			// The storage records begin, begin + n * 152 and the allocator, so that
+			// FreeTemporaryStorage can later give the block back to the allocator it came from.
+			updater.FileInfo* memory = Module1.emz(allocator, n);
+			*(int*)storage = (int)memory;
+			*(int*)((byte*)storage + 4) = (int)((byte*)memory + (int)n * 152);
+			*(int*)((byte*)storage + 8) = (int)allocator;
+			return storage;
+		}
+
+		internal static unsafe eka.IObject* GetObject(eka.jt* pointer)
+		{
+			return (eka.IObject*)(*(int*)pointer);
+		}
+
+		internal static unsafe eka.abi_v1_allocator* GetStringAllocator(eka.types.da* str)
+		{
+			eka.abi_v1_allocator* allocator;
+			if (str != null)
+			{
+				allocator = (eka.abi_v1_allocator*)((byte*)str + 12);
+			}
+			else
+			{
+				allocator = null;
+			}
+			return allocator;
+		}
+
+		internal static unsafe void DefaultConstructFileInfos(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			Module1.dqc(begin, end);
+		}
+
+		internal static unsafe updater.FileInfo* MoveFileInfosAndDestroy(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			return Module1.RelocateAndDestroyFileInfos(begin, end, @out);
+		}
+
+		internal static unsafe void DestroyFileInfoElementsReverse(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = end;
+			if (end != begin)
+			{
+				do
+				{
+					item = (updater.FileInfo*)((byte*)item - 152);
+					Module1.dai(item);
+				}
+				while (item != begin);
+			}
+		}
+
+		internal static unsafe eka.gq* GetAllocator(eka.jp* holder)
+		{
+			return (eka.gq*)((byte*)holder + 8);
+		}
+
+		internal static unsafe void DefaultConstructFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			Module1.dqc(begin, end);
+		}
+
+		internal static unsafe updater.FileInfo* MoveFileInfoRangeAndDestroy(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			return Module1.RelocateAndDestroyFileInfos(begin, end, @out);
+		}
+
+		internal static unsafe updater.FileInfo* RelocateAndDestroyFileInfos(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			updater.FileInfo* target = @out;
+			updater.FileInfo* source = begin;
+			if (begin != end)
+			{
+				do
+				{
+					// ert move-constructs each element into uninitialised memory at target; the
+					// sources stay alive until the second loop.
+					Module1.ert(target, source);
+					source = (updater.FileInfo*)((byte*)source + 152);
+					target = (updater.FileInfo*)((byte*)target + 152);
+				}
+				while (source != end);
+			}
+			// All elements are moved by ert before any source is destroyed; the returned pointer
+			// is one past the last element written.
+			updater.FileInfo* item = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.dai(item);
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
+			}
+			return target;
+		}
+
+		internal static unsafe updater.FileInfo* MoveFileInfos(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			updater.FileInfo* target = @out;
+			updater.FileInfo* source = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.ert(target, source);
+					source = (updater.FileInfo*)((byte*)source + 152);
+					target = (updater.FileInfo*)((byte*)target + 152);
+				}
+				while (source != end);
+			}
+			return target;
+		}
+
+		internal static unsafe updater.FileInfo* MoveFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
+		{
+			updater.FileInfo* target = @out;
+			updater.FileInfo* source = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.ert(target, source);
+					source = (updater.FileInfo*)((byte*)source + 152);
+					target = (updater.FileInfo*)((byte*)target + 152);
+				}
+				while (source != end);
+			}
+			return target;
+		}
+
+		internal static unsafe void MoveConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
+		{
+			Module1.ert(@out, @in);
+		}
+
+		internal static unsafe void SetBuildNumber(UpdateClientIdentityProvider* provider, Version buildNumber)
+		{
+			*(int*)((byte*)provider + 28) = buildNumber.Major;
+			*(int*)((byte*)provider + 32) = buildNumber.Minor;
+			*(int*)((byte*)provider + 36) = buildNumber.Build;
+			*(int*)((byte*)provider + 40) = buildNumber.Revision;
+		}
+
+		internal static unsafe updater.IUpdateClientIdentityProvider* AsIdentityProvider(updater.IUpdateClientIdentityProvider* provider)
+		{
+			return provider;
+		}
+
+		internal static unsafe int CollectUntrustedUpdateResult(ProductStatisticsCollector* collector, ksn.stat.UntrustedUpdateResultStat* statistics)
+		{
+			// A statistics record whose field at offset 96 equals 1 is refused with 1 and leaves
+			// the collector untouched; any other value is stored and 0 is returned.
+			if (1 == *(int*)((byte*)statistics + 96))
+			{
+				return 1;
+			}
+			*(sbyte*)((byte*)collector + 4) = 1;
+			ksn.stat.UntrustedUpdateResultStat* stored = (ksn.stat.UntrustedUpdateResultStat*)((byte*)collector + 8);
+			// The common part is copied through clr first; the three fields after it (offsets 96,
+			// 100 and the byte at 104) are copied by hand because the common copy takes only the
+			// common part.
+			Module1.clr((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
+			*(int*)((byte*)stored + 96) = *(int*)((byte*)statistics + 96);
+			*(int*)((byte*)stored + 100) = *(int*)((byte*)statistics + 100);
+			*((byte*)stored + 104) = *((byte*)statistics + 104);
+			return 0;
+		}
+
+		internal static unsafe updater.IProductStatisticsCollector* AsStatisticsCollector(updater.IProductStatisticsCollector* collector)
+		{
+			return collector;
+		}
+
+		internal static unsafe uint AddRef(eka.my* instance)
+		{
+			// These reference counts are fixed at zero; the instances are not freed through
+			// Release.
+			return 0U;
+		}
+
+		internal static unsafe uint Release(eka.my* instance)
+		{
+			return 0U;
+		}
+
+		internal static unsafe uint AddRef(eka.aer* instance)
+		{
+			return 0U;
+		}
+
+		internal static unsafe uint Release(eka.aer* instance)
+		{
+			return 0U;
+		}
+
+		internal static unsafe uint AddRef(eka.aes* instance)
+		{
+			return 0U;
+		}
+
+		internal static unsafe uint Release(eka.aes* instance)
+		{
+			return 0U;
+		}
+
+		internal static unsafe uint* GetElementAt(std.aet* array, uint _Pos)
+		{
+			// Each element is 4 bytes, so position 2 is at byte offset 8. The end iterator below
+			// is set at byte 12, which gives three elements.
+			return (uint*)((byte*)array + (int)(_Pos * 4u));
+		}
+
+		internal static unsafe std.aea* GetEnd(std.aet* array, std.aea* iterator)
+		{
+			*(int*)iterator = (int)((byte*)array + 12);
+			return iterator;
+		}
+
+		internal static unsafe std.aea* GetBegin(std.aet* array, std.aea* iterator)
+		{
+			*(int*)iterator = (int)array;
+			return iterator;
+		}
+
+		[SecurityCritical]
+		[DebuggerStepThrough]
+		internal static unsafe void FreeGcHandle(msclr.aev* root)
+		{
+			IntPtr handleValue = new IntPtr(*(int*)root);
+			// The handle is freed and the slot is zeroed, so a second call does not free a handle
+			// that is already freed.
+			GCHandle handle = (GCHandle)handleValue;
+			handle.Free();
+			*(int*)root = 0;
+		}
+
+		internal static unsafe eka.hr* ConstructServiceHolder(eka.hr* holder, eka.IServiceLocator* sl)
+		{
+			return holder;
+		}
+
+		internal static unsafe eka.mx* InitNullPointer(eka.mx* pointer)
+		{
+			*(int*)pointer = 0;
+			return pointer;
+		}
+
+		internal static unsafe void DeleteObject(eka.aed* ptr)
+		{
+			if (ptr != null)
+			{
+				Module1.dsj(ptr, 1u);
+			}
+		}
+
+		internal static unsafe void Destruct(eka.ki* instance)
+		{
+		}
+
+		internal static unsafe void Destruct(eka.aee* instance)
+		{
+		}
+
+		internal static unsafe void Destruct(eka.aed* instance)
+		{
+		}
+	}
+}

@@ -1,0 +1,1007 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Diagnostics;
+using System.Security;
+using System.Security.Permissions;
+using System.Runtime.Versioning;
+
+internal partial class Module1
+{
+    internal static unsafe sbyte* brq(string @string)
+    {
+        // The caller owns the returned HGlobal buffer and must release it with
+        // Marshal.FreeHGlobal.
+        return (sbyte*)Marshal.StringToHGlobalAnsi(@string).ToPointer();
+    }
+    internal static unsafe sbyte* brr(System.IntPtr intPtr)
+    {
+        return (sbyte*)intPtr.ToPointer();
+    }
+    internal static unsafe void brv(char* condition, sbyte* message)
+    {
+        // Null counts as failure. The message is read as a null-terminated ANSI string.
+        if (condition == null)
+        {
+            throw new ArgumentException(new string(message));
+        }
+    }
+    internal static unsafe void brt(string @string, eka.types.da* outputString)
+    {
+        string text;
+        // A null input is stored as an empty string, not rejected.
+        if (@string == null)
+        {
+            text = string.Empty;
+        }
+        else
+        {
+            text = @string;
+        }
+        // The ANSI copy is temporary. bso is expected to copy it into outputString, because the
+        // buffer is freed right after, on the next line, and outputString must not keep ptr.
+        sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(text).ToPointer();
+        // The length is counted in UTF-16 chars of the managed string. It matches the ANSI byte
+        // count only when every character maps to a single byte.
+        uint size = (uint)text.Length;
+        bso(outputString, ptr, size);
+        // If bso throws, this free never runs and the unmanaged buffer leaks.
+        Marshal.FreeHGlobal(new System.IntPtr(ptr));
+    }
+    internal static unsafe eka.types.da* brx(eka.types.da* self, sbyte* s, uint n)
+    {
+        bso(self, s, n);
+        return self;
+    }
+    internal static unsafe sbyte* bry(eka.types.da* r)
+    {
+        return *(sbyte**)r;
+    }
+    internal static unsafe sbyte* brz(eka.types.da* r)
+    {
+        // End pointer: the buffer start at offset 0 plus the length held at offset 4. A length of
+        // 5 from start p gives p + 5, one past the last character.
+        return *(sbyte**)r + *(int*)((byte*)r + 4);
+    }
+    internal static unsafe sbyte* bsb(eka.types.da* c)
+    {
+        return *(sbyte**)c;
+    }
+    internal static unsafe sbyte* bsc(eka.types.da* c)
+    {
+        return *(sbyte**)c + *(int*)((byte*)c + 4);
+    }
+    internal static unsafe sbyte* bse(eka.types.da* self)
+    {
+        return *(sbyte**)self + *(int*)((byte*)self + 4);
+    }
+    internal static unsafe sbyte* bsf(eka.types.da* self)
+    {
+        return *(sbyte**)self;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bsg(sbyte ch, byte* data)
+    {
+        // The sbyte is sign-extended before the cast, so a byte at or above 0x80 turns into a huge
+        // value and gets false, not a match.
+        uint num = (uint)ch;
+        // The subtraction is unsigned, so a character below 'A' wraps to a large value and fails
+        // the <= 5 test; one compare checks both bounds.
+        uint num2 = num - 65u;
+        bool result;
+        if (num2 <= 5u)
+        {
+            *(sbyte*)data = (sbyte)(num - 55u);
+            // Uppercase 'A'..'F' become 10..15: 'A' (65) minus 55 gives 10, 'F' (70) gives 15.
+            result = true;
+        }
+        else
+        {
+            uint num3 = num - 97u;
+            if (num3 <= 5u)
+            {
+                *(sbyte*)data = (sbyte)(num - 87u);
+                // Lowercase 'a'..'f' become 10..15: 'a' (97) minus 87 gives 10.
+                result = true;
+            }
+            else
+            {
+                uint num4 = num - 48u;
+                if (num4 <= 9u)
+                {
+                    *(sbyte*)data = (sbyte)num4;
+                    // Digits '0'..'9' become 0..9; data is written only when the result is true.
+                    result = true;
+                }
+                else
+                {
+                    result = false;
+                }
+            }
+        }
+        return result;
+    }
+    internal static unsafe uint bsh(eka.types.da* self)
+    {
+        // A fixed maximum-size value of 0xFFFFFFFE.
+        return 4294967294u;
+    }
+    internal static unsafe eka.abi_v1_allocator* bsi(eka.types.da* self)
+    {
+        return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
+    }
+    internal static unsafe sbyte* bsj(eka.types.da* self, uint capacity)
+    {
+        // One extra element is requested for the terminator, so a capacity of 10 asks for 11.
+        return emh(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
+    }
+    internal static unsafe void bsm(eka.types.da* self, uint new_size)
+    {
+        // The current size is held at offset 4. Growing goes through bsl to make room for new_size
+        // - num more elements; shrinking only writes the new size and leaves the contents and
+        // capacity as they are.
+        uint num = (uint)(*(int*)((byte*)self + 4));
+        if (new_size > num)
+        {
+            // Example: size 3 grown to 8 asks bsl for 5 more elements, with num as the position
+            // they are added at.
+            bsl(self, 0, new_size - num, 0u, num);
+        }
+        else
+        {
+            *(int*)((byte*)self + 4) = (int)new_size;
+        }
+    }
+    internal static unsafe sbyte* bsn(sbyte* s, sbyte* p, uint n)
+    {
+        memmove((void*)s, (void*)p, n);
+        return s;
+    }
+    internal static unsafe byte* bss(eka.guid_t* self)
+    {
+        return (byte*)(void*)self;
+    }
+    internal static unsafe uint bsu(sbyte* begin, sbyte* end)
+    {
+        return (uint)(end - begin);
+    }
+    internal static unsafe sbyte* bsv(sbyte* begin, sbyte* end, sbyte* @out)
+    {
+        // Copies [begin, end) to @out and returns the pointer just past the last byte written, so
+        // calls can be chained. An empty range copies nothing and returns @out unchanged.
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe sbyte* bsw(sbyte* begin, sbyte* end, sbyte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe sbyte* bsx(sbyte* begin, sbyte* end, sbyte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe sbyte* bsy(sbyte* begin, sbyte* end, sbyte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe eka.types.gb* btb(eka.types.gb* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe eka.types.da* epj(eka.types.da* self, eka.types.da* other)
+    {
+        bta((eka.types.gb*)self, (eka.types.gb*)other);
+        return self;
+    }
+    internal static unsafe eka.types.gc* btd(eka.types.gc* self, eka.abi_v1_allocator* allocator)
+    {
+        eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
+        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        return self;
+    }
+    /// <summary>
+    /// Empty view over caller storage: data first, size 0, capacity n.
+    /// </summary>
+    internal static unsafe void bte(eka.types.gd* self, sbyte* first, uint n)
+    {
+        *(int*)self = (int)first;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = (int)n;
+    }
+    internal static unsafe sbyte* btf(eka.types.gb* self)
+    {
+        return (sbyte*)(void*)((int)self + 16);
+    }
+    /// <summary>
+    /// Resets to the empty inline state: data points to the inline buffer at offset 16 with size 0.
+    /// The recorded capacity of 15 is what bwz and bwp treat as inline, not heap.
+    /// </summary>
+    internal static unsafe void btg(eka.types.gb* self)
+    {
+        *(int*)self = (int)((int)self + 16);
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 15;
+    }
+    internal static void bth()
+    {
+    }
+    internal static unsafe void bti(eka.types.da* self)
+    {
+    }
+    internal static unsafe eka.types.gd* btj(eka.types.da* self)
+    {
+        return (eka.types.gd*)(void*)self;
+    }
+    internal static unsafe void btk(sbyte* c, sbyte d)
+    {
+        *c = d;
+    }
+    internal static unsafe eka.types.gd* epk(eka.types.da* self)
+    {
+        return (eka.types.gd*)(void*)self;
+    }
+    internal static unsafe byte* bto(eka.guid_t* self)
+    {
+        return (byte*)(void*)self;
+    }
+    internal static unsafe uint btp(eka.guid_t* updateTarget)
+    {
+        // XORs the low 32 bits of the guid's first and second 8-byte halves and keeps the low 18
+        // bits (mask 262143 = 0x3FFFF), so the result is always in 0..262143.
+        return ((uint)(*(long*)((byte*)updateTarget + 8)) ^ (uint)(*(long*)updateTarget)) & 262143u;
+    }
+    internal static unsafe uint btq(eka.types.gn* self)
+    {
+        return uint.MaxValue;
+    }
+    internal static unsafe uint bts(eka.types.go* self)
+    {
+        return (uint)(*(int*)((byte*)self + 4) - *(int*)self);
+    }
+    internal static unsafe eka.abi_v1_allocator* btt(eka.types.go* self)
+    {
+        return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
+    }
+    internal static unsafe eka.types.cy* btu(eka.types.go* self)
+    {
+        return (eka.types.cy*)(void*)self;
+    }
+    internal static unsafe uint btv(byte* begin, byte* end)
+    {
+        return (uint)(end - begin);
+    }
+    internal static unsafe byte* btw(byte* begin, byte* end, byte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe byte* btx(byte* begin, byte* end, byte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe byte* bty(byte* begin, byte* end, byte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe byte* btz(byte* begin, byte* end, byte* @out)
+    {
+        uint num = (uint)(end - begin);
+        if (num != 0u)
+        {
+            memmove((void*)@out, (void*)begin, num);
+        }
+        return @out + num;
+    }
+    internal static unsafe eka.abi_v1_allocator* bub(eka.types.cr* self)
+    {
+        return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
+    }
+    internal static unsafe eka.types.gr* buc(eka.types.gr* self)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
+    }
+    internal static unsafe void bud(eka.types.gr* self)
+    {
+        // Frees only when both the data pointer and its allocator are non-null.
+        uint num = (uint)(*(int*)self);
+        if (num != 0u)
+        {
+            uint num2 = (uint)(*(int*)((byte*)self + 4));
+            if (num2 != 0u)
+            {
+                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+            }
+        }
+    }
+    internal static unsafe uint bue(eka.types.cr* self)
+    {
+        // A fixed maximum of int.MaxValue.
+        return 2147483647u;
+    }
+    internal static unsafe uint* bum(uint* left, uint* right)
+    {
+        uint* result;
+        // When the two values are equal, right is returned.
+        if (*right >= *left)
+        {
+            result = right;
+        }
+        else
+        {
+            result = left;
+        }
+        return result;
+    }
+    internal static unsafe void* bun(void* heap, uint size, uint flags)
+    {
+        return HeapAlloc(heap, flags, size);
+    }
+    internal static unsafe void* buo(uint size)
+    {
+        void* processHeap = GetProcessHeap();
+        uint flags = 0u;
+        return HeapAlloc(processHeap, flags, size);
+    }
+    internal static unsafe void* bup(uint bytes, uint alignment)
+    {
+        void* processHeap = GetProcessHeap();
+        uint flags = 0u;
+        // The alignment argument is ignored. The block has only the default alignment that
+        // HeapAlloc gives.
+        return HeapAlloc(processHeap, flags, bytes);
+    }
+    internal static unsafe eka.abi_v1_allocator* buq(eka.types.cr* self)
+    {
+        return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
+    }
+    internal static unsafe char* bur(eka.types.cr* self, uint capacity)
+    {
+        // One extra char for the terminator, the same as the sbyte variant.
+        return emj(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
+    }
+    internal static unsafe char* bva(char* s, char* p, uint n)
+    {
+        // n counts chars, so the byte count is n << 1. Source and destination may overlap.
+        memmove((void*)s, (void*)p, n << 1);
+        return s;
+    }
+    internal static unsafe uint bvc(eka.types.cr* self)
+    {
+        return (uint)(*(int*)((byte*)self + 4));
+    }
+    internal static unsafe char* bvd(eka.types.cr* self)
+    {
+        return *(char**)self;
+    }
+    internal static unsafe eka.types.cy* epl(eka.types.go* self)
+    {
+        return (eka.types.cy*)(void*)self;
+    }
+    internal static unsafe eka.types.gz* bvf(eka.types.gz* self, eka.abi_v1_allocator* allocator)
+    {
+        eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
+        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        return self;
+    }
+    /// <summary>
+    /// The three pointers are begin, end (storage + size) and capacity end (storage + capacity).
+    /// </summary>
+    internal static unsafe void bvg(eka.types.cy* self, byte* storage, uint size, uint capacity)
+    {
+        *(int*)self = (int)storage;
+        *(int*)((byte*)self + 4) = (int)(storage + size);
+        *(int*)((byte*)self + 8) = (int)(storage + capacity);
+    }
+    internal static unsafe void bvh(eka.types.cy* self, byte* storage, uint n)
+    {
+        *(int*)self = (int)storage;
+        *(int*)((byte*)self + 4) = (int)storage;
+        *(int*)((byte*)self + 8) = (int)(storage + n);
+    }
+    internal static unsafe void bvi(eka.types.gn* self)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+    }
+    internal static unsafe void bvl(eka.types.go* self)
+    {
+    }
+    internal static void bvm([MarshalAs(UnmanagedType.U1)] bool expressionResult)
+    {
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bvn(eka.types.gp* self)
+    {
+        byte b;
+        if ((uint)(*(int*)((byte*)self + 8)) > 0u)
+        {
+            // A non-zero capacity at offset 8 with the data pointer not aimed at the inline buffer
+            // at offset 16 means heap storage is in use. Inline storage is never freed.
+            b = (byte)((*(int*)self != (int)((byte*)self + 16)) ? 1 : 0);
+        }
+        else
+        {
+            b = 0;
+        }
+        return b != 0;
+    }
+    internal static unsafe void bvo(eka.types.gr* self)
+    {
+        uint num = (uint)(*(int*)self);
+        if (num != 0u)
+        {
+            uint num2 = (uint)(*(int*)((byte*)self + 4));
+            if (num2 != 0u)
+            {
+                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+            }
+        }
+    }
+    internal static unsafe void bvp(eka.types.gr* self, char* data, eka.abi_v1_allocator* alloc, uint size)
+    {
+        uint num = (uint)(*(int*)self);
+        if (num != 0u)
+        {
+            // Releases the previous buffer through its own recorded allocator before taking
+            // ownership of the new one. A null data or allocator means there is nothing to free.
+            uint num2 = (uint)(*(int*)((byte*)self + 4));
+            if (num2 != 0u)
+            {
+                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+            }
+        }
+        *(int*)self = (int)data;
+        *(int*)((byte*)self + 4) = (int)alloc;
+        *(int*)((byte*)self + 8) = (int)size;
+    }
+    internal static unsafe uint bvq(eka.types.ha* self)
+    {
+        return (uint)(*(int*)((byte*)self + 8));
+    }
+    internal static unsafe void bvr(eka.types.gp* self, eka.types.gr* deleter)
+    {
+        uint num = (uint)(*(int*)((byte*)self + 8));
+        // Frees only heap storage, not the inline buffer. The byte count passed is capacity + 1 so
+        // it covers the terminator slot.
+        if (num > 0u && *(int*)self != (int)((byte*)self + 16))
+        {
+            if (deleter != null)
+            {
+                // With a deleter the buffer is not freed now. It is handed to the deleter together
+                // with the allocator stored at offset 12, and whatever the deleter held before is
+                // released first.
+                bvp(deleter, *(char**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
+            }
+            else
+            {
+                eml((eka.abi_v1_allocator*)((byte*)self + 12), *(char**)self, num + 1u);
+            }
+        }
+    }
+    internal static unsafe eka.IAllocator* bvs(std.ay _EK_UNUSED_arg_0, eka.IAllocator* @object, eka.mpl_v2.ce _EK_UNUSED_ctx)
+    {
+        return @object;
+    }
+    internal static unsafe eka.IAllocator* bvt(eka.IAllocator* @object)
+    {
+        return @object;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal unsafe static eka.abi_v1_allocator* bvx(eka.abi_v1_allocator* self, eka.abi_v1_allocator* other)
+    {
+        bvw((eka.gq*)self, (eka.gq*)other);
+        return self;
+    }
+    internal static unsafe eka.types.hb* bvy(eka.types.hb* self, eka.abi_v1_allocator* allocator)
+    {
+        eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
+        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        return self;
+    }
+    internal static unsafe void bvz(eka.types.ha* self, char* first, uint n)
+    {
+        *(int*)self = (int)first;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = (int)n;
+    }
+    internal static unsafe void* bwa(eka.types.hc* self)
+    {
+        return (void*)self;
+    }
+    internal static unsafe char* bwb(eka.types.gp* self)
+    {
+        return (char*)(void*)((int)self + 16);
+    }
+    /// <summary>
+    /// Inline reset for the char variant, with a recorded capacity of 7.
+    /// </summary>
+    internal static unsafe void bwc(eka.types.gp* self)
+    {
+        *(int*)self = (int)((int)self + 16);
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 7;
+    }
+    internal static unsafe eka.gq* bvw(eka.gq* self)
+    {
+        *(int*)self = 0;
+        return self;
+    }
+    internal static void bwg()
+    {
+    }
+    internal static unsafe void bwh(eka.types.cr* self)
+    {
+    }
+    internal static unsafe eka.types.ha* bwi(eka.types.cr* self)
+    {
+        return (eka.types.ha*)(void*)self;
+    }
+    internal static unsafe void bwj(char* c, char d)
+    {
+        *c = d;
+    }
+    internal static unsafe eka.types.ha* epp(eka.types.cr* self)
+    {
+        return (eka.types.ha*)(void*)self;
+    }
+    internal static unsafe void* epo(eka.types.hc* self)
+    {
+        return (void*)self;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bwp(eka.types.gb* self)
+    {
+        byte b;
+        if ((uint)(*(int*)((byte*)self + 8)) > 0u)
+        {
+            b = (byte)((*(int*)self != (int)((byte*)self + 16)) ? 1 : 0);
+        }
+        else
+        {
+            b = 0;
+        }
+        return b != 0;
+    }
+    internal static unsafe void bwq(eka.types.fv* self)
+    {
+        uint num = (uint)(*(int*)self);
+        if (num != 0u)
+        {
+            uint num2 = (uint)(*(int*)((byte*)self + 4));
+            if (num2 != 0u)
+            {
+                emm((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
+            }
+        }
+    }
+    internal static unsafe void bwr(eka.types.fv* self, sbyte* data, eka.abi_v1_allocator* alloc, uint size)
+    {
+        uint num = (uint)(*(int*)self);
+        if (num != 0u)
+        {
+            // The same ownership hand-over as bvp, for sbyte buffers released through emm.
+            uint num2 = (uint)(*(int*)((byte*)self + 4));
+            if (num2 != 0u)
+            {
+                emm((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
+            }
+        }
+        *(int*)self = (int)data;
+        *(int*)((byte*)self + 4) = (int)alloc;
+        *(int*)((byte*)self + 8) = (int)size;
+    }
+    internal static unsafe eka.IAllocator* bws(eka.gq* self)
+    {
+        return *(eka.IAllocator**)self;
+    }
+    internal static unsafe eka.IAllocator* bwt(eka.gq* self)
+    {
+        return *(eka.IAllocator**)self;
+    }
+    internal static unsafe eka.IAllocator* bwu(eka.gq* self)
+    {
+        return *(eka.IAllocator**)self;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bwv(void* heap, void* ptr, uint flags)
+    {
+        int result;
+        // HeapFree returns zero on failure, so this gives false on failure.
+        if (HeapFree(heap, flags, ptr) == 0)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bww(void* ptr)
+    {
+        int result;
+        if (HeapFree(GetProcessHeap(), 0u, ptr) == 0)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result != 0;
+    }
+    internal static unsafe void bwx(void* ptr, uint bytes, uint alignment)
+    {
+        // The result of HeapFree is thrown away, and bytes and alignment are unused.
+        HeapFree(GetProcessHeap(), 0u, ptr);
+    }
+    internal static unsafe uint bwy(eka.types.gd* self)
+    {
+        return (uint)(*(int*)((byte*)self + 8));
+    }
+    internal static unsafe void bwz(eka.types.gb* self, eka.types.fv* deleter)
+    {
+        uint num = (uint)(*(int*)((byte*)self + 8));
+        // The same rule as the char variant: free only heap storage, capacity + 1 elements.
+        if (num > 0u && *(int*)self != (int)((byte*)self + 16))
+        {
+            if (deleter != null)
+            {
+                bwr(deleter, *(sbyte**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
+            }
+            else
+            {
+                emm((eka.abi_v1_allocator*)((byte*)self + 12), *(sbyte**)self, num + 1u);
+            }
+        }
+    }
+    internal static unsafe void check_succeeded_eka(int ekaErrorCode, sbyte* message)
+    {
+        // EKA-style codes fail when negative. The code is passed on bit-for-bit as uint, so -1
+        // becomes 0xFFFFFFFF.
+        bool flag = ekaErrorCode < 0;
+        if (flag)
+        {
+            throw new Enterprise.Eka.Interfaces.EkaException(new string(message), (uint)ekaErrorCode);
+        }
+    }
+    internal static unsafe void check_succeeded_eka(int ekaErrorCode, std.hi* message)
+    {
+        bool flag = ekaErrorCode < 0;
+        if (flag)
+        {
+            throw new Enterprise.Eka.Interfaces.EkaException(new string(cko(message)), (uint)ekaErrorCode);
+        }
+    }
+    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* bxc(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
+    {
+        dvk((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self, infrastructure, enviromentSettingsEditor, config);
+        return self;
+    }
+    internal static unsafe updater.BlackListsInfo* bxi(updater.BlackListsInfo* self)
+    {
+        cgq((eka.types.hq*)((byte*)self + 12));
+        return self;
+    }
+    internal static unsafe void bxj(updater.BlackListsInfo* self)
+    {
+        cgh((eka.types.hq*)((byte*)self + 12));
+    }
+    internal static unsafe updater.ILicensingTrustedState* bxl(eka.hk* self)
+    {
+        return *(updater.ILicensingTrustedState**)self;
+    }
+    [SecuritySafeCritical]
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.UpdaterConfig bxn(msclr.hm* self)
+    {
+        // The slot holds a GCHandle's IntPtr, and a null slot would make the conversion fail.
+        // Target returns null if the object is gone.
+        System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        return (Enterprise.UpdaterPDK.Interfaces.UpdaterConfig)gchandle.Target;
+    }
+    [DebuggerStepThrough, SecurityCritical()]
+    internal static unsafe void bxo(msclr.hm* self)
+    {
+        System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        // Free must run only once per handle. The slot is set to zero afterwards so a later read
+        // sees it as empty.
+        gchandle.Free();
+        *(int*)self = 0;
+    }
+    [SecuritySafeCritical]
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor bxp(msclr.hn* self)
+    {
+        System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        return (Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor)gchandle.Target;
+    }
+    [DebuggerStepThrough, SecurityCritical()]
+    internal static unsafe void bxq(msclr.hn* self)
+    {
+        System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        gchandle.Free();
+        *(int*)self = 0;
+    }
+    [DebuggerStepThrough, SecurityCritical()]
+    internal static unsafe void bxr(msclr.ho* self)
+    {
+        System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        gchandle.Free();
+        *(int*)self = 0;
+    }
+    internal static unsafe eka.types.cr* bxs(eka.types.hq* self)
+    {
+        return *(eka.types.cr**)((byte*)self + 4);
+    }
+    internal static unsafe eka.types.cr* bxt(eka.types.hq* self)
+    {
+        return *(eka.types.cr**)self;
+    }
+    internal static unsafe updater.ILicensingTrustedState* bxu(eka.hk* self)
+    {
+        return *(updater.ILicensingTrustedState**)self;
+    }
+    internal static unsafe void bxv(char* condition, sbyte* message)
+    {
+        if (condition == null)
+        {
+            throw new ArgumentException(new string(message));
+        }
+    }
+    internal static unsafe char* bxw(char* ptr)
+    {
+        return ptr;
+    }
+    internal static unsafe eka.hk* bxz(eka.hk* self, eka.hk* p)
+    {
+        // Ownership moves from p to self: p is set to null so only self still holds the interface
+        // pointer. No reference count changes here.
+        updater.ILicensingTrustedState* ptr = *(updater.ILicensingTrustedState**)p;
+        *(int*)p = 0;
+        *(updater.ILicensingTrustedState**)self = ptr;
+        return self;
+    }
+    internal static unsafe string bya(eka.types.cr* str)
+    {
+        return InteropConvert(*(char**)str);
+    }
+    internal static unsafe app_core.facade.IServiceManager* byd(eka.hu* self)
+    {
+        return *(app_core.facade.IServiceManager**)self;
+    }
+    internal static unsafe updater.ILicensingTrustedState* byf(eka.hk* self)
+    {
+        // Detaches the pointer. The caller becomes its owner, and self is left null.
+        updater.ILicensingTrustedState* result = *(updater.ILicensingTrustedState**)self;
+        *(int*)self = 0;
+        return result;
+    }
+    internal static unsafe updater.ILicensingTrustedState** byg(eka.hk* self)
+    {
+        return (updater.ILicensingTrustedState**)self;
+    }
+    internal static unsafe eka.hk* byh(eka.hk* self)
+    {
+        *(int*)self = 0;
+        return self;
+    }
+    internal static unsafe app_core.facade.IServiceManager* byi(eka.hu* self)
+    {
+        return *(app_core.facade.IServiceManager**)self;
+    }
+    internal static unsafe updater.ILicensingTrustedState* byj(updater.ILicensingTrustedState** val, updater.ILicensingTrustedState* newVal)
+    {
+        // Swaps in newVal and returns the old pointer without releasing it. The caller must
+        // release the old pointer.
+        updater.ILicensingTrustedState* result = *val;
+        *val = newVal;
+        return result;
+    }
+    internal static unsafe eka.hu* byl(eka.hu* self, eka.hu* p)
+    {
+        app_core.facade.IServiceManager* ptr = *(app_core.facade.IServiceManager**)p;
+        *(int*)p = 0;
+        *(app_core.facade.IServiceManager**)self = ptr;
+        return self;
+    }
+    internal static unsafe eka.hv* byn(eka.hv* self, eka.hv* p)
+    {
+        eka.IStructMetaInfoRegistry* ptr = *(eka.IStructMetaInfoRegistry**)p;
+        *(int*)p = 0;
+        *(eka.IStructMetaInfoRegistry**)self = ptr;
+        return self;
+    }
+    internal static unsafe eka.ht* byo(eka.ht* self, updater.TrustedStateSettings* objectPtr, eka.SerObjDescriptor* descr, eka.IAllocator* allocator)
+    {
+        *(int*)self = (int)objectPtr;
+        *(int*)((byte*)self + 4) = (int)descr;
+        cjp((eka.gq*)((byte*)self + 8), allocator);
+        return self;
+    }
+    internal unsafe static eka.hk* bxz(eka.hk* self, eka.attach_ref_t attach, updater.ILicensingTrustedState* p)
+    {
+        *(int*)self = (int)p;
+        return self;
+    }
+    internal static unsafe void bya(string @string, eka.types.cr* outputString)
+    {
+        string text;
+        if (@string == null)
+        {
+            text = string.Empty;
+        }
+        else
+        {
+            text = @string;
+        }
+        // StringToHGlobalUni keeps UTF-16 code units, so the char count taken from text.Length
+        // matches the buffer.
+        char* ptr = (char*)Marshal.StringToHGlobalUni(text).ToPointer();
+        uint size = (uint)text.Length;
+        // As in the ANSI overload, cke must copy the text, since the UTF-16 buffer is freed
+        // straight after. Here size is a char count, which fits a char* buffer.
+        cke(outputString, ptr, size);
+        Marshal.FreeHGlobal(new System.IntPtr((void*)ptr));
+    }
+    internal static unsafe app_core.facade.IServiceManager* byt(eka.hu* self)
+    {
+        app_core.facade.IServiceManager* result = *(app_core.facade.IServiceManager**)self;
+        *(int*)self = 0;
+        return result;
+    }
+    internal static unsafe app_core.facade.IServiceManager** byu(eka.hu* self)
+    {
+        return (app_core.facade.IServiceManager**)self;
+    }
+    internal static unsafe eka.hu* byv(eka.hu* self)
+    {
+        *(int*)self = 0;
+        return self;
+    }
+    internal static unsafe eka.IStructMetaInfoRegistry* byw(eka.hv* self)
+    {
+        eka.IStructMetaInfoRegistry* result = *(eka.IStructMetaInfoRegistry**)self;
+        *(int*)self = 0;
+        return result;
+    }
+    internal static unsafe eka.types.cr* byx(eka.types.cr* self, char* s, uint n)
+    {
+        cke(self, s, n);
+        return self;
+    }
+    internal static unsafe app_core.facade.IServiceManager* byy(app_core.facade.IServiceManager** val, app_core.facade.IServiceManager* newVal)
+    {
+        app_core.facade.IServiceManager* result = *val;
+        *val = newVal;
+        return result;
+    }
+    internal static unsafe eka.IStructMetaInfoRegistry* byz(eka.IStructMetaInfoRegistry** val, eka.IStructMetaInfoRegistry* newVal)
+    {
+        eka.IStructMetaInfoRegistry* result = *val;
+        *val = newVal;
+        return result;
+    }
+    internal unsafe static eka.hu* byl(eka.hu* self, eka.attach_ref_t attach, app_core.facade.IServiceManager* p)
+    {
+        *(int*)self = (int)p;
+        return self;
+    }
+    internal unsafe static eka.hv* byn(eka.hv* self, eka.attach_ref_t attach, eka.IStructMetaInfoRegistry* p)
+    {
+        *(int*)self = (int)p;
+        return self;
+    }
+    internal unsafe static updater.ILicensingTrustedState* bzc(updater.ILicensingTrustedState* @object)
+    {
+        return @object;
+    }
+    internal unsafe static char* bzd(string @string)
+    {
+        // The caller owns this HGlobal buffer and must release it with Marshal.FreeHGlobal. A null
+        // string gives a null pointer.
+        return (char*)Marshal.StringToHGlobalUni(@string).ToPointer();
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bze(eka.ht* self)
+    {
+        // A non-null object pointer at offset 0 means the descriptor is bound.
+        return *(int*)self != 0;
+    }
+    internal static unsafe eka.gq* bzf(eka.ht* self)
+    {
+        return (eka.gq*)((byte*)self + 8);
+    }
+    internal static unsafe eka.SerObjDescriptor* bzg(eka.ht* self)
+    {
+        return *(eka.SerObjDescriptor**)((byte*)self + 4);
+    }
+    internal static unsafe updater.TrustedStateSettings* bzh(eka.ht* self)
+    {
+        return *(updater.TrustedStateSettings**)self;
+    }
+    internal static unsafe app_core.facade.IServiceManager* bzi(app_core.facade.IServiceManager* @object)
+    {
+        return (app_core.facade.IServiceManager*)(void*)@object;
+    }
+    internal static unsafe eka.IStructMetaInfoRegistry* bzj(eka.IStructMetaInfoRegistry* @object)
+    {
+        return @object;
+    }
+    internal static unsafe updater.ILicensingTrustedState* bzk(std.ay _EK_UNUSED_arg_0, updater.ILicensingTrustedState* @object, eka.mpl_v2.hf _EK_UNUSED_ctx)
+    {
+        return (updater.ILicensingTrustedState*)(void*)@object;
+    }
+    internal static unsafe char* bzl(System.IntPtr intPtr)
+    {
+        return (char*)intPtr.ToPointer();
+    }
+    internal static unsafe app_core.facade.IServiceManager* bzm(std.ay _EK_UNUSED_arg_0, app_core.facade.IServiceManager* @object, eka.mpl_v2.hg _EK_UNUSED_ctx)
+    {
+        return @object;
+    }
+    internal static unsafe eka.IStructMetaInfoRegistry* bzn(std.ay _EK_UNUSED_arg_0, eka.IStructMetaInfoRegistry* @object, eka.mpl_v2.hh _EK_UNUSED_ctx)
+    {
+        return @object;
+    }
+    internal static unsafe uint bzu(eka.types.cr* os, eka.stream.format_options_t* options, uint value)
+    {
+        // The value at offset 4 of options is passed on as the explicit width-style argument.
+        return bzu(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
+    }
+    internal static unsafe eka.stream.format_options_t* bzx(eka.stream.ih* self)
+    {
+        return (eka.stream.format_options_t*)((byte*)self + 4);
+    }
+    internal static unsafe eka.stream.detail.ci* bzz(eka.stream.detail.ci* self, uint value_)
+    {
+        *(int*)self = (int)value_;
+        return self;
+    }
+    internal static unsafe eka.stream.ih* caa(eka.stream.ih* self, uint value)
+    {
+        *(int*)self = (int)value;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((int)self + 4 + 4) = 10;
+        *(int*)((int)self + 4 + 8) = -1;
+        *(int*)((int)self + 4 + 12) = 1;
+        *(int*)((int)self + 4 + 16) = 32;
+        *(sbyte*)((int)self + 4 + 20) = 0;
+        return self;
+    }
+}

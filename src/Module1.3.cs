@@ -1,0 +1,1470 @@
+using System;
+using System.Runtime.InteropServices;
+
+partial class Module1
+{
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* epq(eka.stream.ih* self)
+    {
+        return ((eka.stream.format_options_t*)(((int)(self) + 4)));
+    }
+    
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* cac(eka.stream.ii* self)
+    {
+        return ((eka.stream.format_options_t*)(((int)(self) + 4)));
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* cad(eka.stream.ii* self)
+    {
+        return ((eka.types.cr*)(*((int*)(self))));
+    }
+    
+    /// Return type: eka.stream.ii*
+    internal static unsafe eka.stream.ii* cae(eka.stream.ii* os, g.df* arg)
+    {
+        // The stream's first word is its output buffer and the options follow at +4, matching the
+        // layout set by cak.
+        Module1.ccr(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((sbyte*)(arg)));
+        return os;
+    }
+    
+    /// Return type: eka.stream.ii*
+    internal static unsafe eka.stream.ii* cag(eka.stream.detail.ij* self)
+    {
+        return ((eka.stream.ii*)(self));
+    }
+    
+    /// Return type: eka.stream.ii*
+    internal static unsafe eka.stream.ii* cah(eka.stream.detail.ij* os, eka.format_iid* value)
+    {
+        return Module1.caf(((eka.stream.ii*)(os)), value);
+    }
+    
+    /// Return type: eka.format_iid*
+    internal static unsafe eka.format_iid* cai(eka.format_iid* self, uint id)
+    {
+        *((int*)(self)) = ((int)(id));
+        return self;
+    }
+    
+    /// Return type: eka.stream.ii*
+    internal static unsafe eka.stream.ii* cak(eka.stream.ii* self, eka.types.cr* buffer)
+    {
+        *((int*)(self)) = ((int)(buffer));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
+        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
+        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
+        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cap(eka.GetInterfaceException* self)
+    {
+        Module1.cdm(((eka.Exception*)(self)));
+    }
+    
+    /// Return type: int
+    internal static unsafe int cat(eka.stream.format_options_t* self)
+    {
+        return ((int)(*((int*)(((int)(self) + 4)))));
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool cau(eka.stream.format_options_t* self)
+    {
+        return *((sbyte*)(((int)(self) + 20))) != 0;
+    }
+    
+    /// <summary>
+    /// Writes str, padded to the width at options+0, with an optional prefix. The adjust field at
+    /// options+12 picks the padding spot: negative pads after the text, zero pads between prefix
+    /// and text, positive pads before everything. Returns the total characters written, padding
+    /// included.
+    /// </summary>
+    internal static unsafe uint cav(eka.types.cr* os, eka.stream.format_options_t* options, char* str, uint n, char* prefix, uint prefix_len)
+    {
+        uint result;
+        uint missing_width;
+        uint width;
+        // The defaults set by the initializers put 1 here, so text is right-aligned (padded
+        // before) unless the adjust field is changed.
+        int adjust = *((int*)(((int)(options) + 12)));
+        bool pad_after = adjust < 0;
+        bool pad_inside = adjust == 0;
+        bool pad_before = !pad_after && !pad_inside;
+        result = 0;
+        width = ((uint)(*((int*)(options))));
+        // Width counts the prefix and text together, so width 8 with a 2-char prefix and 3-char
+        // text gives 3 fill characters. If width is not greater than n + prefix_len, the output is
+        // not padded and never truncated.
+        if ((width > (n + prefix_len)))
+        {
+            missing_width = (width - n - prefix_len);
+        }
+        else
+        {
+            missing_width = 0;
+        }
+        
+        // Only one of the three padding branches can run, because the adjust flags are mutually
+        // exclusive.
+        if (pad_before && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        if ((!((prefix_len == 0))))
+        {
+            Module1.cbv(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
+            result = (result + prefix_len);
+        }
+        if (pad_inside && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        Module1.cbv(os, str, (str + n), default(std.forward_iterator_tag));
+        result = (result + n);
+        if (pad_after && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        return result;
+    }
+    
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* caz(eka.stream.iq* self)
+    {
+        return ((eka.stream.format_options_t*)(((int)(self) + 4)));
+    }
+    
+    internal static unsafe eka.stream.detail.br* cbb(eka.stream.detail.br* self, int value_)
+    {
+        *((int*)(self)) = ((int)(value_));
+        return self;
+    }
+    
+    /// Return type: eka.stream.iq*
+    internal static unsafe eka.stream.iq* cbc(eka.stream.iq* self, int value)
+    {
+        *((int*)(self)) = ((int)(value));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
+        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
+        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
+        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cbd(eka.stream.format_options_t* self, int r)
+    {
+        *((int*)(((int)(self) + 4))) = ((int)(r));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cbe(eka.stream.format_options_t* self, int w)
+    {
+        *((int*)(self)) = ((int)(w));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cbg(eka.stream.format_options_t* self, uint f)
+    {
+        *((int*)(((int)(self) + 16))) = ((int)(f));
+    }
+    
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* epr(eka.stream.iq* self)
+    {
+        return ((eka.stream.format_options_t*)(((int)(self) + 4)));
+    }
+    
+    /// Return type: eka.stream.fill*
+    internal static unsafe eka.stream.fill* cbl(eka.stream.fill* self, uint ch)
+    {
+        *((int*)(self)) = ((int)(ch));
+        return self;
+    }
+    
+    /// Return type: eka.stream.width*
+    internal static unsafe eka.stream.width* cbm(eka.stream.width* self, int n)
+    {
+        *((int*)(self)) = ((int)(n));
+        return self;
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* cbn(eka.types.cr* stream)
+    {
+        return stream;
+    }
+    
+    /// Return type: int
+    internal static unsafe int cbo(eka.stream.format_options_t* self)
+    {
+        return ((int)(*((int*)(((int)(self) + 8)))));
+    }
+    
+    /// <summary>
+    /// Same count as cbq but without the null check, so p must not be null.
+    /// </summary>
+    internal static unsafe uint cbp(eka.mpl_v2.at tag, sbyte* p)
+    {
+        uint size;
+        size = 0;
+        if (*p != 0)
+        {
+            do
+            {
+                p = (p + 1);
+                size = (size + 1);
+            } 
+            while (*p != 0);
+        }
+        return size;
+    }
+    
+    /// <summary>
+    /// Length of a NUL-terminated byte string; null and empty both give 0.
+    /// </summary>
+    internal static unsafe uint cbq(sbyte* p)
+    {
+        if (p == null)
+        {
+            return 0;
+        }
+        uint size;
+        size = 0;
+        if (*p != 0)
+        {
+            do
+            {
+                size = (size + 1);
+            } 
+            while (p[size] != 0);
+        }
+        return size;
+    }
+    
+    /// <summary>
+    /// Searches at most n bytes for c and returns its address, or null when it is absent or n is 0.
+    /// </summary>
+    internal static unsafe sbyte* cbr(sbyte* p, uint n, sbyte c)
+    {
+        if (!((n == 0)))
+        {
+            do
+            {
+                if (*(p) == c)
+                {
+                    return p;
+                }
+                p = (p + 1);
+                n = (n - 1);
+            } 
+            while ((n != 0));
+        }
+        return null;
+    }
+    
+    /// Return type: int
+    internal static unsafe int cbs(eka.stream.format_options_t* self)
+    {
+        return ((int)(*((int*)(((int)(self) + 12)))));
+    }
+    
+    /// Return type: int
+    internal static unsafe int cbt(eka.stream.format_options_t* self)
+    {
+        return ((int)(*((int*)(self))));
+    }
+    
+    /// Return type: int
+    internal static unsafe int cbu(char* _First, char* _Last)
+    {
+        return ((int)(_Last - _First));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cbv(eka.types.cr* self, char* first, char* last, std.forward_iterator_tag tag)
+    {
+        uint inserted_len;
+        inserted_len = ((uint)(last - first));
+        // An empty range returns without touching the buffer, so an empty append never allocates.
+        if ((inserted_len > 0))
+        {
+            char* buffer;
+            Module1.buz(self, 0, inserted_len);
+            // Writing starts at data + size, which is the old terminator position; the terminator
+            // is rewritten after the copied run.
+            buffer = ((char*)(*((int*)(self)))) + *((int*)(((int)(self) + 4)));
+            if ((!((first == last))))
+            {
+                do
+                {
+                    *((ushort*)(buffer)) = ((ushort)(*((ushort*)(first))));
+                    first = (first + 1);
+                    buffer = (buffer + 1);
+                } 
+                while ((!((first == last))));
+            }
+            *((short*)(buffer)) = ((short)(0));
+            *((int*)(((int)(self) + 4))) = ((*((int*)(((int)(self) + 4)))) + ((int)(inserted_len)));
+        }
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* cbw(eka.types.cr* self, char* first, char* last)
+    {
+        Module1.cbv(self, first, last, default(std.forward_iterator_tag));
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cbx(eka.types.cr* cont, char* str, uint n)
+    {
+        Module1.cbv(cont, str, (str + n), default(std.forward_iterator_tag));
+    }
+    
+    internal static unsafe uint cby(eka.types.cr* stream, char* str, uint n)
+    {
+        Module1.cbv(stream, str, (str + n), default(std.forward_iterator_tag));
+        return n;
+    }
+    
+    internal static unsafe uint cce(eka.types.cr* stream, sbyte* str, uint n)
+    {
+        return Module1.ccd(stream, str, n, default(eka.mpl_v2.cg));
+    }
+    
+    /// <summary>
+    /// Copies one 32-bit unit and reports that one output unit was produced; the end pointer is not
+    /// consulted.
+    /// </summary>
+    internal static unsafe uint ccf(uint* src_begin, uint* src_end, uint* dst)
+    {
+        *((int*)(dst)) = ((int)(*((int*)(src_begin))));
+        return 1;
+    }
+    
+    /// <summary>
+    /// Number of UTF-16 units needed for a code point: 1 up to 0xFFFF, 2 up to 0x10FFFF, and 0
+    /// above that. Surrogate values in the BMP are still counted as 1.
+    /// </summary>
+    internal static uint ccg(uint wc)
+    {
+        if (wc > 65535)
+        {
+            if (!((wc <= 1114111)))
+            {
+                return 0;
+            }
+            else
+            {
+                return 2;
+            }
+        }
+        else
+        {
+            return 1;
+        }
+    }
+    
+    /// <summary>
+    /// Encodes a code point as UTF-16 and returns the unit count; 0 means nothing was written. s
+    /// must hold two units whenever wc may be above 0xFFFF.
+    /// </summary>
+    internal static unsafe uint cch(uint wc, char* s)
+    {
+        if (wc <= 65535)
+        {
+            *((short*)(s)) = ((short)(wc));
+            return 1;
+        }
+        if (wc <= 1114111)
+        {
+            // Worked example: 0x1F600 minus 0x10000 is 0xF600; the high unit is 0xD800 + (0xF600
+            // >> 10) = 0xD83D and the low unit is 0xDC00 + (0xF600 & 0x3FF) = 0xDE00.
+            wc = (wc - 65536);
+            *((short*)(s)) = ((short)(((int)((wc >> 10)) + 55296)));
+            *((short*)((s + 1))) = ((short)(((int)((wc & 1023)) + 56320)));
+            return 2;
+        }
+        return 0;
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool cci(uint* @in, char* @out)
+    {
+        uint c;
+        c = ((uint)(*((int*)(@in))));
+        if (c > 65535)
+        {
+            return false;
+        }
+        Module1.cch(c, @out);
+        return true;
+    }
+    
+    internal static unsafe uint ccj(eka.types.cr* self)
+    {
+        return ((uint)(*((int*)(((int)(self) + 8)))));
+    }
+    
+    internal static unsafe void ccl(eka.mpl_v2.ar tag, char* s, uint n, char c)
+    {
+        if ((!((n == 0))))
+        {
+            do
+            {
+                *s = c;
+                n = (n - 1);
+                s = (s + 1);
+            } 
+            while ((n != 0));
+        }
+    }
+    
+    internal static unsafe char* bwj(char* s, uint n, char c)
+    {
+        char* dst;
+        dst = s;
+        uint remaining;
+        remaining = n;
+        if ((!((n == 0))))
+        {
+            do
+            {
+                *dst = c;
+                remaining = (remaining - 1);
+                dst = (dst + 1);
+            } 
+            while ((remaining != 0));
+        }
+        return s;
+    }
+    
+    /// <summary>
+    /// Resizes the buffer to exactly n characters. Growth fills the new tail with c; shrinking only
+    /// moves the terminator. cck is called first, so the data pointer is read only after any
+    /// reallocation.
+    /// </summary>
+    internal static unsafe void ccm(eka.types.cr* self, uint n, char c)
+    {
+        Module1.cck(self, n);
+        char* finish;
+        uint size;
+        uint to_fill;
+        char* data;
+        // Size and data are read after cck, because a reallocation would leave earlier copies
+        // stale.
+        size = ((uint)(*((int*)(((int)(self) + 4)))));
+        data = ((char*)(*((int*)(self))));
+        if ((n > size))
+        {
+            to_fill = (n - size);
+            finish = (data + size);
+            if ((!((to_fill == 0))))
+            {
+                do
+                {
+                    *finish = c;
+                    to_fill = (to_fill - 1);
+                    finish = (finish + 1);
+                } 
+                while ((to_fill != 0));
+            }
+        }
+        *((int*)(((int)(self) + 4))) = ((int)(n));
+        *((short*)((data + n))) = ((short)(0));
+    }
+    
+    /// <summary>
+    /// Appends n copies of ch by resizing to size + n; a count of 0 leaves the buffer alone.
+    /// </summary>
+    internal static unsafe uint cby(eka.types.cr* stream, uint n, char ch)
+    {
+        if (n > 0)
+        {
+            Module1.ccm(stream, (((uint)(*((int*)(((int)(stream) + 4))))) + n), ch);
+        }
+        return n;
+    }
+    
+    internal static unsafe uint cco(eka.types.cr* stream, uint n, uint ch)
+    {
+        return Module1.ccn(stream, n, ch, default(eka.mpl_v2.cg));
+    }
+    
+    internal static unsafe uint ccp(eka.stream.format_options_t* self)
+    {
+        return ((uint)(*((int*)(((int)(self) + 16)))));
+    }
+    
+    /// <summary>
+    /// Same layout as cav but for a narrow source string, which goes through ccd; only the
+    /// text-writing step differs, so keep the padding order of both methods in step.
+    /// </summary>
+    internal static unsafe uint ccq(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str, uint n, char* prefix, uint prefix_len)
+    {
+        uint result;
+        uint missing_width;
+        uint width;
+        int adjust = *((int*)(((int)(options) + 12)));
+        bool pad_after = adjust < 0;
+        bool pad_inside = adjust == 0;
+        bool pad_before = !pad_after && !pad_inside;
+        result = 0;
+        width = ((uint)(*((int*)(options))));
+        if ((width > (n + prefix_len)))
+        {
+            missing_width = (width - n - prefix_len);
+        }
+        else
+        {
+            missing_width = 0;
+        }
+        
+        if (pad_before && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        if ((!((prefix_len == 0))))
+        {
+            Module1.cbv(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
+            result = (result + prefix_len);
+        }
+        if (pad_inside && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        // ccd returns its own written count, which is added here so the total matches what cav
+        // reports for wide text.
+        result = (Module1.ccd(os, str, n, default(eka.mpl_v2.cg)) + result);
+        if (pad_after && missing_width != 0)
+        {
+            uint fill;
+            fill = ((uint)(*((int*)(((int)(options) + 16)))));
+            uint pad_len;
+            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            result = (result + pad_len);
+        }
+        return result;
+    }
+    
+    /// <summary>
+    /// Precision at options+8 caps how many bytes of str are written; a negative value (the default
+    /// -1) means the whole NUL-terminated string.
+    /// </summary>
+    internal static unsafe uint ccr(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    {
+        uint size;
+        int precision;
+        precision = *((int*)(((int)(options) + 8)));
+        if ((precision < 0))
+        {
+            // cbq returns 0 for a null pointer, so a null string with no precision becomes an
+            // empty, padded field.
+            size = Module1.cbq(str);
+        }
+        else
+        {
+            sbyte* p;
+            p = str;
+            size = ((uint)(precision));
+            // Stops at the first NUL or after precision bytes, whichever comes first, so a
+            // precision of 5 on "abc" yields 3 and on "abcdefg" yields 5. A precision of 0 writes
+            // only padding.
+            if ((!((size == 0))))
+            {
+                do
+                {
+                    if (*p == 0)
+                    {
+                        break;
+                    }
+                    p = (p + 1);
+                    size = (size - 1);
+                } 
+                while ((size != 0));
+            }
+            size = ((uint)((p - str)));
+        }
+        return Module1.ccq(os, options, str, size, null, 0);
+    }
+    
+    internal static unsafe uint ccs(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    {
+        return Module1.ccr(os, options, str);
+    }
+    
+    internal static unsafe sbyte* cct(eka.stream.jb* self)
+    {
+        return ((sbyte*)(*((int*)(self))));
+    }
+    
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* ccu(eka.stream.jb* self)
+    {
+        return ((eka.stream.format_options_t*)(((int)(self) + 4)));
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* ccv(eka.types.cr* output, eka.stream.jb* fmt)
+    {
+        Module1.ccr(output, ((eka.stream.format_options_t*)(((int)(fmt) + 4))), ((sbyte*)(*((int*)(fmt)))));
+        return output;
+    }
+    
+    /// Return type: eka.stream.format_options_t*
+    internal static unsafe eka.stream.format_options_t* ccw(eka.stream.format_options_t* self)
+    {
+        *((int*)(self)) = ((int)(0));
+        *((int*)(((int)(self) + 4))) = ((int)(10));
+        *((int*)(((int)(self) + 8))) = ((int)(-1));
+        *((int*)(((int)(self) + 12))) = ((int)(1));
+        *((int*)(((int)(self) + 16))) = ((int)(32));
+        *((sbyte*)(((int)(self) + 20))) = ((sbyte)(0));
+        return self;
+    }
+    
+    internal static unsafe eka.stream.jb* ccx(eka.stream.jb* self, sbyte* value)
+    {
+        *((int*)(self)) = ((int)(value));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
+        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
+        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
+        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
+        return self;
+    }
+    
+    internal static unsafe eka.stream.jb* ccy(eka.stream.jb* self, sbyte* str)
+    {
+        *((int*)(self)) = ((int)(str));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
+        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
+        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
+        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
+        return self;
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* ccz(eka.types.cr* self, eka.types.cr* str)
+    {
+        Module1.bvb(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
+        return self;
+    }
+    
+    /// Return type: int
+    internal static int EKA_GET_RESULT_FACILITY(int res)
+    {
+        // Facility is bits 16..30 of the result code, with the sign bit masked off, so a negative
+        // result still yields a value from 0 to 32767.
+        return (((int)(((res >> 16) & 32767))) & 32767);
+    }
+    
+    /// Return type: int
+    internal static unsafe int cdd(eka.ResultCodeException* self)
+    {
+        return ((int)(*((int*)(((int)(self) + 60)))));
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* ccz(eka.types.cr* self, char* s)
+    {
+        Module1.bvb(self, s, ((uint)(Module1.cjd(s))));
+        return self;
+    }
+    
+    /// Return type: eka.types.cr*
+    internal static unsafe eka.types.cr* cdk(eka.Exception* self)
+    {
+        return ((eka.types.cr*)(((int)(self) + 24)));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cdn(eka.ic* self)
+    {
+        Module1.cdm(((eka.Exception*)(self)));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cdo(eka.ResultCodeException* self)
+    {
+        Module1.cdm(((eka.Exception*)(self)));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cdp(eka.ie* self)
+    {
+        Module1.cdm(((eka.Exception*)(self)));
+    }
+    
+    /// Return type: eka.IAllocator**
+    internal static unsafe eka.IAllocator** cds(eka.gq* self)
+    {
+        return ((eka.IAllocator**)(self));
+    }
+    
+    /// Return type: eka.IStructMetaInfoRegistry**
+    internal static unsafe eka.IStructMetaInfoRegistry** cdt(eka.hv* self)
+    {
+        return ((eka.IStructMetaInfoRegistry**)(self));
+    }
+    
+    /// Return type: eka.hv*
+    internal static unsafe eka.hv* cdv(eka.hv* self)
+    {
+        *((int*)(self)) = ((int)(0));
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cdx(sbyte** _Obj)
+    {
+    }
+    
+    internal static unsafe std.jk* cea(std.jk* self)
+    {
+        return self;
+    }
+    
+    internal static unsafe std.jl._Bxty* ceb(std.jl._Bxty* self)
+    {
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cee(std.jl._Bxty* self)
+    {
+    }
+    
+    /// Return type: void
+    internal static unsafe void cef(std.jl* self)
+    {
+    }
+    
+    /// Return type: void
+    internal static unsafe void ceg(std.jm* self)
+    {
+    }
+    
+    /// Return type: std._Fake_proxy_ptr_impl*
+    internal static unsafe std._Fake_proxy_ptr_impl* ceh(std._Fake_proxy_ptr_impl* self, std._Fake_allocator* allocator, std._Container_base0* container)
+    {
+        return self;
+    }
+    
+    /// <summary>
+    /// Resets to the empty inline state: length 0, capacity 15 (16 bytes with the terminator),
+    /// first byte NUL.
+    /// </summary>
+    internal static unsafe void cei(std.hi* self)
+    {
+        *((int*)(((int)(self) + 16))) = ((int)(0));
+        *((int*)(((int)(self) + 20))) = ((int)(15));
+        *((sbyte*)(self)) = ((sbyte)(0));
+    }
+    
+    internal static unsafe std.hi* cel(std.hi* self, sbyte* _Ptr)
+    {
+        sbyte* p;
+        p = _Ptr;
+        if (*(_Ptr) != 0)
+        {
+            do
+            {
+                p = (p + 1);
+            } 
+            while (*(p) != 0);
+        }
+        return Module1.cel(self, _Ptr, ((uint)((p - _Ptr))));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cem(std._Fake_proxy_ptr_impl* self)
+    {
+    }
+    
+    /// <summary>
+    /// Short-string layout: when the capacity at +20 is below 16 the characters are held inline at
+    /// the object itself, otherwise the first word points to heap storage.
+    /// </summary>
+    internal static unsafe sbyte* ceo(std.jl* self)
+    {
+        sbyte* result;
+        result = ((sbyte*)(self));
+        // Compared unsigned, so a corrupt negative capacity is treated as heap storage.
+        if (((uint)(*((int*)(((int)(self) + 20))))) >= 16)
+        {
+            result = ((sbyte*)(*((int*)(self))));
+        }
+        return result;
+    }
+    
+    internal static unsafe sbyte* cep(sbyte* _First1, sbyte* _First2, uint _Count)
+    {
+        return ((sbyte*)(memmove(((void*)(_First1)), ((void*)(_First2)), _Count)));
+    }
+    
+    internal static unsafe uint ces(std.jk* traits)
+    {
+        return uint.MaxValue;
+    }
+    
+    internal static unsafe std.jk* cet(std.jm* self)
+    {
+        return ((std.jk*)(self));
+    }
+    
+    internal static unsafe std.jk* ceu(std.hi* self)
+    {
+        return ((std.jk*)(self));
+    }
+    
+    internal static unsafe uint cev(std.hi* self)
+    {
+        return ((uint)(2147483647));
+    }
+    
+    internal static unsafe std.jk* ept(std.jm* self)
+    {
+        return ((std.jk*)(self));
+    }
+    
+    internal static unsafe std.jk* epu(std.hi* self)
+    {
+        return ((std.jk*)(self));
+    }
+    
+    internal static uint cew(uint _Count)
+    {
+        return _Count;
+    }
+    
+    /// <summary>
+    /// Requests of 4096 bytes or more go through cfq for aligned storage; zero bytes return null
+    /// without allocating.
+    /// </summary>
+    internal static unsafe sbyte* cex(std.jk* self, uint _Count)
+    {
+        void* _Ptr;
+        // The 4096 threshold must stay the same as in cfs, because blocks of that size carry the
+        // saved-pointer header.
+        if (_Count >= 4096)
+        {
+            _Ptr = Module1.cfq(_Count);
+        }
+        else
+        {
+            if (_Count != 0)
+            {
+                _Ptr = Module1.@new(_Count);
+            }
+            else
+            {
+                _Ptr = null;
+            }
+        }
+        return ((sbyte*)(_Ptr));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cfa(sbyte* _Left, sbyte* _Right)
+    {
+        *(_Left) = *(_Right);
+    }
+    
+    internal static unsafe sbyte** cfc(sbyte** _Val)
+    {
+        return _Val;
+    }
+    
+    internal static unsafe sbyte** cfd(sbyte** _Arg)
+    {
+        return _Arg;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cfe(sbyte** _Obj, sbyte** _Val)
+    {
+        *((int*)(_Obj)) = ((int)(*((int*)(_Val))));
+    }
+    
+    internal static uint cfh(uint _Len)
+    {
+        return _Len;
+    }
+    
+    internal static unsafe uint cfi(sbyte* _First)
+    {
+        sbyte* _Next;
+        _Next = _First;
+        if (*(_First) != 0)
+        {
+            do
+            {
+                _Next = (_Next + 1);
+            } 
+            while (*(_Next) != 0);
+        }
+        return ((uint)((_Next - _First)));
+    }
+
+    internal static unsafe std.hi* cfg(std.hi* self, sbyte* _Ptr)
+    {
+        sbyte* p;
+        p = _Ptr;
+        if (*(_Ptr) != 0)
+        {
+            do
+            {
+                p = (p + 1);
+            } 
+            while (*(p) != 0);
+        }
+        return Module1.cfg(self, _Ptr, ((uint)((p - _Ptr))));
+    }
+    
+    /// Return type: eka.IStructMetaInfoRegistry*
+    internal static unsafe eka.IStructMetaInfoRegistry* cfj(eka.hv* self)
+    {
+        return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
+    }
+    
+    /// Return type: eka.IStructMetaInfoRegistry*
+    internal static unsafe eka.IStructMetaInfoRegistry* cfk(eka.hv* self)
+    {
+        return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
+    }
+    
+    internal static unsafe uint* cfn(uint* _Left, uint* _Right)
+    {
+        uint* _Maxval;
+        if ((((uint)(*((int*)(_Left)))) < ((uint)(*((int*)(_Right))))))
+        {
+            _Maxval = _Right;
+        }
+        else
+        {
+            _Maxval = _Left;
+        }
+        return _Maxval;
+    }
+    
+    internal static unsafe uint* cfo(uint* _Left, uint* _Right)
+    {
+        uint* _Minval;
+        if ((((uint)(*((int*)(_Right)))) < ((uint)(*((int*)(_Left))))))
+        {
+            _Minval = _Right;
+        }
+        else
+        {
+            _Minval = _Left;
+        }
+        return _Minval;
+    }
+    
+    /// Return type: int
+    internal static int cfp()
+    {
+        return ((int)(2147483647));
+    }
+    
+    /// Return type: void*
+    internal static unsafe void* cfq(uint _Bytes)
+    {
+        void* _Block;
+        void* _Ptr;
+        uint _Size;
+        _Size = _Bytes + 35;
+        // An unsigned wrap of _Bytes + 35 would make the size too small, so it is detected before
+        // allocating.
+        if (_Size <= _Bytes)
+        {
+            Module1.cft();
+        }
+        _Block = Module1.@new(_Size);
+        if (_Block != null)
+        {
+            // The 35 extra bytes guarantee at least 4 bytes of room before the aligned pointer to
+            // hold the saved block address.
+            _Ptr = ((void*)((((uint)(_Block)) + 35) & 4294967264u));
+            *((int*)(((int)(_Ptr) - 4))) = ((int)(_Block));
+            return _Ptr;
+        }
+        Module1._invalid_parameter_noinfo_noreturn();
+        return null;
+    }
+    
+    /// Return type: void*
+    internal static unsafe void* cfr(uint _Bytes)
+    {
+        return Module1.@new(_Bytes);
+    }
+    
+    /// Return type: void*
+    internal static unsafe void* cfs(uint _Bytes)
+    {
+        if (_Bytes >= 4096)
+        {
+            return Module1.cfq(_Bytes);
+        }
+        if (_Bytes != 0)
+        {
+            return Module1.@new(_Bytes);
+        }
+        return null;
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool cfu(eka.gq* self)
+    {
+        return (*((eka.IAllocator**)(self))) == null;
+    }
+    
+    /// Return type: eka.types.jq*
+    internal static unsafe eka.types.jq* cfx(eka.types.hq* self)
+    {
+        return ((eka.types.jq*)(self));
+    }
+    
+    /// Return type: void*
+    internal static unsafe void* cfy(eka.types.cr* self, uint flags)
+    {
+        Module1.ckl(self);
+        if ((flags & 1) != 0)
+        {
+            delete(((void*)(self)), 32);
+        }
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cfz(eka.types.cr* p)
+    {
+        Module1.ckl(p);
+    }
+    
+    /// Return type: void
+    internal static unsafe void cga(eka.types.cr* begin, eka.types.cr* end)
+    {
+        eka.types.cr* _Cur;
+        _Cur = begin;
+        if ((!((begin == end))))
+        {
+            do
+            {
+                Module1.ckl(_Cur);
+                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+            } 
+            while ((!((_Cur == end))));
+        }
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgb(eka.types.cr* begin, eka.types.cr* end)
+    {
+        eka.types.cr* _Cur;
+        _Cur = begin;
+        if ((!((begin == end))))
+        {
+            do
+            {
+                Module1.ckl(_Cur);
+                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+            } 
+            while ((!((_Cur == end))));
+        }
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgc(eka.types.cr* begin, eka.types.cr* end)
+    {
+        eka.types.cr* _Cur;
+        _Cur = begin;
+        if ((!((begin == end))))
+        {
+            do
+            {
+                Module1.ckl(_Cur);
+                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+            } 
+            while ((!((_Cur == end))));
+        }
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgd(eka.types.hq* self)
+    {
+        eka.types.cr* _Cur;
+        eka.types.cr* _Last;
+        _Last = ((eka.types.cr*)(*((int*)(((int)(self) + 4)))));
+        _Cur = ((eka.types.cr*)(*((int*)(self))));
+        if ((!((_Cur == _Last))))
+        {
+            do
+            {
+                Module1.ckl(_Cur);
+                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+            } 
+            while ((!((_Cur == _Last))));
+        }
+        *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool cge(eka.types.jr* self)
+    {
+        int subscript;
+        if (*((int*)(self)) == 0)
+        {
+            subscript = 0;
+        }
+        else
+        {
+            subscript = 1;
+        }
+        return subscript != 0;
+    }
+    
+    internal static unsafe uint cgf(eka.types.jq* self)
+    {
+        // Capacity in elements: byte span from begin to capacity end divided by 32 (shift by 5).
+        return ((uint)(((*((int*)(((int)(self) + 8)))) - *((int*)(self))) >> 5));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgg(eka.types.jr* self)
+    {
+        uint storage;
+        storage = ((uint)(*((int*)(self))));
+        if ((!((storage == 0))))
+        {
+            Module1.emo(((eka.abi_v1_allocator*)(((int)(self) + 12))), storage, ((uint)((((uint)(*((int*)(((int)(self) + 8))))) - storage) >> 5)));
+        }
+    }
+    
+    internal static unsafe eka.types.js* cgi(eka.types.js* vector, eka.abi_v1_allocator* allocator)
+    {
+        eka.abi_v1_allocator* _0;
+        _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
+        Module1.bvw(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        return vector;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgj(eka.types.jq* self, eka.types.cr* storage, uint size, uint capacity)
+    {
+        *((int*)(self)) = ((int)(storage));
+        *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 32)) + (int)(storage))));
+        *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 32)) + (int)(storage))));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgk(eka.types.jq* self, eka.types.cr* storage, uint n)
+    {
+        *((int*)(self)) = ((int)(storage));
+        *((int*)(((int)(self) + 4))) = ((int)(storage));
+        *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 32)) + (int)(storage))));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgl(eka.types.jr* self)
+    {
+        *((int*)(self)) = ((int)(0));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 8))) = ((int)(0));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgp(eka.types.hq* self)
+    {
+    }
+    
+    /// Return type: eka.IObject*
+    internal static unsafe eka.IObject* cgr(std.ay tag, eka.IObject* @object, eka.mpl_v2.cn unused)
+    {
+        return @object;
+    }
+    
+    /// Return type: eka.IObject*
+    internal static unsafe eka.IObject* cgs(eka.IObject* @object)
+    {
+        return @object;
+    }
+    
+    /// Return type: eka.jt*
+    internal static unsafe eka.jt* cgt(eka.jt* self, eka.attach_ref_t attach, eka.IObject* p)
+    {
+        *((int*)(self)) = ((int)(p));
+        return self;
+    }
+    
+    /// Return type: eka.IObject*
+    internal static unsafe eka.IObject* cgu(eka.IObject** val, eka.IObject* newVal)
+    {
+        eka.IObject* oldVal;
+        oldVal = ((eka.IObject*)(*((int*)(val))));
+        *((int*)(val)) = ((int)(newVal));
+        return oldVal;
+    }
+    
+    /// Return type: eka.IObject*
+    internal static unsafe eka.IObject* cgv(eka.jt* self)
+    {
+        eka.IObject* result;
+        result = ((eka.IObject*)(*((int*)(self))));
+        *((int*)(self)) = ((int)(0));
+        return result;
+    }
+    
+    /// Return type: eka.jt*
+    internal static unsafe eka.jt* cgt(eka.jt* self, eka.jt* p)
+    {
+        eka.IObject* tmp;
+        tmp = ((eka.IObject*)(*((int*)(p))));
+        *((int*)(p)) = ((int)(0));
+        *((int*)(self)) = ((int)(tmp));
+        return self;
+    }
+    
+    internal static unsafe eka.types.ju* cgy(eka.types.ju* vector, eka.abi_v1_allocator* allocator)
+    {
+        eka.abi_v1_allocator* _0;
+        _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
+        Module1.bvw(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        return vector;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgz(eka.types.jv* self, updater.Source* storage, uint size, uint capacity)
+    {
+        *((int*)(self)) = ((int)(storage));
+        *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 72)) + (int)(storage))));
+        *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 72)) + (int)(storage))));
+    }
+    
+    /// Return type: void
+    internal static unsafe void cha(eka.types.jv* self, updater.Source* storage, uint n)
+    {
+        *((int*)(self)) = ((int)(storage));
+        *((int*)(((int)(self) + 4))) = ((int)(storage));
+        *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 72)) + (int)(storage))));
+    }
+    
+    /// Return type: void
+    internal static unsafe void chb(eka.types.jw* self)
+    {
+        *((int*)(self)) = ((int)(0));
+        *((int*)(((int)(self) + 4))) = ((int)(0));
+        *((int*)(((int)(self) + 8))) = ((int)(0));
+    }
+    
+    /// Return type: void
+    internal static unsafe void chd(eka.types.jx* self)
+    {
+    }
+    
+    /// Return type: void
+    internal static unsafe void chh(updater.Source* begin, updater.Source* end)
+    {
+        updater.Source* _Cur;
+        _Cur = begin;
+        if ((!((begin == end))))
+        {
+            do
+            {
+                Module1.cio(_Cur);
+                _Cur = ((updater.Source*)(((byte*)(_Cur)) + 72));
+            } 
+            while ((!((_Cur == end))));
+        }
+    }
+    
+    /// Return type: void
+    internal static unsafe void chi(eka.types.jx* self)
+    {
+        updater.Source* _Cur;
+        updater.Source* _Last;
+        _Last = ((updater.Source*)(*((int*)(((int)(self) + 4)))));
+        _Cur = ((updater.Source*)(*((int*)(self))));
+        if ((!((_Cur == _Last))))
+        {
+            do
+            {
+                Module1.cio(_Cur);
+                _Cur = ((updater.Source*)(((byte*)(_Cur)) + 72));
+            } 
+            while ((!((_Cur == _Last))));
+        }
+        *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool chj(eka.types.jw* self)
+    {
+        int subscript;
+        if (*((int*)(self)) == 0)
+        {
+            subscript = 0;
+        }
+        else
+        {
+            subscript = 1;
+        }
+        return subscript != 0;
+    }
+    
+    internal static unsafe uint chk(eka.types.jv* self)
+    {
+        return ((uint)((((*((int*)(((int)(self) + 8)))) - *((int*)(self))) / 72)));
+    }
+    
+    /// Return type: void
+    internal static unsafe void chl(eka.types.jw* self)
+    {
+        uint storage;
+        storage = ((uint)(*((int*)(self))));
+        if ((!((storage == 0))))
+        {
+            // The capacity passed back is measured in Source elements, as the allocator expects.
+            Module1.emq(((eka.abi_v1_allocator*)(((int)(self) + 12))), storage, ((uint)((((*((int*)(((int)(self) + 8)))) - (int)(storage)) / 72))));
+        }
+    }
+    
+    /// Return type: updater.HttpsSettings*
+    internal static unsafe updater.HttpsSettings* chn(updater.HttpsSettings* self)
+    {
+        *((sbyte*)(self)) = ((sbyte)(1));
+        *((sbyte*)(((int)(self) + 1))) = ((sbyte)(1));
+        Module1.bve(((eka.types.cr*)(((int)(self) + 4))));
+        return self;
+    }
+    
+    /// Return type: void
+    internal static unsafe void cho(updater.HttpsSettings* self)
+    {
+        Module1.ckl(((eka.types.cr*)(((int)(self) + 4))));
+    }
+    
+    /// Return type: eka.jy*
+    internal static unsafe eka.jy* chp(eka.jy* self, updater.bases_signature_type.Enum value)
+    {
+        *((int*)(self)) = ((int)(value));
+        return self;
+    }
+    
+    internal static unsafe eka.vector_detail.jz* chq(eka.vector_detail.jz* self, updater.Source* element)
+    {
+        *((int*)(self)) = ((int)(element));
+        return self;
+    }
+    
+    /// Return type: bool
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    internal static unsafe bool chr(eka.types.jx* self, uint n)
+    {
+        if (n <= 59652323)
+        {
+            int subscript;
+            if (((uint)(((*((int*)(((int)(self) + 8)))) - *((int*)(((int)(self) + 4)))))) < (n * 72))
+            {
+                subscript = 0;
+            }
+            else
+            {
+                subscript = 1;
+            }
+            return subscript != 0;
+        }
+        else
+        {
+            return false;
+        }
+    }
+    
+    /// Return type: eka.types.jv*
+    internal static unsafe eka.types.jv* chs(eka.types.jx* self)
+    {
+        return ((eka.types.jv*)(self));
+    }
+    
+    /// <summary>
+    /// Allocates room for n Source elements and records begin, end of the storage and the owning
+    /// allocator, so the block can be handed back to that same allocator.
+    /// </summary>
+    internal static unsafe eka.ka* cht(eka.ka* self, eka.abi_v1_allocator* allocator, uint n)
+    {
+        updater.Source* ptr;
+        ptr = Module1.emp(allocator, n);
+        *((int*)(self)) = ((int)(ptr));
+        *((int*)(((int)(self) + 4))) = ((int)(((int)((n * 72)) + (int)(ptr))));
+        *((int*)(((int)(self) + 8))) = ((int)(allocator));
+        return self;
+    }
+    
+    internal static unsafe uint* chu(uint* left, uint* right)
+    {
+        // Returns right when the values are equal, unlike cfo, which returns left on ties.
+        uint* subscript;
+        if ((((uint)(*((int*)(left)))) >= ((uint)(*((int*)(right))))))
+        {
+            subscript = right;
+        }
+        else
+        {
+            subscript = left;
+        }
+        return subscript;
+    }
+    
+    /// Return type: eka.types.jv*
+    internal static unsafe eka.types.jv* epw(eka.types.jx* self)
+    {
+        return ((eka.types.jv*)(self));
+    }
+    
+    /// <summary>
+    /// Element count (end minus begin, divided by 72), as opposed to chk, which measures capacity.
+    /// </summary>
+    internal static unsafe uint chv(eka.types.jx* self)
+    {
+        return ((uint)((((*((int*)(((int)(self) + 4)))) - *((int*)(self))) / 72)));
+    }
+};

@@ -1,0 +1,1065 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Security;
+using Enterprise.UpdaterPDK.Interfaces;
+
+internal unsafe partial class Module1
+{
+    #region Source vector
+
+    /// <summary>
+    /// Same limit as in AppendSources; at 72 bytes per Source it keeps the byte size inside a uint.
+    /// </summary>
+    internal static uint MaxSourceCount(eka.types.jx* a)
+    {
+        return 59652323u;
+    }
+
+    internal static void DeallocateSourceStorage(eka.ka* a)
+    {
+        // The storage holds begin at offset 0, end at offset 4 and the allocator at offset 8.
+        byte* begin = *(byte**)a;
+        if (begin != null)
+        {
+            byte* end = *(byte**)((byte*)a + 4);
+            // The allocator gets the element count, not bytes: a 720-byte span gives 720 / 72 =
+            // 10.
+            emq(*(eka.abi_v1_allocator**)((byte*)a + 8), begin, (uint)((end - begin) / 72));
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasSourceStorage(eka.ka* a)
+    {
+        return *(void**)a != null;
+    }
+
+    internal static void CopyConstructSource(updater.Source* @out, updater.Source* @in)
+    {
+        epx(@out, @in);
+    }
+
+    internal static void ConstructSourceCopy(updater.Source* @out, updater.Source* @in)
+    {
+        epx(@out, @in);
+    }
+
+    internal static void ConstructSourceFrom(updater.Source* @out, updater.Source* @in)
+    {
+        epx(@out, @in);
+    }
+
+    internal static void FillSources(eka.vector_detail.jz* a, updater.Source* ptr, uint n)
+    {
+        if (n != 0u)
+        {
+            epx(ptr, *(updater.Source**)a);
+        }
+    }
+
+    internal static eka.kb* InitSourceRange(eka.kb* a, updater.Source* begin, updater.Source* end)
+    {
+        *(updater.Source**)a = begin;
+        *(updater.Source**)((byte*)a + 4) = end;
+        return a;
+    }
+
+    internal static void DestroySourceRange(updater.Source* begin, updater.Source* end)
+    {
+        DestroySourcesFromEnd(begin, end);
+    }
+
+    internal static void DestroySourceRangeReverse(updater.Source* begin, updater.Source* end)
+    {
+        DestroySourcesFromEnd(begin, end);
+    }
+
+    internal static void DestroySourceRangeFromEnd(updater.Source* begin, updater.Source* end)
+    {
+        DestroySourcesFromEnd(begin, end);
+    }
+
+    /// <summary>
+    /// Destroys Source elements of 72 bytes each from the last back to the first, so elements are
+    /// torn down in reverse of construction. An empty range (begin equals end) does nothing.
+    /// </summary>
+    private static void DestroySourcesFromEnd(updater.Source* begin, updater.Source* end)
+    {
+        byte* current = (byte*)end;
+        while (current != (byte*)begin)
+        {
+            // Step back before destroying because end points one past the last element.
+            current -= 72;
+            cio((updater.Source*)current);
+        }
+    }
+
+    /// <summary>
+    /// Destroys the constructed range only while the guard still owns it; ReleaseSourceGuard nulls
+    /// begin so a committed range is kept.
+    /// </summary>
+    internal static void DestroySourceGuard(eka.kb* a)
+    {
+        updater.Source* begin = *(updater.Source**)a;
+        if (begin != null)
+        {
+            DestroySourcesFromEnd(begin, *(updater.Source**)((byte*)a + 4));
+        }
+    }
+
+    internal static void* @new(uint _Size, void* _Where)
+    {
+        return _Where;
+    }
+
+    internal static eka.types.cr* CopyConstructString(eka.types.cr* a, eka.types.cr* other)
+    {
+        bwd((eka.types.gp*)a, (eka.types.gp*)other);
+        return a;
+    }
+
+    internal static updater.Source* ForwardSource(updater.Source* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static updater.Source* UninitializedCopySources(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        return CopySourcesTo(begin, end, @out);
+    }
+
+    internal static updater.Source* CopyConstructSources(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        return CopySourcesTo(begin, end, @out);
+    }
+
+    /// <summary>
+    /// Returns the position one past the last written element, which equals out for an empty range.
+    /// </summary>
+    private static updater.Source* CopySourcesTo(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        byte* source = (byte*)begin;
+        byte* target = (byte*)@out;
+        while (source != (byte*)end)
+        {
+            epx((updater.Source*)target, (updater.Source*)source);
+            source += 72;
+            target += 72;
+        }
+        return (updater.Source*)target;
+    }
+
+    internal static void DestroySourcesForward(updater.Source* begin, updater.Source* end)
+    {
+        DestroySourcesFromBegin(begin, end);
+    }
+
+    internal static void DestroySourceRangeForward(updater.Source* begin, updater.Source* end)
+    {
+        DestroySourcesFromBegin(begin, end);
+    }
+
+    private static void DestroySourcesFromBegin(updater.Source* begin, updater.Source* end)
+    {
+        byte* current = (byte*)begin;
+        while (current != (byte*)end)
+        {
+            cio((updater.Source*)current);
+            current += 72;
+        }
+    }
+
+    /// <summary>
+    /// Copies first and destroys the originals only afterwards, so the targets are complete before
+    /// the sources go away. Source and target ranges must not overlap.
+    /// </summary>
+    internal static updater.Source* RelocateSources(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        updater.Source* result = CopySourcesTo(begin, end, @out);
+        DestroySourcesFromBegin(begin, end);
+        return result;
+    }
+
+    internal static updater.Source* MoveSources(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        return RelocateSources(begin, end, @out);
+    }
+
+    internal static updater.Source* UninitializedMoveSources(updater.Source* begin, updater.Source* end, updater.Source* @out)
+    {
+        return RelocateSources(begin, end, @out);
+    }
+
+    internal static updater.Source** ForwardSourcePointer(updater.Source** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void SwapSourcePointers(updater.Source** _Left, updater.Source** _Right)
+    {
+        updater.Source* tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = tmp;
+    }
+
+    internal static void ReleaseSourceGuard(eka.kb* a)
+    {
+        *(void**)a = null;
+    }
+
+    internal static void AppendSources(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
+    {
+        // 59652323 is the largest count for which n * 72 still fits in a uint (59652323 * 72 =
+        // 4294967256), so the byte size below cannot overflow. Larger counts take the slow path.
+        if (n <= 59652323u)
+        {
+            byte* end = *(byte**)((byte*)a + 4);
+            // Byte count of the new elements, for example 3 sources take 3 * 72 = 216 bytes.
+            uint size = n * 72u;
+            byte* capacityEnd = *(byte**)((byte*)a + 8);
+            // Fast path only when the spare capacity between end and capacity end holds all n
+            // elements; otherwise cix handles growth.
+            if ((uint)(capacityEnd - end) >= size)
+            {
+                if (n != 0u)
+                {
+                    // Only one element is constructed here from the inserter's source, yet end
+                    // advances by all n elements.
+                    epx((updater.Source*)end, *(updater.Source**)inserter);
+                }
+                *(byte**)((byte*)a + 4) = end + size;
+                return;
+            }
+        }
+        // Reached both when n exceeds the overflow limit and when capacity is too small.
+        cix(a, inserter, n);
+    }
+
+    internal static eka.kc* InitSourceType(eka.kc* a, updater.source_type.Enum value)
+    {
+        *(int*)a = (int)value;
+        return a;
+    }
+
+    #endregion
+
+    #region Strings
+
+    /// <summary>
+    /// Counts chars up to the terminating zero. The pointer must not be null, unlike StringLength.
+    /// </summary>
+    internal static uint CountChars(eka.mpl_v2.ar tag, char* p)
+    {
+        uint count = 0u;
+        while (*p != '\0')
+        {
+            count++;
+            p++;
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// A null pointer counts as an empty string rather than being dereferenced.
+    /// </summary>
+    internal static uint StringLength(char* p)
+    {
+        if (p == null)
+        {
+            return 0u;
+        }
+        uint count = 0u;
+        char* current = p;
+        while (*current != '\0')
+        {
+            count++;
+            current++;
+        }
+        return count;
+    }
+
+    internal static eka.types.cr* AssignString(eka.types.cr* a, char* s)
+    {
+        cke(a, s, StringLength(s));
+        return a;
+    }
+
+    internal static eka.types.cr* AssignString(eka.types.cr* a, eka.types.cr* other)
+    {
+        // Self-assignment is skipped so the string is not overwritten while being read from.
+        if (a != other)
+        {
+            cjz((eka.types.gp*)a, (eka.types.gp*)other);
+        }
+        return a;
+    }
+
+    internal static eka.types.cr* CopyAssignString(eka.types.cr* a, eka.types.cr* other)
+    {
+        if (a != other)
+        {
+            cjz((eka.types.gp*)a, (eka.types.gp*)other);
+        }
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsStringEmpty(eka.types.cr* a)
+    {
+        return *(int*)((byte*)a + 4) == 0;
+    }
+
+    /// <summary>
+    /// Returns the distance in bytes, not chars: 5 chars apart gives 10.
+    /// </summary>
+    internal static uint ByteDistance(char* begin, char* end)
+    {
+        return (uint)((byte*)end - (byte*)begin);
+    }
+
+    internal static char* CopyChars(char* begin, char* end, char* @out)
+    {
+        return MoveCharBytes(begin, end, @out);
+    }
+
+    internal static char* CopyCharsUnchecked(char* begin, char* end, char* @out)
+    {
+        return MoveCharBytes(begin, end, @out);
+    }
+
+    internal static char* CopyCharsTrivial(char* begin, char* end, char* @out)
+    {
+        return MoveCharBytes(begin, end, @out);
+    }
+
+    internal static char* CopyCharsMemmove(char* begin, char* end, char* @out)
+    {
+        return MoveCharBytes(begin, end, @out);
+    }
+
+    /// <summary>
+    /// Uses memmove, so overlapping source and target ranges are allowed. The result points just
+    /// past the copied chars.
+    /// </summary>
+    private static char* MoveCharBytes(char* begin, char* end, char* @out)
+    {
+        uint size = (uint)((byte*)end - (byte*)begin);
+        if (size != 0u)
+        {
+            memmove(@out, begin, size);
+        }
+        return (char*)((byte*)@out + size);
+    }
+
+    internal static eka.types.gp* ForwardStringBase(eka.types.gp* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Growing fills the new positions through ckc; shrinking only lowers the stored length at
+    /// offset 4 and keeps the buffer.
+    /// </summary>
+    internal static void ResizeString(eka.types.cr* a, uint new_size)
+    {
+        uint size = *(uint*)((byte*)a + 4);
+        if (new_size > size)
+        {
+            ckc(a, 0, new_size - size, 0u, size);
+        }
+        else
+        {
+            *(int*)((byte*)a + 4) = (int)new_size;
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool UsesHeapBuffer(std.jl* a)
+    {
+        // A capacity at offset 20 of 16 or more means the text lives in a heap buffer whose
+        // pointer is at offset 0; below that the chars sit inline in the object.
+        return *(uint*)((byte*)a + 20) >= 16u;
+    }
+
+    internal static sbyte* ForwardChars(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static sbyte* StringData(std.jl* a)
+    {
+        if (*(uint*)((byte*)a + 20) >= 16u)
+        {
+            return *(sbyte**)a;
+        }
+        return (sbyte*)a;
+    }
+
+    internal static sbyte* ConstStringData(std.hi* a)
+    {
+        if (*(uint*)((byte*)a + 20) >= 16u)
+        {
+            return *(sbyte**)a;
+        }
+        return (sbyte*)a;
+    }
+
+    internal static void OrphanAllIterators(std._Container_base0* a)
+    {
+    }
+
+    #endregion
+
+    #region Allocator references
+
+    internal static eka.gq* InitAllocatorRefNull(eka.gq* a, void* other)
+    {
+        *(void**)a = null;
+        return a;
+    }
+
+    internal static eka.jp* InitBlock(eka.jp* a)
+    {
+        *(int*)a = 0;
+        *(int*)((byte*)a + 4) = 0;
+        *(int*)((byte*)a + 8) = 0;
+        return a;
+    }
+
+    /// <summary>
+    /// Copies the first two fields but leaves the allocator reference null instead of sharing it,
+    /// so the copy does not take over the original's allocator.
+    /// </summary>
+    internal static eka.jp* InitBlock(eka.jp* a, eka.jp* other)
+    {
+        *(int*)a = *(int*)other;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)other + 4);
+        InitAllocatorRefNull((eka.gq*)((byte*)a + 8), (eka.gq*)((byte*)other + 8));
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsBlockSet(eka.jp* a)
+    {
+        return *(int*)a != 0;
+    }
+
+    /// <summary>
+    /// cjm is called only when the first field is nonzero, so an empty block is left untouched.
+    /// </summary>
+    internal static void ReleaseBlockIfSet(eka.hj* a)
+    {
+        if (*(int*)a != 0)
+        {
+            cjm((eka.jp*)a);
+        }
+    }
+
+    internal static eka.IAllocator** ForwardAllocator(eka.IAllocator** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void SwapAllocatorPointers(eka.IAllocator** _Left, eka.IAllocator** _Right)
+    {
+        eka.IAllocator* tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = tmp;
+    }
+
+    internal static void SwapAllocatorRefs(eka.gq* a, eka.gq* other)
+    {
+        eka.IAllocator* tmp = *(eka.IAllocator**)a;
+        *(eka.IAllocator**)a = *(eka.IAllocator**)other;
+        *(eka.IAllocator**)other = tmp;
+    }
+
+    internal static eka.gq* AttachAllocator(eka.gq* a, eka.attach_ref_t attach, eka.IAllocator* p)
+    {
+        *(eka.IAllocator**)a = p;
+        return a;
+    }
+
+    internal static eka.IAllocator* ExchangeAllocator(eka.IAllocator** val, eka.IAllocator* newVal)
+    {
+        eka.IAllocator* old = *val;
+        *val = newVal;
+        return old;
+    }
+
+    /// <summary>
+    /// Hands the pointer to the caller and clears the holder, so the holder will not release it
+    /// again.
+    /// </summary>
+    internal static eka.IAllocator* DetachAllocator(eka.gq* a)
+    {
+        eka.IAllocator* p = *(eka.IAllocator**)a;
+        *(eka.IAllocator**)a = null;
+        return p;
+    }
+
+    /// <summary>
+    /// Moves ownership: the source reference becomes null, so only one holder keeps the allocator.
+    /// </summary>
+    internal static eka.gq* MoveAllocatorRef(eka.gq* a, eka.gq* p)
+    {
+        eka.IAllocator* allocator = *(eka.IAllocator**)p;
+        *(eka.IAllocator**)p = null;
+        *(eka.IAllocator**)a = allocator;
+        return a;
+    }
+
+    internal static eka.gq* ForwardAllocatorRef(eka.gq* _Arg)
+    {
+        return _Arg;
+    }
+
+    #endregion
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EKA_FAILED(int res)
+    {
+        return res < 0;
+    }
+
+    #region Update progress observer
+
+    internal static void SetManagedObserver(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, IUpdateProgressManagedObserver managedObserver)
+    {
+        SetManagedObserverTarget((msclr.lo*)((byte*)a + 36), managedObserver);
+    }
+
+    /// <summary>
+    /// Only records the code at offset 16; the localization text is ignored and the call always
+    /// succeeds.
+    /// </summary>
+    internal static int OnLegacyCode(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint legacyResultCode, eka.types.cr* defaultLocalization)
+    {
+        *(int*)((byte*)a + 16) = (int)legacyResultCode;
+        return 0;
+    }
+
+    internal static int PublishMessage(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.cr* param1, eka.types.cr* param2, eka.types.cr* defaultLocalization)
+    {
+        // Converts each native string to managed before calling the observer. The managed call
+        // gets the localization first and then the two parameters.
+        string second = InteropConvert(*(char**)param2);
+        string first = InteropConvert(*(char**)param1);
+        string localization = InteropConvert(*(char**)defaultLocalization);
+        GetManagedObserver((msclr.lo*)((byte*)a + 24)).PublishMessage((int)coreCode, localization, first, second);
+        return 0;
+    }
+
+    internal static int PublishResult(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.cr* defaultLocalization)
+    {
+        string localization = InteropConvert(*(char**)defaultLocalization);
+        GetManagedObserver((msclr.lo*)((byte*)a + 24)).PublishResult((int)coreCode, localization);
+        return 0;
+    }
+
+    internal static updater.IUpdateProgressObserver* AsProgressObserver(updater.IUpdateProgressObserver* a)
+    {
+        return a;
+    }
+
+    internal static updater.IUpdaterObserver* AsUpdaterObserver(updater.IUpdaterObserver* a)
+    {
+        return a;
+    }
+
+    internal static updater.legacy.core.ICoreResultCodeObserver* AsCoreResultCodeObserver(updater.legacy.core.ICoreResultCodeObserver* a)
+    {
+        return a;
+    }
+
+    internal static updater.IInstalledComponentObserver* AsInstalledComponentObserver(updater.IInstalledComponentObserver* a)
+    {
+        return a;
+    }
+
+    internal static updater.IUpdateJournalObserver* AsUpdateJournalObserver(updater.IUpdateJournalObserver* a)
+    {
+        return a;
+    }
+
+    internal static int ObserverQueryInterface(eka.lg* a, uint iid, void** obj)
+    {
+        return cks((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)a, iid, obj);
+    }
+
+    /// <summary>
+    /// Reference counting is a no-op and always returns 0, so the observer's lifetime is not
+    /// governed by these calls.
+    /// </summary>
+    internal static uint ObserverAddRef(eka.lg* a)
+    {
+        return 0u;
+    }
+
+    internal static uint ObserverRelease(eka.lg* a)
+    {
+        return 0u;
+    }
+
+    #endregion
+
+    #region Statistics
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ToStat(Enterprise.UpdaterPDK.AI.Interop.ProductStatisticsCollector* a, ksn.stat.UntrustedUpdateResultStat* statistics)
+    {
+        // A zero flag at offset 4 means no statistics were collected; the output is left untouched
+        // and false is returned.
+        if (*((byte*)a + 4) == 0)
+        {
+            return false;
+        }
+        ksn.stat.UntrustedUpdateResultStat* source = (ksn.stat.UntrustedUpdateResultStat*)((byte*)a + 8);
+        // The three common strings are copy-constructed into statistics, so it is treated as raw
+        // storage rather than an existing object.
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)statistics, (ksn.stat.UnstrustedCommonStat*)source);
+        CopyResultFields(source, statistics);
+        return true;
+    }
+
+    /// <summary>
+    /// Rollback data is the two ints at offsets 96 and 100; result statistics add the byte at
+    /// offset 104.
+    /// </summary>
+    private static void CopyRollbackFields(void* from, void* to)
+    {
+        *(int*)((byte*)to + 96) = *(int*)((byte*)from + 96);
+        *(int*)((byte*)to + 100) = *(int*)((byte*)from + 100);
+    }
+
+    private static void CopyResultFields(void* from, void* to)
+    {
+        CopyRollbackFields(from, to);
+        *((byte*)to + 104) = *((byte*)from + 104);
+    }
+
+    internal static ksn.stat.UntrustedUpdateResultStat* CopyConstructResultStat(ksn.stat.UntrustedUpdateResultStat* a, ksn.stat.UntrustedUpdateResultStat* other)
+    {
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyResultFields(other, a);
+        return a;
+    }
+
+    internal static ksn.stat.UntrustedUpdateResultStat* AssignResultStat(ksn.stat.UntrustedUpdateResultStat* a, ksn.stat.UntrustedUpdateResultStat* other)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyResultFields(other, a);
+        return a;
+    }
+
+    internal static ksn.stat.UnstrustedCommonStat* CopyConstructCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
+    {
+        // The common part is three strings of 32 bytes each, at offsets 0, 32 and 64.
+        epz((eka.types.cr*)a, (eka.types.cr*)other);
+        epz((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
+        epz((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
+        return a;
+    }
+
+    /// <summary>
+    /// Assignment form of CopyConstructCommonStat; the target strings must already be constructed.
+    /// </summary>
+    internal static ksn.stat.UnstrustedCommonStat* AssignCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
+    {
+        CopyAssignString((eka.types.cr*)a, (eka.types.cr*)other);
+        CopyAssignString((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
+        CopyAssignString((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
+        return a;
+    }
+
+    internal static ksn.stat.UntrustedUpdateRollbackStat* CopyConstructRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* a, ksn.stat.UntrustedUpdateRollbackStat* other)
+    {
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyRollbackFields(other, a);
+        return a;
+    }
+
+    /// <summary>
+    /// Copies from the first argument into the second, the reverse of the usual target-first order
+    /// used by the Copy* helpers above.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CopyRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* from, ksn.stat.UntrustedUpdateRollbackStat* to, void* context)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyRollbackFields(from, to);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CopyResultStat(ksn.stat.UntrustedUpdateResultStat* from, ksn.stat.UntrustedUpdateResultStat* to, void* context)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyResultFields(from, to);
+        return true;
+    }
+
+    #endregion
+
+    #region Serializer descriptors
+
+    internal static void SetRollbackStatDescriptor(eka.SerObjDescriptor* initVal)
+    {
+        axy = initVal;
+    }
+
+    /// <summary>
+    /// Serializer hooks take the source before the target as well.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool RollbackStatSerializerAssign(eka.lh* a, void* from, void* to)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyRollbackFields(from, to);
+        return true;
+    }
+
+    internal static void RollbackStatSerializerCopy(eka.lh* a, void* from, void* to)
+    {
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyRollbackFields(from, to);
+    }
+
+    internal static void RollbackStatSerializerDestroy(eka.lh* a, void* obj)
+    {
+        cnx((ksn.stat.UntrustedUpdateRollbackStat*)obj, 0u);
+    }
+
+    internal static void SetResultStatDescriptor(eka.SerObjDescriptor* initVal)
+    {
+        axx = initVal;
+    }
+
+    internal static eka.SerObjDescriptor* GetResultStatDescriptor()
+    {
+        return axx;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ResultStatSerializerAssign(eka.li* a, void* from, void* to)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyResultFields(from, to);
+        return true;
+    }
+
+    internal static void ResultStatSerializerCopy(eka.li* a, void* from, void* to)
+    {
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        CopyResultFields(from, to);
+    }
+
+    internal static void ResultStatSerializerDestroy(eka.li* a, void* obj)
+    {
+        cny((ksn.stat.UntrustedUpdateResultStat*)obj, 0u);
+    }
+
+    internal static void SetCommonStatDescriptor(eka.SerObjDescriptor* initVal)
+    {
+        axw = initVal;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CommonStatSerializerAssign(eka.lj* a, void* from, void* to)
+    {
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+        return true;
+    }
+
+    internal static void CommonStatSerializerCopy(eka.lj* a, void* from, void* to)
+    {
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
+    }
+
+    internal static void CommonStatSerializerDestroy(eka.lj* a, void* obj)
+    {
+        cnz((ksn.stat.UnstrustedCommonStat*)obj, 0u);
+    }
+
+    #endregion
+
+    #region Tasks
+
+    internal static void DestructUpdateTask(Enterprise.UpdaterPDK.AI.Interop.UpdateTask* a)
+    {
+        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+    }
+
+    internal static void DestructVerificationTask(Enterprise.UpdaterPDK.AI.Interop.VerificationTask* a)
+    {
+        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+    }
+
+    internal static void DestructGetBlacklistsTask(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* a)
+    {
+        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+    }
+
+    #endregion
+
+    #region Service pointers
+
+    internal static ksn.IKsnStatSender* GetStatSender(eka.lk* a)
+    {
+        return *(ksn.IKsnStatSender**)a;
+    }
+
+    internal static ksn.IKsnStatSender** GetStatSenderAddress(eka.lk* a)
+    {
+        return (ksn.IKsnStatSender**)a;
+    }
+
+    internal static eka.lk* InitStatSenderPtr(eka.lk* a)
+    {
+        *(void**)a = null;
+        return a;
+    }
+
+    internal static ksn.IKsnSendInfoUpdater* GetSendInfoUpdater(eka.ll* a)
+    {
+        return *(ksn.IKsnSendInfoUpdater**)a;
+    }
+
+    internal static ksn.IKsnSendInfoUpdater** GetSendInfoUpdaterAddress(eka.ll* a)
+    {
+        return (ksn.IKsnSendInfoUpdater**)a;
+    }
+
+    internal static eka.ll* InitSendInfoUpdaterPtr(eka.ll* a)
+    {
+        *(void**)a = null;
+        return a;
+    }
+
+    internal static ksn.IKsnStatSenderEx* GetStatSenderEx(eka.lm* a)
+    {
+        return *(ksn.IKsnStatSenderEx**)a;
+    }
+
+    internal static ksn.IKsnStatSenderEx** GetStatSenderExAddress(eka.lm* a)
+    {
+        return (ksn.IKsnStatSenderEx**)a;
+    }
+
+    internal static ksn.IKsnStatSenderEx* PeekStatSenderEx(eka.lm* a)
+    {
+        return *(ksn.IKsnStatSenderEx**)a;
+    }
+
+    internal static eka.lm* InitStatSenderExPtr(eka.lm* a)
+    {
+        *(void**)a = null;
+        return a;
+    }
+
+    internal static ksn.IKsnStatSender* StatSenderValue(eka.lk* a)
+    {
+        return *(ksn.IKsnStatSender**)a;
+    }
+
+    internal static ksn.IKsnSendInfoUpdater* SendInfoUpdaterValue(eka.ll* a)
+    {
+        return *(ksn.IKsnSendInfoUpdater**)a;
+    }
+
+    internal static ksn.IKsnStatSenderEx* StatSenderExValue(eka.lm* a)
+    {
+        return *(ksn.IKsnStatSenderEx**)a;
+    }
+
+    internal static eka.lf* InitServiceLocatorHolder(eka.lf* a, eka.IServiceLocator* sl)
+    {
+        crk((eka.mx*)a, sl);
+        return a;
+    }
+
+    internal static int ServiceHolderStatus(eka.lf* a)
+    {
+        return 0;
+    }
+
+    internal static void ServiceHolderCleanup(eka.lf* a)
+    {
+    }
+
+    #endregion
+
+    #region Managed handles
+
+    /// <summary>
+    /// The slot holds a GCHandle as a raw pointer; the handle must be allocated before this is
+    /// called.
+    /// </summary>
+    [SecuritySafeCritical]
+    internal static IUpdateProgressManagedObserver GetManagedObserver(msclr.lo* a)
+    {
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        return (IUpdateProgressManagedObserver)gch.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static msclr.lo* SetManagedObserverTarget(msclr.lo* a, IUpdateProgressManagedObserver t)
+    {
+        // Retargets the existing handle instead of allocating a new one, so the slot keeps the
+        // same pointer.
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        gch.Target = t;
+        return a;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static void FreeManagedObserverHandle(msclr.lo* a)
+    {
+        // Frees the handle and clears the slot so it cannot be freed or read twice.
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        gch.Free();
+        *(void**)a = null;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static msclr.lo* AllocManagedObserverHandle(msclr.lo* a)
+    {
+        // Allocates a handle with no target yet; SetManagedObserverTarget fills it in later.
+        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
+        *(void**)a = handle.ToPointer();
+        return a;
+    }
+
+    [SecuritySafeCritical]
+    internal static List<string> GetStringList(msclr.lp* a)
+    {
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        return (List<string>)gch.Target;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static void FreeStringListHandle(msclr.lp* a)
+    {
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        gch.Free();
+        *(void**)a = null;
+    }
+
+    internal static msclr.lp* AllocStringListHandle(msclr.lp* a, List<string> t)
+    {
+        // Keeps the list reachable by the GC until FreeStringListHandle releases it.
+        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+        *(void**)a = handle.ToPointer();
+        return a;
+    }
+
+    #endregion
+
+    #region File info range
+
+    internal static updater.FileInfo* FileInfoEnd(eka.types.lq* a)
+    {
+        return *(updater.FileInfo**)((byte*)a + 4);
+    }
+
+    internal static updater.FileInfo* FileInfoBegin(eka.types.lq* a)
+    {
+        return *(updater.FileInfo**)a;
+    }
+
+    #endregion
+
+    #region Object lifetime
+
+    /// <summary>
+    /// Null is accepted and ignored. The object is 40 bytes and is destroyed by cok before its
+    /// memory is released.
+    /// </summary>
+    internal static void DeleteInstance(eka.kv* ptr)
+    {
+        if (ptr != null)
+        {
+            cok(ptr);
+            delete(ptr, 40u);
+        }
+    }
+
+    internal static void InstanceNoOp(eka.kv* a)
+    {
+    }
+
+    /// <summary>
+    /// Always runs cok; memory is released only when bit 0 of flags is set, so 0 destroys in place
+    /// and 1 also deletes.
+    /// </summary>
+    internal static void* ScalarDeletingDestructor(eka.kv* a, uint flags)
+    {
+        cok(a);
+        if ((flags & 1u) != 0u)
+        {
+            delete(a, 40u);
+        }
+        return a;
+    }
+
+    #endregion
+
+    #region Misc
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool PassBool([MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        return value;
+    }
+
+    internal static eka.detail.TraceStream2* WriteString(eka.detail.TraceStream2* os, eka.types.cr* str)
+    {
+        // Writes the chars with the length stored at offset 4, so no terminating zero is needed.
+        cqv(os, 0, 0u, *(char**)str, *(uint*)((byte*)str + 4));
+        return os;
+    }
+
+    /// <summary>
+    /// The base at offset 8 is first set to 10 and then to 16, so the value is formatted as
+    /// hexadecimal.
+    /// </summary>
+    internal static eka.stream.ih* InitHexFormat(eka.stream.ih* a, uint value)
+    {
+        *(int*)a = (int)value;
+        *(int*)((byte*)a + 4) = 0;
+        *(int*)((byte*)a + 8) = 10;
+        *(int*)((byte*)a + 12) = -1;
+        *(int*)((byte*)a + 16) = 1;
+        *(int*)((byte*)a + 20) = 32;
+        *(sbyte*)((byte*)a + 24) = 0;
+        *(int*)((byte*)a + 8) = 16;
+        return a;
+    }
+
+    /// <summary>
+    /// A null parameter object raises ArgumentException carrying the given message.
+    /// </summary>
+    internal static void RequireUpdateParameters(UpdateParameters condition, sbyte* message)
+    {
+        if (condition == null)
+        {
+            throw new ArgumentException(new string(message));
+        }
+    }
+
+    internal static void RequireBasesParameters(BasesParameters condition, sbyte* message)
+    {
+        if (condition == null)
+        {
+            throw new ArgumentException(new string(message));
+        }
+    }
+
+    #endregion
+}

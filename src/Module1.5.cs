@@ -1,0 +1,1090 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+using Enterprise.UpdaterPDK.AI.Interop;
+using ksn.stat;
+using eka;
+using updater;
+using detail = eka.detail;
+using types = eka.types;
+using mpl_v2 = eka.mpl_v2;
+using vector_detail = eka.vector_detail;
+
+internal partial class Module1 {
+    /// <summary>
+    /// Copies the common statistics from "from" into "to". It always reports success.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool coz(UnstrustedCommonStat* from, UnstrustedCommonStat* to, void* P) {
+        eqb(to, from);
+        return true;
+    }
+
+    /// <summary>
+    /// The reference count passed in comes back unchanged.
+    /// </summary>
+    internal unsafe static uint cpd(UpdateProgressObserver* obj, uint refs, void* P) {
+        return refs;
+    }
+
+    /// <summary>
+    /// Copies the shared part first through the common-stat view, then the two rollback counters.
+    /// </summary>
+    internal unsafe static UntrustedUpdateRollbackStat* eqc(UntrustedUpdateRollbackStat* a, UntrustedUpdateRollbackStat* A) {
+        eqb((UnstrustedCommonStat*)a, (UnstrustedCommonStat*)A);
+        a -> transactionsRolledBackCount = A -> transactionsRolledBackCount;
+        a -> actionsCount = A -> actionsCount;
+        return a;
+    }
+
+    internal unsafe static UntrustedUpdateRollbackStat* cph(UntrustedUpdateRollbackStat* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static UntrustedUpdateResultStat* cpi(UntrustedUpdateResultStat* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static UnstrustedCommonStat* cpj(UnstrustedCommonStat* _Arg) {
+        return _Arg;
+    }
+
+    internal static uint cpl() {
+        return 537133184;
+    }
+
+    /// <summary>
+    /// Stores the object and its descriptor without copying them, and copies the allocator through
+    /// cjp.
+    /// </summary>
+    internal unsafe static SerObjHolder* cpr(SerObjHolder* a, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
+        a -> _Value = objectPtr;
+        a -> _Descr = descr;
+        cjp((AllocatorBase*)(&a -> _Alloc), allocator);
+        return a;
+    }
+
+    internal unsafe static SerVectorHelper* cps() {
+        return null;
+    }
+
+    internal static uint cpt() {
+        return 0;
+    }
+
+    internal unsafe static SerVectorHelper* cpu() {
+        return null;
+    }
+
+    internal static uint cpv() {
+        return 0;
+    }
+
+    internal unsafe static SerVectorHelper* cqf() {
+        return null;
+    }
+
+    internal static uint cqg() {
+        return 0;
+    }
+
+    internal unsafe static IMetaInfoProvider* cqh(MetaInfoProviderHolder* a) {
+        return (a) -> _MetaInfoProvider;
+    }
+
+    internal unsafe static IMetaInfoProvider* cqi(MetaInfoProviderHolder* a) {
+        return (a) -> _MetaInfoProvider;
+    }
+
+    internal unsafe static IMetaInfoProvider** cqk(MetaInfoProviderHolder* a) {
+        return (&((a) -> _MetaInfoProvider));
+    }
+
+    internal unsafe static MetaInfoProviderHolder* cql(MetaInfoProviderHolder* a) {
+        a -> _MetaInfoProvider = null;
+        return a;
+    }
+
+    /// <summary>
+    /// Reads one code point from UTF-16 text in [s, e) into *wc and returns how many 16-bit units
+    /// it used. A high surrogate takes its pair only if a low surrogate follows before e. A lone or
+    /// reversed surrogate is returned as its own value with a count of 1, so the caller always
+    /// advances.
+    /// </summary>
+    internal unsafe static uint cqn(char* s, char* e, uint* wc) {
+        ushort w;
+        w = (ushort)(*((ushort*)(s)));
+        // 55296..56319 is the high-surrogate range. The low-surrogate check below covers
+        // 56320..57343.
+        if (w >= 55296 && w <= 56319) {
+            char* s2;
+            s2 = s + 1;
+            if (s2 < e) {
+                ushort low;
+                low = (ushort)(*((ushort*)(s2)));
+                if (low >= 56320 && low <= 57343) {
+                    *wc = (uint)((w - 55287) * 1024 + low);
+                    return 2;
+                }
+            }
+        }
+        *wc = w;
+        return 1;
+    }
+
+    /// <summary>
+    /// Gives the UTF-8 length of a code point. It returns 0 above 1114111, the Unicode maximum, so
+    /// callers can detect an unencodable value.
+    /// </summary>
+    internal static unsafe uint utf8_bytes(uint wc) {
+        if (wc <= 127) {
+            return 1;
+        }
+        if (wc <= 2047) {
+            return 2;
+        }
+        if (wc <= 65535) {
+            return 3;
+        }
+        if (wc <= 1114111) {
+            return 4;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Same byte counts as utf8_bytes, except an out-of-range value counts as 1. That matches cqr,
+    /// which writes a one-byte '?' in its place, so a size pass and a write pass agree.
+    /// </summary>
+    internal static unsafe uint cqp(uint src) {
+        if (src <= 127) {
+            return 1;
+        } else if (src <= 2047) {
+            return 2;
+        } else if (src <= 65535) {
+            return 3;
+        } else if (src <= 1114111) {
+            return 4;
+        } else {
+            return 1;
+        }
+    }
+
+    /// <summary>
+    /// Writes wc as UTF-8 into s and returns the byte count, or 0 without writing anything when wc
+    /// is above 1114111. s needs room for up to 4 bytes.
+    /// </summary>
+    internal static unsafe uint cqq(uint wc, sbyte* s) {
+        if (wc <= 127) {
+            *s = (sbyte)(wc);
+            return 1;
+        }
+        if (wc <= 2047) {
+            // Lead byte 110xxxxx carries the top 5 bits. Each continuation byte is 10xxxxxx with 6
+            // bits.
+            s[0] = (sbyte)(((int)(wc) >> 6 & 31) | 192);
+            s[1] = (sbyte)((wc & 63) | 128);
+            return 2;
+        }
+        if (wc <= 65535) {
+            s[0] = (sbyte)(((int)(wc) >> 12 & 15) | 224);
+            s[1] = (sbyte)(((int)(wc) >> 6 & 63) | 128);
+            s[2] = (sbyte)((wc & 63) | 128);
+            return 3;
+        }
+        if (wc <= 1114111) {
+            s[0] = (sbyte)(((int)(wc) >> 18 & 7) | 240);
+            s[1] = (sbyte)(((int)(wc) >> 12 & 63) | 128);
+            s[2] = (sbyte)(((int)(wc) >> 6 & 63) | 128);
+            s[3] = (sbyte)((wc & 63) | 128);
+            return 4;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Encodes src. A value that cannot be encoded is replaced by '?' (63), so the result is always
+    /// 1 to 4 bytes, never 0.
+    /// </summary>
+    internal unsafe static uint cqr(uint src, sbyte* dst) {
+        uint res;
+        res = cqq(src, dst);
+        if (res == 0) {
+            res = cqq(63, dst);
+        }
+        return res;
+    }
+
+    internal unsafe static void cqv(detail.TraceStream2* os, char* str, uint n) {
+        cqv(os, 0, 0, str, n);
+    }
+
+    internal unsafe static void cra(SystemException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void crc(LogicError* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static types.ToStringDecoratorBase* crf(types.ToStringDecorator* a) {
+        return (types.ToStringDecoratorBase*)(a);
+    }
+
+    internal unsafe static IServiceLocator* crg(std.defaultValue_t _v, IServiceLocator* object_, mpl_v2.ServiceLocatorTag _1) {
+        return object_;
+    }
+
+    internal unsafe static IServiceLocator* crh(IServiceLocator* object_) {
+        return object_;
+    }
+
+    internal unsafe static DirectServiceStrategy* crl(DirectServiceStrategy* a, IServiceLocator* pLocator) {
+        crk((ServiceStrategy*)a, pLocator);
+        return a;
+    }
+
+    internal unsafe static IAllocator* cro(AllocatorBase* a) {
+        return (a) -> _Allocator;
+    }
+
+    /// <summary>
+    /// Moves the allocator from A to a. A is left null, so only a holds the interface afterwards.
+    /// </summary>
+    internal unsafe static abi_v1_allocator* epn(abi_v1_allocator* a, abi_v1_allocator* A) {
+        IAllocator* p;
+        p = A -> _Allocator;
+        A -> _Allocator = null;
+        a -> _Allocator = p;
+        return a;
+    }
+
+    internal unsafe static abi_v1_allocator* epy(abi_v1_allocator* a, abi_v1_allocator* A) {
+        crp((AllocatorBase*)a, (AllocatorBase*)A);
+        return a;
+    }
+
+    internal unsafe static abi_v1_allocator* crq(abi_v1_allocator* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static uint* crs(uint* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void crt(uint* _Left, uint* _Right) {
+        uint tmp;
+        tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = tmp;
+    }
+
+    internal unsafe static char* cru(char* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void crv(char* _Left, char* _Right) {
+        char tmp;
+        tmp = (char)(*((ushort*)(_Left)));
+        *((ushort*)(_Left)) = *((ushort*)(_Right));
+        *_Right = tmp;
+    }
+
+    /// <summary>
+    /// Swaps two u16strings. A string whose _M_start points at its own inline buffer (16 bytes into
+    /// the object) cannot hand that pointer over. Its characters are copied into the other object's
+    /// inline buffer instead, and each side ends up pointing into itself.
+    /// </summary>
+    internal unsafe static void crw(types.u16string* a, types.u16string* other) {
+        char* ptr1 = a -> _M_start;
+        uint sz1 = a -> _M_length;
+        char* last1 = (char*)((long)a + 16);
+        char* ptr2 = other -> _M_start;
+        uint sz2 = other -> _M_length;
+        char* last2 = (char*)((long)other + 16);
+        uint tmp;
+        char tempChar;
+        // The allocators are swapped first, so each heap buffer moves with the allocator that owns
+        // it.
+        crr((abi_v1_allocator*)(&a -> _Alloc), (abi_v1_allocator*)(&other -> _Alloc));
+        tmp = a -> _M_capacity;
+        a -> _M_capacity = other -> _M_capacity;
+        other -> _M_capacity = tmp;
+        tmp = a -> _M_length;
+        a -> _M_length = other -> _M_length;
+        other -> _M_length = tmp;
+        // Inline case: the other string gets its own inline buffer, and ptr1/sz1 still describe
+        // a's inline characters still to be moved. Heap case: the pointer is handed over and
+        // nothing needs copying, so sz1 is 0.
+        if (ptr1 == last1) {
+            other -> _M_start = last2;
+        } else {
+            other -> _M_start = ptr1;
+            ptr1 = last1;
+            sz1 = 0;
+        }
+        if (ptr2 == last2) {
+            a -> _M_start = last1;
+        } else {
+            a -> _M_start = ptr2;
+            ptr2 = last2;
+            sz2 = 0;
+        }
+        // When both strings were inline, the shared prefix is exchanged in place, character by
+        // character.
+        while (sz1 > 0 && sz2 > 0) {
+            tempChar = *ptr1;
+            *ptr1 = *ptr2;
+            *ptr2 = tempChar;
+            ptr1++;
+            ptr2++;
+            sz1--;
+            sz2--;
+        }
+        // Only a was longer. Its remaining characters move into other's inline buffer, and a's
+        // buffer is terminated where the swapped-in text ended.
+        if (sz1 > 0) {
+            *ptr2 = *ptr1;
+            ptr2++;
+            *ptr1 = '\0';
+            ptr1++;
+            sz1--;
+            while (sz1 > 0) {
+                *ptr2 = *ptr1;
+                ptr1++;
+                ptr2++;
+                sz1--;
+            }
+            *ptr2 = '\0';
+        } else if (sz2 > 0) {
+            *ptr1 = *ptr2;
+            ptr1++;
+            *ptr2 = '\0';
+            ptr2++;
+            sz2--;
+            while (sz2 > 0) {
+                *ptr1 = *ptr2;
+                ptr1++;
+                ptr2++;
+                sz2--;
+            }
+            *ptr1 = '\0';
+        } else {
+            *ptr1 = '\0';
+            *ptr2 = '\0';
+        }
+    }
+
+    internal static unsafe IObject* csa(IObject* a) {
+        return a;
+    }
+
+    internal unsafe static uint TRACE_BUFFER_SIZE(detail.TraceBufferHolder* a) {
+        return 512;
+    }
+
+    /// <summary>
+    /// Sets up a trace stream over the holder's buffer. _BufferSize 512 must equal
+    /// TRACE_BUFFER_SIZE. The defaults are precision 6, width 0 and a space (32) as fill character.
+    /// </summary>
+    internal unsafe static detail.TraceStream2* csc(detail.TraceStream2* a, detail.TraceBufferHolder* bufferHolder) {
+        a -> _Buffer = (sbyte*)(bufferHolder);
+        a -> _BufPtr = *(sbyte**)(bufferHolder);
+        a -> _BufferSize = 512;
+        a -> _FillSpace = 0;
+        a -> _StreamOptions = 513;
+        a -> _StreamPrecision = 6;
+        a -> _StreamWidth = 0;
+        a -> _FillChar = 32;
+        return a;
+    }
+
+    internal unsafe static detail.TraceStreamProxy* csd(detail.TraceStreamProxy* a, detail.TraceBufferHolder* holder) {
+        csc((detail.TraceStream2*)(a), holder);
+        return a;
+    }
+
+    internal unsafe static detail.TraceStream2* cse(detail.TraceStreamProxy* a) {
+        return (detail.TraceStream2*)(a);
+    }
+
+    internal unsafe static uint csf(detail.TraceStream2* a) {
+        return a -> _StreamOptions;
+    }
+
+    internal unsafe static uint csg(detail.TraceStream2* a) {
+        return a -> _StreamWidth;
+    }
+
+    /// <summary>
+    /// Result codes follow the sign rule: any value of 0 or more is success, and a negative value
+    /// is failure.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EKA_SUCCEEDED(int res) {
+        return 0 <= res;
+    }
+
+    internal unsafe static sbyte csl(detail.TraceStream2* a) {
+        return a -> _FillChar;
+    }
+
+    /// <summary>
+    /// Sets a new width and returns the old one, so a caller can restore it afterwards.
+    /// </summary>
+    internal unsafe static uint csg(detail.TraceStream2* a, uint newWidth) {
+        uint oldWidth;
+        oldWidth = a -> _StreamWidth;
+        a -> _StreamWidth = newWidth;
+        return oldWidth;
+    }
+
+    internal unsafe static void csn(detail.TraceStream2* os, sbyte* str, uint n) {
+        csn(os, 0, 0, str, n);
+    }
+
+    internal unsafe static detail.TraceStream2* csr(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {
+        csq(traceStream);
+        return traceStream;
+    }
+
+    internal unsafe static detail.TraceFinalizer_Ignore* css(detail.TraceFinalizer_Ignore* a, detail.TraceLevelTester* _, sbyte* __, int ___) {
+        return (a);
+    }
+
+    internal unsafe static ITracer* cst(TraceHolder* a) {
+        return (a) -> _Tracer;
+    }
+
+    internal unsafe static TraceHolder* csw(TraceHolder* a) {
+        a -> _Tracer = null;
+        return a;
+    }
+
+    internal unsafe static ITracer** csy(TraceHolder* a) {
+        return (&((a) -> _Tracer));
+    }
+
+    internal unsafe static IServiceLocator* csz(ServiceStrategy* a) {
+        return (a) -> _ServiceLocator;
+    }
+
+    internal unsafe static void ctd(NonStandardSerializatorException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cte(RuntimeError* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static ITracer* ctj(std.defaultValue_t _v, ITracer* object_, mpl_v2.TracerTag _e) {
+        return object_;
+    }
+
+    internal unsafe static ITracer* ctk(ITracer* object_) {
+        return (object_);
+    }
+
+    /// <summary>
+    /// Attaches p without touching its reference count. The holder takes over the reference the
+    /// caller already owns.
+    /// </summary>
+    internal unsafe static TraceHolder* ctl(TraceHolder* a, attach_ref_t _, ITracer* p) {
+        a -> _Tracer = (ITracer*)(p);
+        return a;
+    }
+
+    /// <summary>
+    /// Exchanges the stored tracer and hands the previous one back. The caller becomes responsible
+    /// for it.
+    /// </summary>
+    internal unsafe static ITracer* ctm(ITracer** val, ITracer* newVal) {
+        ITracer* oldVal;
+        oldVal = (*(val));
+        (*(val)) = newVal;
+        return oldVal;
+    }
+
+    /// <summary>
+    /// Detaches the tracer and leaves the holder empty, so the holder will not release it.
+    /// </summary>
+    internal unsafe static ITracer* ctn(TraceHolder* a) {
+        ITracer* p;
+        p = (a) -> _Tracer;
+        (a) -> _Tracer = null;
+        return p;
+    }
+
+    /// <summary>
+    /// Move assignment: p's tracer is taken and p is left null, so exactly one holder owns it.
+    /// </summary>
+    internal unsafe static TraceHolder* ctl(TraceHolder* a, TraceHolder* p) {
+        ITracer* tmp;
+        tmp = (p) -> _Tracer;
+        (p) -> _Tracer = null;
+        (a) -> _Tracer = (tmp);
+        return a;
+    }
+
+    internal unsafe static void ctq(std.exception_ptr* a) {
+        __ExceptionPtrDestroy((void*)a);
+    }
+
+    [SpecialName]
+    internal unsafe static std.exception_ptr* Arg_op_Assign(std.exception_ptr* Arg, std.exception_ptr* Arg_2) {
+        __ExceptionPtrCopy((void*)Arg, (void*)Arg_2);
+        return Arg;
+    }
+
+    /// <summary>
+    /// Links an iterator to its container's proxy. With no container the iterator gets no proxy.
+    /// </summary>
+    internal unsafe static void ctu(std._Iterator_base12* a, std._Container_base12* _Parent) {
+        if (_Parent != null) {
+            a -> _Myproxy = (_Parent) -> _Myproxy;
+        } else {
+            a -> _Myproxy = null;
+        }
+    }
+
+    [SpecialName]
+    internal unsafe static std.EmptyBase* cut(std.EmptyBase* Arg, std.EmptyBase* Arg_2) {
+        return Arg;
+    }
+
+    internal unsafe static void cuw(InvalidResultException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cux(InvalidResultErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cva(InvalidArgumentException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvb(InvalidArgumentErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvf(BadQueryInterfaceException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvg(BadQueryInterfaceErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvk(CreateInstanceException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvl(CreateInstanceErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    /// <summary>
+    /// A copied counter starts again at 1 rather than taking A's count, because the copy is a new
+    /// object with its own single reference.
+    /// </summary>
+    [SpecialName]
+    internal unsafe static detail.RefCounter* cvn(detail.RefCounter* a, detail.RefCounter* A) {
+        a -> _Refcount = 1;
+        return a;
+    }
+
+    [SpecialName]
+    internal unsafe static detail.polymorphic_allocator_base* cvo(detail.polymorphic_allocator_base* a, detail.polymorphic_allocator_base* A) {
+        a -> _Resource = (A) -> _Resource;
+        return a;
+    }
+
+    internal unsafe static void cvr(CheckFailedException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvs(CheckFailedErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvy(CheckResultFailedException* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static void cvz(CheckResultFailedErrorCode* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    [SpecialName]
+    internal unsafe static error_code_t* cwd(error_code_t* Arg, error_code_t* Arg_2) {
+        *Arg = *Arg_2;
+        return Arg;
+    }
+
+    [SpecialName]
+    internal unsafe static success_code_t* cwe(success_code_t* Arg, success_code_t* Arg_2) {
+        *Arg = *Arg_2;
+        return Arg;
+    }
+
+    [SpecialName]
+    internal unsafe static warning_code_t* cwf(warning_code_t* Arg, warning_code_t* other) {
+        *Arg = *other;
+        return Arg;
+    }
+
+    /// <summary>
+    /// Copies the version numbers and then copies the policies allocator through bvw.
+    /// </summary>
+    [SpecialName]
+    internal unsafe static InterfaceVersion* cwh(InterfaceVersion* a, InterfaceVersion* other) {
+        a -> _major = other -> _major;
+        a -> _minor = other -> _minor;
+        bvw((AllocatorBase*)(&a -> _policies), (AllocatorBase*)(&other -> _policies));
+        return a;
+    }
+
+    internal unsafe static void cwk(eka.datetime.TimeSystemError* a) {
+        cdm((eka.Exception*)a);
+    }
+
+    internal unsafe static vector_detail.inserter_default_1_t* cwm(vector_detail.inserter_default_1_t* Arg) {
+        return Arg;
+    }
+
+    /// <summary>
+    /// A variant stores its type tag in the first 4 bytes. Every accessor below points 8 bytes in,
+    /// where the payload lives. Callers must check the tag before using the typed pointer.
+    /// </summary>
+    internal unsafe static types.variant_t.valtype_t cwo(types.variant_t* a) {
+        return (types.variant_t.valtype_t)((*(uint*)a));
+    }
+
+    internal unsafe static types.variant_t.init_variant_visitor* cwp(types.variant_t.init_variant_visitor* a, types.variant_t* self) {
+        a -> _selfVariant = (types.variant_t*)(self);
+        return a;
+    }
+
+    /// <summary>
+    /// _needFinish starts at 0, and cwr sets it to 1 once the variant has been set up.
+    /// </summary>
+    internal unsafe static types.variant_t.scoped_empty_initializer* cwq(types.variant_t.scoped_empty_initializer* a, types.variant_t* variant) {
+        a -> _variant = (types.variant_t*)(variant);
+        a -> _needFinish = 0;
+        return a;
+    }
+
+    internal unsafe static void cwr(types.variant_t.scoped_empty_initializer* a) {
+        a -> _needFinish = 1;
+    }
+
+    internal unsafe static types.empty_t* cwt(types.variant_t* v) {
+        return (types.empty_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.empty_t* eqe(types.variant_t* v) {
+        return (types.empty_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.empty_t** cwu(types.variant_t* v) {
+        return (types.empty_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.empty_t** eqf(types.variant_t* v) {
+        return (types.empty_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.null_t* cwv(types.variant_t* v) {
+        return (types.null_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.null_t* eqg(types.variant_t* v) {
+        return (types.null_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.null_t** cww(types.variant_t* v) {
+        return (types.null_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.null_t** eqh(types.variant_t* v) {
+        return (types.null_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static bool* cwx(types.variant_t* v) {
+        return (bool*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static bool* eqi(types.variant_t* v) {
+        return (bool*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static bool** cwy(types.variant_t* v) {
+        return (bool**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static bool** eqj(types.variant_t* v) {
+        return (bool**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static sbyte* cwz(types.variant_t* v) {
+        return (sbyte*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static sbyte* eqk(types.variant_t* v) {
+        return (sbyte*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static sbyte** cxa(types.variant_t* v) {
+        return (sbyte**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static sbyte** eql(types.variant_t* v) {
+        return (sbyte**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static short* cxb(types.variant_t* v) {
+        return (short*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static short* eqm(types.variant_t* v) {
+        return (short*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static short** cxc(types.variant_t* v) {
+        return (short**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static short** eqn(types.variant_t* v) {
+        return (short**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static int* cxd(types.variant_t* v) {
+        return (int*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static int* eqo(types.variant_t* v) {
+        return (int*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static int** cxe(types.variant_t* v) {
+        return (int**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static int** eqp(types.variant_t* v) {
+        return (int**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static long* cxf(types.variant_t* v) {
+        return (long*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static long* eqq(types.variant_t* v) {
+        return (long*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static long** cxg(types.variant_t* v) {
+        return (long**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static long** eqr(types.variant_t* v) {
+        return (long**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static byte* cxh(types.variant_t* v) {
+        return (byte*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static byte* eqs(types.variant_t* v) {
+        return (byte*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static byte** cxi(types.variant_t* v) {
+        return (byte**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static byte** eqt(types.variant_t* v) {
+        return (byte**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ushort* cxj(types.variant_t* v) {
+        return (ushort*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ushort* equ(types.variant_t* v) {
+        return (ushort*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ushort** cxk(types.variant_t* v) {
+        return (ushort**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ushort** eqv(types.variant_t* v) {
+        return (ushort**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static uint* cxl(types.variant_t* v) {
+        return (uint*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static uint* eqw(types.variant_t* v) {
+        return (uint*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static uint** cxm(types.variant_t* v) {
+        return (uint**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static uint** eqx(types.variant_t* v) {
+        return (uint**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ulong* cxn(types.variant_t* v) {
+        return (ulong*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ulong* eqy(types.variant_t* v) {
+        return (ulong*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ulong** cxo(types.variant_t* v) {
+        return (ulong**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static ulong** eqz(types.variant_t* v) {
+        return (ulong**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static datetime_t* cxp(types.variant_t* v) {
+        return (datetime_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static datetime_t* era(types.variant_t* v) {
+        return (datetime_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static datetime_t** cxq(types.variant_t* v) {
+        return (datetime_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static datetime_t** erb(types.variant_t* v) {
+        return (datetime_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static double* cxr(types.variant_t* v) {
+        return (double*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static double* erc(types.variant_t* v) {
+        return (double*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static double** cxs(types.variant_t* v) {
+        return (double**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static double** erd(types.variant_t* v) {
+        return (double**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static string_t* cxt(types.variant_t* v) {
+        return (string_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static string_t* ere(types.variant_t* v) {
+        return (string_t*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static string_t** cxu(types.variant_t* v) {
+        return (string_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static string_t** erf(types.variant_t* v) {
+        return (string_t**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.wstring* cxv(types.variant_t* v) {
+        return (types.wstring*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.wstring* erg(types.variant_t* v) {
+        return (types.wstring*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.wstring** cxw(types.variant_t* v) {
+        return (types.wstring**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.wstring** erh(types.variant_t* v) {
+        return (types.wstring**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.u16string* cxx(types.variant_t* v) {
+        return (types.u16string*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.u16string* eri(types.variant_t* v) {
+        return (types.u16string*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.u16string** cxy(types.variant_t* v) {
+        return (types.u16string**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.u16string** erj(types.variant_t* v) {
+        return (types.u16string**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.unique_object* cxz(types.variant_t* v) {
+        return (types.unique_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.unique_object* erk(types.variant_t* v) {
+        return (types.unique_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.unique_object** cya(types.variant_t* v) {
+        return (types.unique_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.unique_object** erl(types.variant_t* v) {
+        return (types.unique_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.shared_object* cyb(types.variant_t* v) {
+        return (types.shared_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.shared_object* erm(types.variant_t* v) {
+        return (types.shared_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.shared_object** cyc(types.variant_t* v) {
+        return (types.shared_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static types.shared_object** ern(types.variant_t* v) {
+        return (types.shared_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static weak_object* cyd(types.variant_t* v) {
+        return (weak_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static weak_object* ero(types.variant_t* v) {
+        return (weak_object*)((void*)((long)v + 8));
+    }
+
+    internal unsafe static weak_object** cye(types.variant_t* v) {
+        return (weak_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static weak_object** erp(types.variant_t* v) {
+        return (weak_object**)((void*)((long)v + 8));
+    }
+
+    internal unsafe static void cyn(SerObjDescriptor* _) {
+        bcq = _;
+    }
+
+    /// <summary>
+    /// The item traits take untyped slots. The copy goes from "from" into "to", which is why err
+    /// receives (to, from).
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool UpdateInfoArray_copyItem(UpdateInfoItemTraits* _, void* from, void* to) {
+        err((UpdateInfo*)to, (UpdateInfo*)from);
+        return true;
+    }
+
+    internal unsafe static void cyp(UpdateInfoItemTraits* _, void* from, void* to) {
+        czs((UpdateInfo*)to, (UpdateInfo*)from);
+    }
+
+    internal unsafe static void cyt(SerObjDescriptor* _) {
+        bcp = _;
+    }
+
+    internal unsafe static SerObjDescriptor* cyu() {
+        return (bcp);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool FileInfoArray_copyItem(FileInfoItemTraits* _, void* from, void* to) {
+        ers((FileInfo*)to, (FileInfo*)from);
+        return true;
+    }
+
+    internal unsafe static void cyw(FileInfoItemTraits* _, void* from, void* to) {
+        czv((FileInfo*)to, (FileInfo*)from);
+    }
+
+    internal unsafe static void cyx(FileInfoItemTraits* _, void* first) {
+        dai((FileInfo*)first);
+    }
+
+    internal unsafe static SerVectorHolder* cza(SerVectorHolder* Arg) {
+        Arg -> _Vector = null;
+        return Arg;
+    }
+
+    /// <summary>
+    /// Any resource compares equal to this one.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool czf(DefaultMemoryResource* a, polymorphic_memory_resource* _) {
+        return true;
+    }
+
+    /// <summary>
+    /// Frees memory through emw, using the same size and alignment it was allocated with.
+    /// </summary>
+    internal unsafe static void czg(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
+        emw(ptr, bytes, alignment);
+    }
+
+    /// <summary>
+    /// Allocates through emx. Memory obtained here must go back through czg.
+    /// </summary>
+    internal unsafe static void* czh(DefaultMemoryResource* a, uint bytes, uint alignment) {
+        return (emx(bytes, alignment));
+    }
+
+    /// <summary>
+    /// Destroys the FileInfo. Bit 0 of delete_flag also frees its 152-byte storage. Without that
+    /// bit only the destructor runs, which suits in-place or array elements.
+    /// </summary>
+    internal unsafe static void* czw(FileInfo* this_ptr, uint delete_flag) {
+        dai(this_ptr);
+        if ((delete_flag & 1) != 0) {
+            delete((void*)this_ptr,
+            152 /*sizeof(updater::FileInfo)*/);
+        }
+        return (void*)this_ptr;
+    }
+
+    internal unsafe static void dag(std.String_alloc* this_ptr) {
+    }
+
+    internal unsafe static void daj(std.String_val* a) {
+    }
+
+    internal unsafe static SerObjDescriptor* dan(SerObjHolder* a) {
+        return (a) -> _Descr;
+    }
+
+    internal unsafe static void* dao(SerObjHolder* a) {
+        return (a) -> _Value;
+    }
+
+    internal unsafe static IServiceLocator* dap(ServiceStrategy* a) {
+        return (a) -> _ServiceLocator;
+    }
+
+    internal unsafe static std.basic_string_view* das(std.StringViewShort* a) {
+        return (std.basic_string_view*)(a);
+    }
+
+    internal unsafe static void dav(std.String_val._Bxty* this_ptr) {
+    }
+}
