@@ -132,7 +132,7 @@ internal partial class Module1
     internal static unsafe sbyte* bsj(eka.types.da* self, uint capacity)
     {
         // One extra element is requested for the terminator, so a capacity of 10 asks for 11.
-        return emh(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
+        return AllocateSBytes(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
     }
     internal static unsafe void bsm(eka.types.da* self, uint new_size)
     {
@@ -344,7 +344,7 @@ internal partial class Module1
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
-                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+                DeallocateBlock((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
             }
         }
     }
@@ -392,7 +392,7 @@ internal partial class Module1
     internal static unsafe char* bur(eka.types.cr* self, uint capacity)
     {
         // One extra char for the terminator, the same as the sbyte variant.
-        return emj(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
+        return AllocateChars(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
     }
     internal static unsafe char* bva(char* s, char* p, uint n)
     {
@@ -469,7 +469,7 @@ internal partial class Module1
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
-                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+                DeallocateBlock((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
             }
         }
     }
@@ -483,7 +483,7 @@ internal partial class Module1
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
-                eml((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
+                DeallocateBlock((eka.abi_v1_allocator*)num2, (char*)num, (uint)(*(int*)((byte*)self + 8)));
             }
         }
         *(int*)self = (int)data;
@@ -510,7 +510,7 @@ internal partial class Module1
             }
             else
             {
-                eml((eka.abi_v1_allocator*)((byte*)self + 12), *(char**)self, num + 1u);
+                DeallocateBlock((eka.abi_v1_allocator*)((byte*)self + 12), *(char**)self, num + 1u);
             }
         }
     }
@@ -562,6 +562,17 @@ internal partial class Module1
         *(int*)self = 0;
         return self;
     }
+    internal static unsafe eka.gq* bvw(eka.gq* self, eka.gq* other)
+    {
+        // The copy refers to the same allocator as other.
+        *(int*)self = *(int*)other;
+        return self;
+    }
+    internal static unsafe eka.gq* cjp(eka.gq* self, eka.IAllocator* allocator)
+    {
+        *(int*)self = (int)allocator;
+        return self;
+    }
     internal static void bwg()
     {
     }
@@ -606,7 +617,7 @@ internal partial class Module1
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
-                emm((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
+                ReleaseAllocation((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
             }
         }
     }
@@ -619,7 +630,7 @@ internal partial class Module1
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
-                emm((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
+                ReleaseAllocation((eka.abi_v1_allocator*)num2, (sbyte*)num, (uint)(*(int*)((byte*)self + 8)));
             }
         }
         *(int*)self = (int)data;
@@ -688,7 +699,7 @@ internal partial class Module1
             }
             else
             {
-                emm((eka.abi_v1_allocator*)((byte*)self + 12), *(sbyte**)self, num + 1u);
+                ReleaseAllocation((eka.abi_v1_allocator*)((byte*)self + 12), *(sbyte**)self, num + 1u);
             }
         }
     }
@@ -707,13 +718,31 @@ internal partial class Module1
         bool flag = ekaErrorCode < 0;
         if (flag)
         {
-            throw new Enterprise.Eka.Interfaces.EkaException(new string(cko(message)), (uint)ekaErrorCode);
+            throw new Enterprise.Eka.Interfaces.EkaException(new string(ConstStringData(message)), (uint)ekaErrorCode);
         }
     }
     internal static unsafe Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* bxc(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
     {
         dvk((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self, infrastructure, enviromentSettingsEditor, config);
         return self;
+    }
+    /// <summary>
+    /// Keeps the infrastructure at +4, the settings editor at +8 and the config at +12, each behind
+    /// a GCHandle that bxd frees.
+    /// </summary>
+    [SecuritySafeCritical]
+    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* dvk(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
+    {
+        *(int*)((byte*)self + 4) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(infrastructure);
+        *(int*)((byte*)self + 8) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(enviromentSettingsEditor);
+        *(int*)((byte*)self + 12) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(config);
+        return self;
+    }
+    internal static unsafe void bxd(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self)
+    {
+        bxo((msclr.hm*)((byte*)self + 12));
+        bxq((msclr.hn*)((byte*)self + 8));
+        bxr((msclr.ho*)((byte*)self + 4));
     }
     internal static unsafe updater.BlackListsInfo* bxi(updater.BlackListsInfo* self)
     {
@@ -800,6 +829,11 @@ internal partial class Module1
     internal static unsafe string bya(eka.types.cr* str)
     {
         return InteropConvert(*(char**)str);
+    }
+    internal static unsafe string InteropConvert(char* str)
+    {
+        // Reads up to the terminating NUL; a null pointer gives an empty string.
+        return new string(str);
     }
     internal static unsafe app_core.facade.IServiceManager* byd(eka.hu* self)
     {

@@ -682,7 +682,7 @@ partial class Module1
     /// Return type: eka.types.cr*
     internal static unsafe eka.types.cr* ccz(eka.types.cr* self, eka.types.cr* str)
     {
-        Module1.bvb(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
+        Module1.cke(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
         return self;
     }
     
@@ -703,7 +703,7 @@ partial class Module1
     /// Return type: eka.types.cr*
     internal static unsafe eka.types.cr* ccz(eka.types.cr* self, char* s)
     {
-        Module1.bvb(self, s, ((uint)(Module1.cjd(s))));
+        Module1.cke(self, s, ((uint)(Module1.StringLength(s))));
         return self;
     }
     
@@ -1014,7 +1014,7 @@ partial class Module1
         // allocating.
         if (_Size <= _Bytes)
         {
-            Module1.cft();
+            Module1.RaiseNativeError();
         }
         _Block = Module1.@new(_Size);
         if (_Block != null)
@@ -1175,7 +1175,7 @@ partial class Module1
         storage = ((uint)(*((int*)(self))));
         if ((!((storage == 0))))
         {
-            Module1.emo(((eka.abi_v1_allocator*)(((int)(self) + 12))), storage, ((uint)((((uint)(*((int*)(((int)(self) + 8))))) - storage) >> 5)));
+            Module1.ReleaseCr(((eka.abi_v1_allocator*)(((int)(self) + 12))), ((void*)(storage)), ((uint)((((uint)(*((int*)(((int)(self) + 8))))) - storage) >> 5)));
         }
     }
     
@@ -1364,7 +1364,7 @@ partial class Module1
         if ((!((storage == 0))))
         {
             // The capacity passed back is measured in Source elements, as the allocator expects.
-            Module1.emq(((eka.abi_v1_allocator*)(((int)(self) + 12))), storage, ((uint)((((*((int*)(((int)(self) + 8)))) - (int)(storage)) / 72))));
+            Module1.ReleaseSource(((eka.abi_v1_allocator*)(((int)(self) + 12))), ((void*)(storage)), ((uint)((((*((int*)(((int)(self) + 8)))) - (int)(storage)) / 72))));
         }
     }
     
@@ -1432,7 +1432,7 @@ partial class Module1
     internal static unsafe eka.ka* cht(eka.ka* self, eka.abi_v1_allocator* allocator, uint n)
     {
         updater.Source* ptr;
-        ptr = Module1.emp(allocator, n);
+        ptr = Module1.AllocateSource(allocator, n);
         *((int*)(self)) = ((int)(ptr));
         *((int*)(((int)(self) + 4))) = ((int)(((int)((n * 72)) + (int)(ptr))));
         *((int*)(((int)(self) + 8))) = ((int)(allocator));

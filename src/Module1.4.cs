@@ -26,7 +26,7 @@ internal unsafe partial class Module1
             byte* end = *(byte**)((byte*)a + 4);
             // The allocator gets the element count, not bytes: a 720-byte span gives 720 / 72 =
             // 10.
-            emq(*(eka.abi_v1_allocator**)((byte*)a + 8), begin, (uint)((end - begin) / 72));
+            ReleaseSource(*(eka.abi_v1_allocator**)((byte*)a + 8), begin, (uint)((end - begin) / 72));
         }
     }
 
@@ -457,6 +457,15 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>
+    /// Gives the block at offset 0, of the size at offset 4, back to the allocator at offset 8.
+    /// </summary>
+    internal static void cjm(eka.jp* a)
+    {
+        DeallocateBlock((eka.abi_v1_allocator*)GetAllocator(a), *(void**)a, *(uint*)((byte*)a + 4));
+        *(void**)a = null;
+    }
+
     internal static eka.IAllocator** ForwardAllocator(eka.IAllocator** _Arg)
     {
         return _Arg;
@@ -474,6 +483,11 @@ internal unsafe partial class Module1
         eka.IAllocator* tmp = *(eka.IAllocator**)a;
         *(eka.IAllocator**)a = *(eka.IAllocator**)other;
         *(eka.IAllocator**)other = tmp;
+    }
+
+    internal static void crr(eka.abi_v1_allocator* a, eka.abi_v1_allocator* other)
+    {
+        SwapAllocatorRefs((eka.gq*)a, (eka.gq*)other);
     }
 
     internal static eka.gq* AttachAllocator(eka.gq* a, eka.attach_ref_t attach, eka.IAllocator* p)
@@ -590,6 +604,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
+    /// The observer answers for the progress observer interface (cpl) with its part 12 bytes in;
+    /// any other id gives the failure code and a null object.
+    /// </summary>
+    internal static int cks(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint iid, void** obj)
+    {
+        if (iid == cpl())
+        {
+            *obj = AsProgressObserver((updater.IUpdateProgressObserver*)((byte*)a + 12));
+            return 0;
+        }
+        *obj = null;
+        return -2147483578;
+    }
+
+    /// <summary>
     /// Reference counting is a no-op and always returns 0, so the observer's lifetime is not
     /// governed by these calls.
     /// </summary>
@@ -640,6 +669,37 @@ internal unsafe partial class Module1
         *((byte*)to + 104) = *((byte*)from + 104);
     }
 
+    /// <summary>
+    /// The deleting destructors: the three strings of the common part go first; bit 0 of flags
+    /// also frees the record.
+    /// </summary>
+    internal static void* cnx(ksn.stat.UntrustedUpdateRollbackStat* a, uint flags)
+    {
+        return DestroyStat(a, flags, 104u);
+    }
+
+    internal static void* cny(ksn.stat.UntrustedUpdateResultStat* a, uint flags)
+    {
+        return DestroyStat(a, flags, 108u);
+    }
+
+    internal static void* cnz(ksn.stat.UnstrustedCommonStat* a, uint flags)
+    {
+        return DestroyStat(a, flags, 96u);
+    }
+
+    private static void* DestroyStat(void* a, uint flags, uint size)
+    {
+        ckl((eka.types.cr*)a);
+        ckl((eka.types.cr*)((byte*)a + 32));
+        ckl((eka.types.cr*)((byte*)a + 64));
+        if ((flags & 1u) != 0u)
+        {
+            delete(a, size);
+        }
+        return a;
+    }
+
     internal static ksn.stat.UntrustedUpdateResultStat* CopyConstructResultStat(ksn.stat.UntrustedUpdateResultStat* a, ksn.stat.UntrustedUpdateResultStat* other)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
@@ -657,9 +717,9 @@ internal unsafe partial class Module1
     internal static ksn.stat.UnstrustedCommonStat* CopyConstructCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
     {
         // The common part is three strings of 32 bytes each, at offsets 0, 32 and 64.
-        epz((eka.types.cr*)a, (eka.types.cr*)other);
-        epz((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
-        epz((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
+        CopyConstructString((eka.types.cr*)a, (eka.types.cr*)other);
+        CopyConstructString((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
+        CopyConstructString((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
         return a;
     }
 
@@ -988,6 +1048,14 @@ internal unsafe partial class Module1
             cok(ptr);
             delete(ptr, 40u);
         }
+    }
+
+    /// <summary>
+    /// The object owns the wide string at offset 8.
+    /// </summary>
+    internal static void cok(eka.kv* a)
+    {
+        ckl((eka.types.cr*)((byte*)a + 8));
     }
 
     internal static void InstanceNoOp(eka.kv* a)

@@ -9,6 +9,8 @@ using detail = eka.detail;
 using types = eka.types;
 using mpl_v2 = eka.mpl_v2;
 using vector_detail = eka.vector_detail;
+using AllocatorBase = eka.gq;
+using ServiceStrategy = eka.mx;
 
 internal partial class Module1 {
     /// <summary>
@@ -16,7 +18,7 @@ internal partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool coz(UnstrustedCommonStat* from, UnstrustedCommonStat* to, void* P) {
-        eqb(to, from);
+        AssignCommonStat(to, from);
         return true;
     }
 
@@ -31,7 +33,7 @@ internal partial class Module1 {
     /// Copies the shared part first through the common-stat view, then the two rollback counters.
     /// </summary>
     internal unsafe static UntrustedUpdateRollbackStat* eqc(UntrustedUpdateRollbackStat* a, UntrustedUpdateRollbackStat* A) {
-        eqb((UnstrustedCommonStat*)a, (UnstrustedCommonStat*)A);
+        AssignCommonStat((UnstrustedCommonStat*)a, (UnstrustedCommonStat*)A);
         a -> transactionsRolledBackCount = A -> transactionsRolledBackCount;
         a -> actionsCount = A -> actionsCount;
         return a;
@@ -260,7 +262,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static abi_v1_allocator* epy(abi_v1_allocator* a, abi_v1_allocator* A) {
-        crp((AllocatorBase*)a, (AllocatorBase*)A);
+        bvw((AllocatorBase*)a, (AllocatorBase*)A);
         return a;
     }
 
@@ -467,6 +469,10 @@ internal partial class Module1 {
 
     internal unsafe static IServiceLocator* csz(ServiceStrategy* a) {
         return (a) -> _ServiceLocator;
+    }
+
+    internal unsafe static void crk(ServiceStrategy* a, IServiceLocator* pLocator) {
+        a -> _ServiceLocator = pLocator;
     }
 
     internal unsafe static void ctd(NonStandardSerializatorException* a) {
@@ -1016,7 +1022,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static void cyw(FileInfoItemTraits* _, void* from, void* to) {
-        czv((FileInfo*)to, (FileInfo*)from);
+        cyi((FileInfo*)to, (FileInfo*)from);
     }
 
     internal unsafe static void cyx(FileInfoItemTraits* _, void* first) {
@@ -1040,14 +1046,14 @@ internal partial class Module1 {
     /// Frees memory through emw, using the same size and alignment it was allocated with.
     /// </summary>
     internal unsafe static void czg(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
-        emw(ptr, bytes, alignment);
+        bwx(ptr, bytes, alignment);
     }
 
     /// <summary>
     /// Allocates through emx. Memory obtained here must go back through czg.
     /// </summary>
     internal unsafe static void* czh(DefaultMemoryResource* a, uint bytes, uint alignment) {
-        return (emx(bytes, alignment));
+        return (bup(bytes, alignment));
     }
 
     /// <summary>

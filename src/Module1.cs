@@ -8,7 +8,7 @@ using System.Security;
 /// Holds the update run's shared counters and declares the native helpers the updater core calls.
 /// Every field and method is static, so one copy serves the whole app domain.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
 	#region Fields
 	
@@ -70,6 +70,25 @@ internal class Module1
 	[FixedAddressValueType]
 	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 	
+	/// <summary>
+	/// The serializer descriptors of the statistics records, the UpdateInfo and the FileInfo, as
+	/// their registrations set them.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static unsafe eka.SerObjDescriptor* axw;
+	
+	[FixedAddressValueType]
+	internal static unsafe eka.SerObjDescriptor* axx;
+	
+	[FixedAddressValueType]
+	internal static unsafe eka.SerObjDescriptor* axy;
+	
+	[FixedAddressValueType]
+	internal static unsafe eka.SerObjDescriptor* bcp;
+	
+	[FixedAddressValueType]
+	internal static unsafe eka.SerObjDescriptor* bcq;
+	
 	#endregion
 	#region Methods
 	
@@ -105,7 +124,7 @@ internal class Module1
 	/// HeapAlloc takes the heap handle, the flags and the byte count, in that order. Without
 	/// HEAP_GENERATE_EXCEPTIONS it signals failure by returning null, so check every result.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", EntryPoint = "HeapAlloc", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* HeapAlloc(void* p0, UInt32 p1, UInt32 p2);
@@ -118,17 +137,17 @@ internal class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReleaseBlock(void* p0, UInt32 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__std_exception_destroy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__std_exception_copy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("vcruntime140.dll", EntryPoint = "_CxxThrowException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -137,7 +156,7 @@ internal class Module1
 	/// memmove allows the source and destination to overlap and returns the destination. Arguments
 	/// are destination, source, byte count; swapping the first two copies the wrong way.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* p0, void* p1, UInt32 p2);
@@ -154,12 +173,12 @@ internal class Module1
 	/// HeapFree returns a Win32 BOOL as Int32, where zero means failure. The block must go back to
 	/// the same heap handle it came from, such as the one from GetProcessHeap.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", EntryPoint = "HeapFree", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 HeapFree(void* p0, UInt32 p1, void* p2);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", EntryPoint = "GetProcessHeap", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GetProcessHeap();
@@ -177,17 +196,17 @@ internal class Module1
 	/// or incomplete input. As UInt32 these last two are 4294967295 and 4294967294, so test for
 	/// them before using the result as a length.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "mbrtowc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe UInt32 mbrtowc(Char* p0, SByte* p1, UInt32 p2, _Mbstatet* p3);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__std_type_info_name", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "ReleaseName", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReleaseName(SByte* p0);
@@ -211,12 +230,12 @@ internal class Module1
 	/// <summary>
 	/// This never returns: the process ends here, so no code after the call runs.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_invalid_parameter_noinfo_noreturn", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", EntryPoint = "GetModuleHandleW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* GetModuleHandleW(Char* p0);
@@ -234,22 +253,22 @@ internal class Module1
 	/// ThisCall passes the first pointer as the object instance, so argument order in every
 	/// ThisCall declaration must match the native member function exactly.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "ConstructCvtvec", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe _Cvtvec* ConstructCvtvec(std._Locinfo* p0, _Cvtvec* p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "LocinfoDecimalPoint", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe UInt16* LocinfoDecimalPoint(std._Locinfo* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "LocinfoThousandsSep", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe UInt16* LocinfoThousandsSep(std._Locinfo* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "InitLocaleId", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.locale.id* InitLocaleId(std.locale.id* p0, UInt32 p1);
@@ -278,7 +297,7 @@ internal class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe updater.FileInfo* AllocateFileInfo(eka.abi_v1_allocator* p0, UInt32 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__CxxQueryExceptionSize", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern Int32 __CxxQueryExceptionSize();
@@ -288,32 +307,32 @@ internal class Module1
 	/// the Int32 later given to __CxxUnregisterExceptionObject, so the two must come from the same
 	/// exception.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__CxxDetectRethrow", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 __CxxDetectRethrow(void* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, Int32 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__CxxExceptionFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 __CxxExceptionFilter(void* p0, void* p1, Int32 p2, void* p3);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcp140.dll", EntryPoint = "__ExceptionPtrDestroy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcp140.dll", EntryPoint = "RaiseNativeError", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void RaiseNativeError();
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcp140.dll", EntryPoint = "__ExceptionPtrCopy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
@@ -322,7 +341,7 @@ internal class Module1
 	/// Each successful __CxxRegisterExceptionObject needs a matching __CxxUnregisterExceptionObject
 	/// on the same frame data before the handler exits.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 __CxxRegisterExceptionObject(void* p0, void* p1);
@@ -331,7 +350,7 @@ internal class Module1
 	/// calloc returns zero-filled memory or null. Null also comes back when count times size
 	/// overflows, for example 65536 times 65536 in 32 bits.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "calloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* calloc(UInt32 p0, UInt32 p1);
@@ -340,97 +359,97 @@ internal class Module1
 	/// _Mbrtowc takes a conversion vector in addition to mbrtowc's arguments. Build that vector
 	/// with ConstructCvtvec from the active locale information before calling.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcp140.dll", EntryPoint = "_Mbrtowc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 _Mbrtowc(Char* p0, SByte* p1, UInt32 p2, _Mbstatet* p3, _Cvtvec* p4);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamInit", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.vh* StreamInit(std.vh* p0, std.wp* p1, Int32 p2);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamDestroy", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.vn* StreamDestroy(std.vn* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "AssignRange3", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AssignRange3(std.wp* p0, SByte* p1, SByte* p2, SByte* p3);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringData", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringData(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "AssignRangeFill", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AssignRangeFill(std.wp* p0, SByte* p1, SByte* p2, SByte* p3);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringBegin", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringBegin(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringEnd", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringEnd(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "AssignRange2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AssignRange2(std.wp* p0, SByte* p1, SByte* p2);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringCapacity", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringCapacity(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringSelf", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.wp* StringSelf(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "SetStreamState", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetStreamState(std.vn* p0, Int32 p1, [MarshalAs(UnmanagedType.U1)] Boolean p2);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamGood", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte StreamGood(std.vn* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamRead", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.wp* StreamRead(std.vn* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringFindFrom", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int64 StringFindFrom(std.wp* p0, SByte* p1, Int64 p2);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "ListBegin", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.vl* ListBegin(std.vl* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "ListClear", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ListClear(std.vl* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "ListEnd", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.vl* ListEnd(std.vn* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamIsOpen", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -439,63 +458,63 @@ internal class Module1
 	/// <summary>
 	/// Returns a one-byte native bool, read through U1 for the same reason as AllocatorsEqual.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcp140.dll", EntryPoint = "HasPendingException", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern Boolean HasPendingException();
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "SeekStream", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int64 SeekStream(std.ios_base* p0, Int64 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringPushBack", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 StringPushBack(std.wp* p0, SByte p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamFlags", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 StreamFlags(std.ios_base* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamPosition", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int64 StreamPosition(std.ios_base* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamReset", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StreamReset(std.vh* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringClear", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringClear(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringCStr", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringCStr(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringResize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringResize(std.wp* p0, Int32 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringRawData", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringRawData(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StringDataEnd", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe SByte* StringDataEnd(std.wp* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("msvcp140.dll", EntryPoint = "StreamFlush", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StreamFlush(std.vn* p0);
@@ -520,12 +539,12 @@ internal class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe eka.types.da* AllocateDa(eka.abi_v1_allocator* p0, UInt32 p1);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__FrameUnwindFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Int32 __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__current_exception_context", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void** __current_exception_context();
@@ -534,12 +553,12 @@ internal class Module1
 	/// terminate and abort never return to the caller. Managed finally blocks after them do not
 	/// run.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "terminate", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("vcruntime140.dll", EntryPoint = "__current_exception", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void** __current_exception();
@@ -548,7 +567,7 @@ internal class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
@@ -556,12 +575,12 @@ internal class Module1
 	/// <summary>
 	/// Sleep takes milliseconds. Zero gives up the rest of the current time slice without a delay.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", EntryPoint = "Sleep", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(UInt32 p0);
 	
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ucrtbase.dll", EntryPoint = "abort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void abort();

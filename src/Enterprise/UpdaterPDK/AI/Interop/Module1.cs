@@ -10,8 +10,6 @@ using Enterprise.Eka.Interfaces;
 using Enterprise.Common.Interop.Interfaces;
 using Enterprise.UpdaterPDK.Interfaces;
 
-namespace Enterprise.UpdaterPDK.AI.Interop
-{
 	internal partial class Module1
 	{
 		internal static unsafe char* GetWideStringData(std.ge* str)
@@ -44,7 +42,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 				uint allocator = (uint)(*(int*)((byte*)buffer + 4));
 				if (allocator != 0u)
 				{
-					Module1.emm((eka.abi_v1_allocator*)allocator, (void*)data, (uint)(*(int*)((byte*)buffer + 8)));
+					Module1.ReleaseAllocation((eka.abi_v1_allocator*)allocator, (void*)data, (uint)(*(int*)((byte*)buffer + 8)));
 				}
 			}
 		}
@@ -65,7 +63,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 				// The element count passed to emy is (capacity end - begin) / 152, so the whole
 				// reserved block is freed and not only the used part. The allocator is embedded at
 				// offset 12.
-				Module1.emy((eka.abi_v1_allocator*)((byte*)storage + 12), (void*)begin, (uint)((*(int*)((byte*)storage + 8) - (int)begin) / 152));
+				Module1.ReleaseRaw((eka.abi_v1_allocator*)((byte*)storage + 12), (void*)begin, (uint)((*(int*)((byte*)storage + 8) - (int)begin) / 152));
 			}
 		}
 
@@ -231,7 +229,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 			// 32 bits.
 			if (_Count > 2147483647u)
 			{
-				Module1.cft();
+				Module1.RaiseNativeError();
 			}
 			uint byteCount = _Count * 2u;
 			void* memory;
@@ -301,7 +299,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
 		internal static unsafe updater.FileInfo* RelocateFileInfos(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
 		{
-			return Module1.die(begin, end, @out);
+			return Module1.RelocateAndDestroyFileInfos(begin, end, @out);
 		}
 
 		internal static unsafe void DestroyWideCharPointer(char** _Obj)
@@ -343,7 +341,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 		{
 			if (_Count > 2147483647u)
 			{
-				Module1.cft();
+				Module1.RaiseNativeError();
 			}
 			// Shifting left by one doubles the count into a byte count, for example 10 characters
 			// give 20 bytes; the check above keeps the result within 32 bits.
@@ -436,7 +434,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
 		internal static unsafe updater.FileInfo* RelocateFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
 		{
-			return Module1.die(begin, end, @out);
+			return Module1.RelocateAndDestroyFileInfos(begin, end, @out);
 		}
 
 		internal static unsafe void DestroyFileInfos(updater.FileInfo* begin, updater.FileInfo* end)
@@ -839,12 +837,12 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
 		internal static unsafe void CopyString(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.btc(@out, @in);
+			Module1.epj(@out, @in);
 		}
 
 		internal static unsafe void CopyWideString(eka.types.cr* @out, eka.types.cr* @in)
 		{
-			Module1.bve(@out, @in);
+			Module1.CopyConstructString(@out, @in);
 		}
 
 		internal static unsafe void CopyObject(eka.jt* @out, eka.jt* @in)
@@ -906,12 +904,12 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
 		internal static unsafe void CopyStringValue(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.btc(@out, @in);
+			Module1.epj(@out, @in);
 		}
 
 		internal static unsafe void CopyWideStringValue(eka.types.cr* @out, eka.types.cr* @in)
 		{
-			Module1.bve(@out, @in);
+			Module1.CopyConstructString(@out, @in);
 		}
 
 		internal static unsafe void CopyObjectValue(eka.jt* @out, eka.jt* @in)
@@ -989,12 +987,12 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
 		internal static unsafe void CopyStringItem(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.btc(@out, @in);
+			Module1.epj(@out, @in);
 		}
 
 		internal static unsafe void CopyWideStringItem(eka.types.cr* @out, eka.types.cr* @in)
 		{
-			Module1.bve(@out, @in);
+			Module1.CopyConstructString(@out, @in);
 		}
 
 		internal static unsafe void CopyObjectItem(eka.jt* @out, eka.jt* @in)
@@ -1064,7 +1062,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 				// Here the allocator is read as a pointer stored at offset 8, unlike the embedded
 				// allocator used by the file info storage above. The end at offset 4 marks the
 				// full allocated block.
-				Module1.emy((eka.abi_v1_allocator*)(*(int*)((byte*)storage + 8)), (void*)begin, (uint)((*(int*)((byte*)storage + 4) - (int)begin) / 152));
+				Module1.ReleaseRaw((eka.abi_v1_allocator*)(*(int*)((byte*)storage + 8)), (void*)begin, (uint)((*(int*)((byte*)storage + 4) - (int)begin) / 152));
 			}
 		}
 
@@ -1072,7 +1070,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 		{
 			// The storage records begin, begin + n * 152 and the allocator, so that
 			// FreeTemporaryStorage can later give the block back to the allocator it came from.
-			updater.FileInfo* memory = Module1.emz(allocator, n);
+			updater.FileInfo* memory = Module1.AllocateFileInfo(allocator, n);
 			*(int*)storage = (int)memory;
 			*(int*)((byte*)storage + 4) = (int)((byte*)memory + (int)n * 152);
 			*(int*)((byte*)storage + 8) = (int)allocator;
@@ -1233,7 +1231,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 			// The common part is copied through clr first; the three fields after it (offsets 96,
 			// 100 and the byte at 104) are copied by hand because the common copy takes only the
 			// common part.
-			Module1.clr((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
+			Module1.AssignCommonStat((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
 			*(int*)((byte*)stored + 96) = *(int*)((byte*)statistics + 96);
 			*(int*)((byte*)stored + 100) = *(int*)((byte*)statistics + 100);
 			*((byte*)stored + 104) = *((byte*)statistics + 104);
@@ -1338,5 +1336,66 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 		internal static unsafe void Destruct(eka.aed* instance)
 		{
 		}
+
+		/// <summary>
+		/// The scalar deleting destructors: the object is destroyed, then its block goes back to
+		/// Marshal.FreeHGlobal when bit 0 of flags is set.
+		/// </summary>
+		internal static unsafe void* dsj(eka.aed* instance, uint flags)
+		{
+			Module1.Destruct(instance);
+			if ((flags & 1u) != 0u)
+			{
+				Marshal.FreeHGlobal((IntPtr)instance);
+			}
+			return instance;
+		}
+
+		internal static unsafe void* dsj(eka.NativeClientIdentity* instance, uint flags)
+		{
+			// The client identity provider holds only its build number, so nothing else is destroyed.
+			if ((flags & 1u) != 0u)
+			{
+				Marshal.FreeHGlobal((IntPtr)instance);
+			}
+			return instance;
+		}
+
+		/// <summary>
+		/// The release functions of the handles: a null pointer, as a second Dispose passes, is
+		/// ignored.
+		/// </summary>
+		internal static unsafe void drv(eka.NativeClientIdentity* ptr)
+		{
+			if (ptr != null)
+			{
+				Module1.dsj(ptr, 1u);
+			}
+		}
+
+		internal static unsafe void drw(eka.NativeUpdateableCategories* ptr)
+		{
+			if (ptr != null)
+			{
+				Marshal.FreeHGlobal((IntPtr)ptr);
+			}
+		}
+
+		internal static unsafe void drx(eka.NativeProductStatistics* ptr)
+		{
+			if (ptr != null)
+			{
+				// A collected record (flag at offset 4) owns the strings of the copy at offset 8.
+				if (*((byte*)ptr + 4) != 0)
+				{
+					Module1.cny((ksn.stat.UntrustedUpdateResultStat*)((byte*)ptr + 8), 0u);
+				}
+				Marshal.FreeHGlobal((IntPtr)ptr);
+			}
+		}
+
+		internal static unsafe void efm(Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider* provider, [MarshalAs(UnmanagedType.U1)] bool enabled)
+		{
+			*((byte*)provider + 4) = (byte)(enabled ? 1 : 0);
+		}
 	}
-}

@@ -23,6 +23,14 @@ namespace Enterprise.UpdaterPDK.AI.Interop
             Module1.efm((Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider*)m_updateableCategoriesProvider.op_MemberSelection(), enabled);
         } // end of SetStorageEnabledState(bool)
 
+        /// <summary>
+        /// Writes the configured version into the client identity provider as its build number.
+        /// </summary>
+        public unsafe void SetClientIdentity(UpdaterConfig updaterConfig)
+        {
+            Module1.SetBuildNumber((UpdateClientIdentityProvider*)m_clientIdentityProvider.op_MemberSelection(), updaterConfig.Version);
+        } // end of SetClientIdentity(UpdaterConfig)
+
 		/// <summary>
 		/// The handle keeps ownership, so the pointer is valid only until this object is disposed.
 		/// </summary>

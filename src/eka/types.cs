@@ -1,0 +1,270 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace eka.types
+{
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct ao
+	{
+	}
+
+	/// <summary>
+	/// A wide string: data at 0, size at +4, capacity at +8, allocator at +12, inline buffer of 8 chars at +16.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	internal struct cr
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct cy
+	{
+	}
+
+	/// <summary>
+	/// A narrow string: data at 0, size at +4, capacity at +8, allocator at +12, inline buffer of 16 bytes at +16.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	internal struct da
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct empty_t
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct fv
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	internal struct gb
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct gc
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct gd
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct gn
+	{
+	}
+
+	/// <summary>
+	/// A binary vector: begin at 0, end at +4, capacity end at +8, allocator at +12.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct go
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	internal struct gp
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct gr
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct gz
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct ha
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct hb
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct hc
+	{
+	}
+
+	/// <summary>
+	/// A vector of wide strings, laid out as go.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct hq
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct jq
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct jr
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct js
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct ju
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct jv
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct jw
+	{
+	}
+
+	/// <summary>
+	/// A vector of updater.Source, laid out as go.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct jx
+	{
+	}
+
+	/// <summary>
+	/// A vector of updater.FileInfo, laid out as go.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct lq
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 12)]
+	[NativeCppClass]
+	internal struct mw
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct null_t
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct shared_object
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct ToStringDecorator
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct ToStringDecoratorBase
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	internal unsafe struct u16string
+	{
+		internal unsafe char* _M_start;
+		internal uint _M_length;
+		internal uint _M_capacity;
+		internal abi_v1_allocator _Alloc;
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct unique_object
+	{
+	}
+
+	/// <summary>
+	/// The type tag at 0, the payload at +8.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 40)]
+	[NativeCppClass]
+	internal struct variant_t
+	{
+		[StructLayout(LayoutKind.Sequential, Size = 4)]
+		[NativeCppClass]
+		internal unsafe struct init_variant_visitor
+		{
+			internal unsafe variant_t* _selfVariant;
+		}
+
+		[StructLayout(LayoutKind.Sequential, Size = 8)]
+		[NativeCppClass]
+		internal unsafe struct scoped_empty_initializer
+		{
+			internal unsafe variant_t* _variant;
+			internal int _needFinish;
+		}
+
+		internal enum valtype_t
+		{
+		}
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[NativeCppClass]
+	internal struct wstring
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct xv
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	[NativeCppClass]
+	internal struct xw
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace h
+{
+	/// <summary>
+	/// The stage a module's initialization has reached, as the native half records it.
+	/// </summary>
+	internal enum Progress
+	{
+	}
+}
