@@ -546,6 +546,18 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
+    /// A new observer block whose managed-observer handle at offset 36 targets managedObserver;
+    /// NativeMethods.ReleaseRef releases it.
+    /// </summary>
+    internal static NativeHandleStruct* CreateProgressObserver(IUpdateProgressManagedObserver managedObserver)
+    {
+        Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* observer = (Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)AllocateNativeBlock(sizeof(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver));
+        AllocManagedObserverHandle((msclr.lo*)((byte*)observer + 36));
+        SetManagedObserver(observer, managedObserver);
+        return (NativeHandleStruct*)observer;
+    }
+
+    /// <summary>
     /// Only records the code at offset 16; the localization text is ignored and the call always
     /// succeeds.
     /// </summary>
@@ -1036,6 +1048,20 @@ internal unsafe partial class Module1
     #endregion
 
     #region Object lifetime
+
+    /// <summary>
+    /// The library's own native objects are zero-filled blocks of their value type's size; their
+    /// release functions give them back with Marshal.FreeHGlobal.
+    /// </summary>
+    internal static void* AllocateNativeBlock(int size)
+    {
+        byte* block = (byte*)Marshal.AllocHGlobal(size);
+        for (int i = 0; i < size; i++)
+        {
+            block[i] = 0;
+        }
+        return block;
+    }
 
     /// <summary>
     /// Null is accepted and ignored. The object is 40 bytes and is destroyed by cok before its

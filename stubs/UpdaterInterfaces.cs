@@ -16,6 +16,8 @@ namespace Enterprise.UpdaterPDK.Interfaces
         public string UserInstructionSet { get; set; }
 
         public Version Version { get; set; }
+
+        public BasesParameters BasesParameters { get; set; }
     }
 
     public class BasesParameters

@@ -25,10 +25,26 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         private UpdaterConfig m_config;
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// Creates the native update and self-update progress observers, which forward to the
+        /// given managed observers.
+        /// </summary>
+        public unsafe UpdaterFacade(IUpdaterInfrastructure infrastructure, IEnviromentSettingsEditor enviromentSettingsEditor, IUpdateProgressManagedObserver updateProgressObserver, IUpdateProgressManagedObserver selfUpdateProgressObserver)
+        {
+            m_infrastructure = infrastructure;
+            m_enviromentSettingsEditor = enviromentSettingsEditor;
+            m_updateProgressObserver = new NativeHandle(Module1.CreateProgressObserver(updateProgressObserver));
+            m_selfUpdateProgressObserver = new NativeHandle(Module1.CreateProgressObserver(selfUpdateProgressObserver));
+        }
+
+        #endregion
+
         #region Public properties
 
         /// <summary>
-        /// Write-only; no shown member reads the stored value.
+        /// Write-only; Initialize hands the stored value to the infrastructure.
         /// </summary>
         public UpdaterConfig Config
         {
@@ -52,6 +68,8 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
         public void Initialize()
         {
+            m_infrastructure.SetClientIdentity(m_config);
+            SetStorageEnabledState(m_config.BasesParameters);
         }
 
         #region IDisposable

@@ -15,6 +15,16 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         private readonly ProductStatisticsHandle m_productStatisticsCollector;
 
         /// <summary>
+        /// Creates the three native providers, each owned by its handle until Dispose.
+        /// </summary>
+        public unsafe UpdaterInfrastructure()
+        {
+            m_clientIdentityProvider = new ClientIdentityHandle((eka.NativeClientIdentity*)Module1.AllocateNativeBlock(sizeof(UpdateClientIdentityProvider)));
+            m_updateableCategoriesProvider = new UpdateableCategoriesHandle((eka.NativeUpdateableCategories*)Module1.AllocateNativeBlock(sizeof(Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider)));
+            m_productStatisticsCollector = new ProductStatisticsHandle((eka.NativeProductStatistics*)Module1.AllocateNativeBlock(sizeof(ProductStatisticsCollector)));
+        } // end of ctor
+
+        /// <summary>
         /// Call this only before disposal, since the categories pointer is cleared then. The cast
         /// assumes the wrapped object is an AntivirusUpdateableCategoriesInfoProvider.
         /// </summary>
