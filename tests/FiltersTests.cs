@@ -19,3 +19,14 @@ public class FiltersTests
             UpdaterFiltersBuilder.BuildFiltersForKsc("Ksc", new[] { "C" }));
     }
 }
+
+public class FilterRulesTests
+{
+    [Fact]
+    public void APairIsLeftOutExactlyWhenItsValueIsEmpty()
+    {
+        var config = new UpdaterConfig { ApplicationName = "App", InstallationId = Guid.Empty, UserInstructionSet = string.Empty };
+
+        Assert.Equal("ApplicationName=App;Retranslation=0", UpdaterFiltersBuilder.BuildFilters(config, new string[0], false));
+    }
+}
