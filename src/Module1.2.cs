@@ -52,6 +52,24 @@ internal partial class Module1
         bso(self, s, n);
         return self;
     }
+    /// <summary>
+    /// Assigns n bytes from s. A text longer than the capacity gets a new block of n + 1 bytes
+    /// from bsj and the old heap block goes back through bwz; the copy is followed by the
+    /// terminator. The wide twin is cke.
+    /// </summary>
+    internal static unsafe void bso(eka.types.da* self, sbyte* s, uint n)
+    {
+        if (n > (uint)(*(int*)((byte*)self + 8)))
+        {
+            sbyte* ptr = bsj(self, n);
+            bwz((eka.types.gb*)self, null);
+            *(int*)self = (int)ptr;
+            *(int*)((byte*)self + 8) = (int)n;
+        }
+        bsn(*(sbyte**)self, s, n);
+        *(int*)((byte*)self + 4) = (int)n;
+        btk(*(sbyte**)self + n, 0);
+    }
     internal static unsafe sbyte* bry(eka.types.da* r)
     {
         return *(sbyte**)r;
@@ -134,6 +152,32 @@ internal partial class Module1
         // One extra element is requested for the terminator, so a capacity of 10 asks for 11.
         return AllocateSBytes(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
     }
+    /// <summary>
+    /// Grows the length by count bytes at position pos, filled with ch: the storage grows to size
+    /// + count when needed (old text copied, old heap block freed), the tail from pos moves up by
+    /// count and the gap is filled. The tag argument is not read. The wide twin is ckc.
+    /// </summary>
+    internal static unsafe void bsl(eka.types.da* self, uint tag, uint count, uint ch, uint pos)
+    {
+        uint num = (uint)(*(int*)((byte*)self + 4));
+        uint num2 = num + count;
+        if (num2 > (uint)(*(int*)((byte*)self + 8)))
+        {
+            sbyte* ptr = bsj(self, num2);
+            bsn(ptr, *(sbyte**)self, num);
+            bwz((eka.types.gb*)self, null);
+            *(int*)self = (int)ptr;
+            *(int*)((byte*)self + 8) = (int)num2;
+        }
+        sbyte* data = *(sbyte**)self;
+        bsn(data + pos + count, data + pos, num - pos);
+        for (uint i = 0u; i < count; i++)
+        {
+            btk(data + pos + i, (sbyte)ch);
+        }
+        *(int*)((byte*)self + 4) = (int)num2;
+        btk(data + num2, 0);
+    }
     internal static unsafe void bsm(eka.types.da* self, uint new_size)
     {
         // The current size is held at offset 4. Growing goes through bsl to make room for new_size
@@ -201,6 +245,16 @@ internal partial class Module1
             memmove((void*)@out, (void*)begin, num);
         }
         return @out + num;
+    }
+    /// <summary>
+    /// Copy construction: shares other's allocator, starts from the empty inline state and copies
+    /// the text through bso. The wide twin is bwd.
+    /// </summary>
+    internal static unsafe void bta(eka.types.gb* self, eka.types.gb* other)
+    {
+        bvw((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        btg(self);
+        bso((eka.types.da*)self, *(sbyte**)other, (uint)(*(int*)((byte*)other + 4)));
     }
     internal static unsafe eka.types.gb* btb(eka.types.gb* _Arg)
     {
@@ -394,6 +448,14 @@ internal partial class Module1
         // One extra char for the terminator, the same as the sbyte variant.
         return AllocateChars(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
     }
+    /// <summary>
+    /// Makes room for n more chars after the current size (cck keeps the text). The tag argument
+    /// is not read.
+    /// </summary>
+    internal static unsafe void buz(eka.types.cr* self, uint tag, uint n)
+    {
+        cck(self, (uint)(*(int*)((byte*)self + 4)) + n);
+    }
     internal static unsafe char* bva(char* s, char* p, uint n)
     {
         // n counts chars, so the byte count is n << 1. Source and destination may overlap.
@@ -407,6 +469,16 @@ internal partial class Module1
     internal static unsafe char* bvd(eka.types.cr* self)
     {
         return *(char**)self;
+    }
+    /// <summary>
+    /// Default construction: no allocator, the empty inline state of bwc and a terminated buffer.
+    /// </summary>
+    internal static unsafe eka.types.cr* bve(eka.types.cr* self)
+    {
+        bvw((eka.gq*)((byte*)self + 12));
+        bwc((eka.types.gp*)self);
+        bwj(*(char**)self, '\0');
+        return self;
     }
     internal static unsafe eka.types.cy* epl(eka.types.go* self)
     {
@@ -556,6 +628,64 @@ internal partial class Module1
         *(int*)self = (int)((int)self + 16);
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 7;
+    }
+    /// <summary>
+    /// Copy construction: shares other's allocator, starts from the empty inline state and copies
+    /// the text through cke. The narrow twin is bta.
+    /// </summary>
+    internal static unsafe void bwd(eka.types.gp* self, eka.types.gp* other)
+    {
+        bvw((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        bwc(self);
+        cke((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+    }
+    /// <summary>
+    /// Assignment from other: its text replaces this one's; the allocator stays.
+    /// </summary>
+    internal static unsafe void cjz(eka.types.gp* self, eka.types.gp* other)
+    {
+        cke((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+    }
+    /// <summary>
+    /// Grows the length by count chars at position pos, filled with ch: cck makes room for size +
+    /// count, the tail from pos moves up by count and the gap is filled. The tag argument is not
+    /// read. The narrow twin is bsl.
+    /// </summary>
+    internal static unsafe void ckc(eka.types.cr* self, uint tag, uint count, uint ch, uint pos)
+    {
+        uint num = (uint)(*(int*)((byte*)self + 4));
+        uint num2 = num + count;
+        cck(self, num2);
+        char* data = *(char**)self;
+        bva(data + pos + count, data + pos, num - pos);
+        bwj(data + pos, count, (char)ch);
+        *(int*)((byte*)self + 4) = (int)num2;
+        bwj(data + num2, '\0');
+    }
+    /// <summary>
+    /// Assigns n chars from s. A text longer than the capacity gets a new block of n + 1 chars
+    /// from bur and the old heap block goes back through bvr; the copy is followed by the
+    /// terminator. The narrow twin is bso.
+    /// </summary>
+    internal static unsafe void cke(eka.types.cr* self, char* s, uint n)
+    {
+        if (n > (uint)(*(int*)((byte*)self + 8)))
+        {
+            char* ptr = bur(self, n);
+            bvr((eka.types.gp*)self, null);
+            *(int*)self = (int)ptr;
+            *(int*)((byte*)self + 8) = (int)n;
+        }
+        bva(*(char**)self, s, n);
+        *(int*)((byte*)self + 4) = (int)n;
+        bwj(*(char**)self + n, '\0');
+    }
+    /// <summary>
+    /// Destructor: frees heap storage; the inline buffer needs nothing.
+    /// </summary>
+    internal static unsafe void ckl(eka.types.cr* self)
+    {
+        bvr((eka.types.gp*)self, null);
     }
     internal static unsafe eka.gq* bvw(eka.gq* self)
     {
@@ -1017,6 +1147,25 @@ internal partial class Module1
     {
         // The value at offset 4 of options is passed on as the explicit width-style argument.
         return bzu(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
+    }
+    /// <summary>
+    /// Writes value in the given radix, digits 0-9 then a-z, built from the last digit backwards
+    /// (32 chars hold any uint, even in radix 2). cav then adds the prefix, given as a 32-bit
+    /// pointer with its length (null and 0 from the overload above), and the padding.
+    /// </summary>
+    internal static unsafe uint bzu(eka.types.cr* os, eka.stream.format_options_t* options, uint value, uint radix, int prefix, uint prefix_len)
+    {
+        char* ptr = stackalloc char[32];
+        char* ptr2 = ptr + 32;
+        do
+        {
+            uint num = value % radix;
+            ptr2--;
+            *ptr2 = (char)(num < 10u ? num + 48u : num + 87u);
+            value /= radix;
+        }
+        while (value != 0u);
+        return cav(os, options, ptr2, (uint)(ptr + 32 - ptr2), (char*)prefix, prefix_len);
     }
     internal static unsafe eka.stream.format_options_t* bzx(eka.stream.ih* self)
     {

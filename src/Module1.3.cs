@@ -30,6 +30,16 @@ partial class Module1
         return os;
     }
     
+    /// <summary>
+    /// Writes the interface id in hexadecimal through bzu, with the stream's width, fill and
+    /// adjustment, and no prefix.
+    /// </summary>
+    internal static unsafe eka.stream.ii* caf(eka.stream.ii* os, eka.format_iid* value)
+    {
+        Module1.bzu(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((uint)(*((int*)(value)))), 16, 0, 0);
+        return os;
+    }
+    
     /// Return type: eka.stream.ii*
     internal static unsafe eka.stream.ii* cag(eka.stream.detail.ij* self)
     {
@@ -350,6 +360,43 @@ partial class Module1
         return n;
     }
     
+    /// <summary>
+    /// Decodes n UTF-8 bytes and appends each code point as UTF-16 (cch, then cbv); returns the
+    /// units appended. A lead byte takes the continuation bytes it announces as far as they are
+    /// there; any other byte stands for itself. A value cch cannot encode adds nothing.
+    /// </summary>
+    internal static unsafe uint ccd(eka.types.cr* stream, sbyte* str, uint n, eka.mpl_v2.cg tag)
+    {
+        uint written;
+        uint wc;
+        uint more;
+        uint len;
+        sbyte* end;
+        char* units = stackalloc char[2];
+        written = 0;
+        end = (str + n);
+        while (str < end)
+        {
+            wc = ((uint)(*((byte*)(str))));
+            str = (str + 1);
+            more = (wc >= 240) ? 3u : ((wc >= 224) ? 2u : ((wc >= 192) ? 1u : 0u));
+            if (more != 0)
+            {
+                wc = (wc & (63u >> ((int)(more))));
+            }
+            while (more != 0 && str < end && (*((byte*)(str)) & 192) == 128)
+            {
+                wc = ((wc << 6) | (((uint)(*((byte*)(str)))) & 63));
+                str = (str + 1);
+                more = (more - 1);
+            }
+            len = Module1.cch(wc, units);
+            Module1.cbv(stream, units, (units + len), default(std.forward_iterator_tag));
+            written = (written + len);
+        }
+        return written;
+    }
+    
     internal static unsafe uint cce(eka.types.cr* stream, sbyte* str, uint n)
     {
         return Module1.ccd(stream, str, n, default(eka.mpl_v2.cg));
@@ -430,6 +477,23 @@ partial class Module1
         return ((uint)(*((int*)(((int)(self) + 8)))));
     }
     
+    /// <summary>
+    /// Reserves room for n chars: a larger block of n + 1 from bur takes the text with its
+    /// terminator, and the old heap block is freed through bvr. A big enough buffer stays as is.
+    /// </summary>
+    internal static unsafe void cck(eka.types.cr* self, uint n)
+    {
+        if (n > ((uint)(*((int*)(((int)(self) + 8))))))
+        {
+            char* buffer;
+            buffer = Module1.bur(self, n);
+            Module1.bva(buffer, ((char*)(*((int*)(self)))), (((uint)(*((int*)(((int)(self) + 4))))) + 1));
+            Module1.bvr(((eka.types.gp*)(self)), null);
+            *((int*)(self)) = ((int)(buffer));
+            *((int*)(((int)(self) + 8))) = ((int)(n));
+        }
+    }
+    
     internal static unsafe void ccl(eka.mpl_v2.ar tag, char* s, uint n, char c)
     {
         if ((!((n == 0))))
@@ -508,6 +572,29 @@ partial class Module1
             Module1.ccm(stream, (((uint)(*((int*)(((int)(stream) + 4))))) + n), ch);
         }
         return n;
+    }
+    
+    /// <summary>
+    /// Appends n copies of the code point ch, encoded once by cch (one or two units); returns the
+    /// units appended.
+    /// </summary>
+    internal static unsafe uint ccn(eka.types.cr* os, uint n, uint ch, eka.mpl_v2.cg tag)
+    {
+        uint len;
+        uint remaining;
+        char* units = stackalloc char[2];
+        len = Module1.cch(ch, units);
+        remaining = n;
+        if ((!((remaining == 0))))
+        {
+            do
+            {
+                Module1.cbv(os, units, (units + len), default(std.forward_iterator_tag));
+                remaining = (remaining - 1);
+            } 
+            while ((remaining != 0));
+        }
+        return (n * len);
     }
     
     internal static unsafe uint cco(eka.types.cr* stream, uint n, uint ch)
@@ -714,6 +801,12 @@ partial class Module1
     }
     
     /// Return type: void
+    internal static unsafe void cdm(eka.Exception* self)
+    {
+        Module1.ckl(Module1.cdk(self));
+    }
+    
+    /// Return type: void
     internal static unsafe void cdn(eka.ic* self)
     {
         Module1.cdm(((eka.Exception*)(self)));
@@ -810,6 +903,33 @@ partial class Module1
             while (*(p) != 0);
         }
         return Module1.cel(self, _Ptr, ((uint)((p - _Ptr))));
+    }
+    
+    /// <summary>
+    /// Assigns _Count bytes from _Ptr. A text longer than the capacity gets a block of _Count + 1
+    /// bytes from cex, and the old block is freed when it was on the heap (capacity 16 or more).
+    /// The copy is followed by the terminator.
+    /// </summary>
+    internal static unsafe std.hi* cel(std.hi* self, sbyte* _Ptr, uint _Count)
+    {
+        uint _Myres;
+        sbyte* _Data;
+        _Myres = ((uint)(*((int*)(((int)(self) + 20)))));
+        if ((_Count > _Myres))
+        {
+            _Data = Module1.cex(Module1.ceu(self), (_Count + 1));
+            if (_Myres >= 16)
+            {
+                Module1.ReleaseBlock(((void*)(*((int*)(self)))), (_Myres + 1));
+            }
+            *((int*)(self)) = ((int)(_Data));
+            *((int*)(((int)(self) + 20))) = ((int)(_Count));
+        }
+        _Data = Module1.ConstStringData(self);
+        Module1.cep(_Data, _Ptr, _Count);
+        *((int*)(((int)(self) + 16))) = ((int)(_Count));
+        *((sbyte*)((_Data + _Count))) = ((sbyte)(0));
+        return self;
     }
     
     /// Return type: void
@@ -954,7 +1074,7 @@ partial class Module1
             } 
             while (*(p) != 0);
         }
-        return Module1.cfg(self, _Ptr, ((uint)((p - _Ptr))));
+        return Module1.cel(self, _Ptr, ((uint)((p - _Ptr))));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry*
@@ -1179,6 +1299,13 @@ partial class Module1
         }
     }
     
+    /// Return type: void
+    internal static unsafe void cgh(eka.types.hq* self)
+    {
+        Module1.cgd(self);
+        Module1.cgg(((eka.types.jr*)(self)));
+    }
+    
     internal static unsafe eka.types.js* cgi(eka.types.js* vector, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* _0;
@@ -1214,6 +1341,13 @@ partial class Module1
     /// Return type: void
     internal static unsafe void cgp(eka.types.hq* self)
     {
+    }
+    
+    /// Return type: void
+    internal static unsafe void cgq(eka.types.hq* self)
+    {
+        Module1.bvw(((eka.gq*)(((int)(self) + 12))));
+        Module1.cgl(((eka.types.jr*)(self)));
     }
     
     /// Return type: eka.IObject*

@@ -217,6 +217,23 @@ internal partial class Module1 {
         return res;
     }
 
+    /// <summary>
+    /// Encodes the UTF-16 text as UTF-8 (cqn reads each code point, cqr writes it) into a local
+    /// buffer of the trace buffer's size, then writes it through csn with the stream's width and
+    /// fill. Text beyond that size could not fit the trace buffer anyway. a and b go on to csn.
+    /// </summary>
+    internal unsafe static void cqv(detail.TraceStream2* os, int a, uint b, char* str, uint n) {
+        sbyte* utf8 = stackalloc sbyte[(int)(os -> _BufferSize)];
+        uint len = 0;
+        uint wc;
+        char* end = str + n;
+        while (str < end && len + 4 <= os -> _BufferSize) {
+            str += cqn(str, end, &wc);
+            len += cqr(wc, utf8 + len);
+        }
+        csn(os, a, b, utf8, len);
+    }
+
     internal unsafe static void cqv(detail.TraceStream2* os, char* str, uint n) {
         cqv(os, 0, 0, str, n);
     }
@@ -441,8 +458,34 @@ internal partial class Module1 {
         return oldWidth;
     }
 
+    /// <summary>
+    /// Copies n bytes to _BufPtr, padded with the fill character up to the width: after the text
+    /// when the left flag (64) is set in the options, before it otherwise. The width is used up,
+    /// as with std streams. The buffer starts at the holder's pointer (see csc); bytes that would
+    /// take the last byte, kept for csq's terminator, are dropped. a and b are not read.
+    /// </summary>
+    internal unsafe static void csn(detail.TraceStream2* os, int a, uint b, sbyte* str, uint n) {
+        uint width = csg(os, 0);
+        uint pad = width > n ? width - n : 0;
+        uint skip = (csf(os) & 64) != 0 ? 0 : pad;
+        sbyte* last = *(sbyte**)(os -> _Buffer) + os -> _BufferSize - 1;
+        for (uint i = 0; i < n + pad && os -> _BufPtr < last; i++) {
+            *(os -> _BufPtr) = (i >= skip && i - skip < n) ? str[i - skip] : csl(os);
+            os -> _BufPtr++;
+        }
+    }
+
     internal unsafe static void csn(detail.TraceStream2* os, sbyte* str, uint n) {
         csn(os, 0, 0, str, n);
+    }
+
+    /// <summary>
+    /// Hands the message on in the holder's buffer: the text is ended with a NUL there, and _BufPtr
+    /// goes back to the buffer start for the next message.
+    /// </summary>
+    internal unsafe static void csq(detail.TraceStream2* traceStream) {
+        *(traceStream -> _BufPtr) = 0;
+        traceStream -> _BufPtr = *(sbyte**)(traceStream -> _Buffer);
     }
 
     internal unsafe static detail.TraceStream2* csr(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {
