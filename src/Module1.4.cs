@@ -51,6 +51,28 @@ internal unsafe partial class Module1
         epx(@out, @in);
     }
 
+    /// <summary>
+    /// Copies the string at 0, the source_type at 32 and the HttpsSettings at 36: its two flag
+    /// bytes, then its string at 36 + 4.
+    /// </summary>
+    internal static void epx(updater.Source* @out, updater.Source* @in)
+    {
+        CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
+        *(int*)((byte*)@out + 32) = *(int*)((byte*)@in + 32);
+        *((byte*)@out + 36) = *((byte*)@in + 36);
+        *((byte*)@out + 37) = *((byte*)@in + 37);
+        CopyConstructString((eka.types.cr*)((byte*)@out + 40), (eka.types.cr*)((byte*)@in + 40));
+    }
+
+    /// <summary>
+    /// Destroys the two strings a Source holds: its own at 0 and the HttpsSettings one through cho.
+    /// </summary>
+    internal static void cio(updater.Source* a)
+    {
+        ckl((eka.types.cr*)a);
+        cho((updater.HttpsSettings*)((byte*)a + 36));
+    }
+
     internal static void FillSources(eka.vector_detail.jz* a, updater.Source* ptr, uint n)
     {
         if (n != 0u)
@@ -235,6 +257,38 @@ internal unsafe partial class Module1
         }
         // Reached both when n exceeds the overflow limit and when capacity is too small.
         cix(a, inserter, n);
+    }
+
+    /// <summary>
+    /// A new block of count + max(count, n) elements, capped at MaxSourceCount, takes the relocated
+    /// elements and then n copies of the inserter's source. The old block is swapped into the
+    /// temporary storage, which frees it.
+    /// </summary>
+    internal static void cix(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
+    {
+        uint count = chv(a);
+        uint maxSize = MaxSourceCount(a);
+        if (n > maxSize - count)
+        {
+            RaiseNativeError();
+        }
+        uint capacity = count + (n > count ? n : count);
+        if (capacity > maxSize)
+        {
+            capacity = maxSize;
+        }
+        eka.ka storage;
+        cht(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
+        byte* end = (byte*)RelocateSources(*(updater.Source**)a, *(updater.Source**)((byte*)a + 4), *(updater.Source**)&storage);
+        for (uint i = 0u; i < n; i++)
+        {
+            epx((updater.Source*)end, *(updater.Source**)inserter);
+            end += 72;
+        }
+        SwapSourcePointers((updater.Source**)a, (updater.Source**)&storage);
+        SwapSourcePointers((updater.Source**)((byte*)a + 8), (updater.Source**)((byte*)&storage + 4));
+        *(byte**)((byte*)a + 4) = end;
+        DeallocateSourceStorage(&storage);
     }
 
     internal static eka.kc* InitSourceType(eka.kc* a, updater.source_type.Enum value)

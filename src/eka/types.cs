@@ -245,8 +245,32 @@ namespace eka.types
 			internal int _needFinish;
 		}
 
+		/// <summary>
+		/// The payload kinds, in the order of the accessors. String is the narrow string (da),
+		/// WideString the wide one (cr), Object an eka.jt, Binary an eka.types.go and Descriptor an
+		/// eka.hj; the kinds before String hold plain values of at most 8 bytes.
+		/// </summary>
 		internal enum valtype_t
 		{
+			Empty,
+			Null,
+			Bool,
+			Int8,
+			Int16,
+			Int32,
+			Int64,
+			UInt8,
+			UInt16,
+			UInt32,
+			UInt64,
+			Double,
+			DateTime,
+			String,
+			WideString,
+			Object,
+			Binary,
+			Array,
+			Descriptor
 		}
 	}
 

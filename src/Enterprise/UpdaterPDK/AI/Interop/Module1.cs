@@ -271,6 +271,40 @@ using Enterprise.UpdaterPDK.Interfaces;
 			Module1.ddc(visitor, variant);
 		}
 
+		/// <summary>
+		/// Picks the visitor overload by the type tag of variant. The kinds without an overload hold
+		/// plain values of at most 8 bytes, so the tag and the payload are copied as they are; Array
+		/// has no overload here either and gets the same plain copy.
+		/// </summary>
+		internal static unsafe void ddc(eka.types.variant_t.init_variant_visitor* visitor, eka.types.variant_t* variant)
+		{
+			switch (Module1.cwo(variant))
+			{
+			case eka.types.variant_t.valtype_t.String:
+				Module1.VisitInitVariant(visitor, Module1.GetVariantStringValue(variant));
+				break;
+			case eka.types.variant_t.valtype_t.WideString:
+				Module1.VisitInitVariant(visitor, Module1.GetVariantWideStringValue(variant));
+				break;
+			case eka.types.variant_t.valtype_t.Object:
+				Module1.VisitInitVariant(visitor, Module1.GetVariantObjectValue(variant));
+				break;
+			case eka.types.variant_t.valtype_t.Binary:
+				Module1.VisitInitVariant(visitor, Module1.GetVariantBinaryValue(variant));
+				break;
+			case eka.types.variant_t.valtype_t.Descriptor:
+				Module1.VisitInitVariant(visitor, Module1.GetVariantDescriptorValue(variant));
+				break;
+			default:
+			{
+				eka.types.variant_t* target = (eka.types.variant_t*)(*(int*)visitor);
+				*(int*)target = *(int*)variant;
+				*(long*)((byte*)target + 8) = *(long*)((byte*)variant + 8);
+				break;
+			}
+			}
+		}
+
 		internal static unsafe eka.hj** GetVariantDescriptorReference(eka.types.variant_t* variant)
 		{
 			return (eka.hj**)((byte*)variant + 8);
@@ -295,6 +329,42 @@ using Enterprise.UpdaterPDK.Interfaces;
 		{
 			Module1.ers(to, from);
 			return true;
+		}
+
+		/// <summary>
+		/// UpdateInfo assignment: the string at 0, then the FileInfo vector at 32.
+		/// </summary>
+		internal static unsafe void err(updater.UpdateInfo* to, updater.UpdateInfo* from)
+		{
+			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
+			Module1.CopyAssignFileInfoVector((eka.types.lq*)((byte*)to + 32), (eka.types.lq*)((byte*)from + 32));
+		}
+
+		/// <summary>
+		/// UpdateInfo copy construction into raw storage: the vector is built empty with the
+		/// allocator of from's vector and then assigned.
+		/// </summary>
+		internal static unsafe void czs(updater.UpdateInfo* to, updater.UpdateInfo* from)
+		{
+			Module1.CopyConstructString((eka.types.cr*)to, (eka.types.cr*)from);
+			eka.types.lq* vector = (eka.types.lq*)((byte*)to + 32);
+			Module1.ConstructFileInfoStorage((eka.types.xw*)vector, Module1.GetFileInfoVectorAllocator((eka.types.lq*)((byte*)from + 32)));
+			Module1.ResetFileInfoStorage((eka.types.xv*)vector);
+			Module1.CopyAssignFileInfoVector(vector, (eka.types.lq*)((byte*)from + 32));
+		}
+
+		/// <summary>
+		/// FileInfo assignment: the four strings, the binary vector at 128 and the 64-bit value at
+		/// 144.
+		/// </summary>
+		internal static unsafe void ers(updater.FileInfo* to, updater.FileInfo* from)
+		{
+			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
+			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 32), (eka.types.cr*)((byte*)from + 32));
+			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 64), (eka.types.cr*)((byte*)from + 64));
+			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 96), (eka.types.cr*)((byte*)from + 96));
+			Module1.CopyAssignBinary((eka.types.go*)((byte*)to + 128), (eka.types.go*)((byte*)from + 128));
+			*(long*)((byte*)to + 144) = *(long*)((byte*)from + 144);
 		}
 
 		internal static unsafe updater.FileInfo* RelocateFileInfos(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
@@ -357,6 +427,39 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return vector;
 		}
 
+		/// <summary>
+		/// The target's elements are destroyed and its block is kept when it has room for all of
+		/// x's elements; otherwise it is freed and a block of exactly that many is taken. The
+		/// elements are then copy-constructed in order.
+		/// </summary>
+		internal static unsafe void CopyAssignFileInfoVector(eka.types.lq* vector, eka.types.lq* x)
+		{
+			if (vector != x)
+			{
+				uint count = Module1.GetFileInfoCount(x);
+				Module1.ClearFileInfoVector(vector);
+				if (Module1.GetFileInfoCapacity(Module1.AsFileInfoRange(vector)) < count)
+				{
+					Module1.DeallocateFileInfoStorage((eka.types.xv*)vector);
+					Module1.InitFileInfoRange(Module1.AsFileInfoRange(vector), Module1.AllocateFileInfo(Module1.GetFileInfoVectorAllocator(vector), count), count);
+				}
+				updater.FileInfo* end = (updater.FileInfo*)(*(int*)((byte*)x + 4));
+				updater.FileInfo* item = (updater.FileInfo*)(*(int*)x);
+				updater.FileInfo* target = (updater.FileInfo*)(*(int*)vector);
+				if (item != end)
+				{
+					do
+					{
+						Module1.cyi(target, item);
+						item = (updater.FileInfo*)((byte*)item + 152);
+						target = (updater.FileInfo*)((byte*)target + 152);
+					}
+					while (item != end);
+				}
+				*(int*)((byte*)vector + 4) = (int)target;
+			}
+		}
+
 		internal static unsafe std.ge._Bxty* ConstructStringBuffer(std.ge._Bxty* buffer)
 		{
 			return buffer;
@@ -405,6 +508,39 @@ using Enterprise.UpdaterPDK.Interfaces;
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.hj* t)
 		{
 			Module1.dic((eka.types.variant_t*)(*(int*)visitor), t);
+		}
+
+		/// <summary>
+		/// The dh* functions set the type tag of v and copy-construct t into the payload at +8.
+		/// </summary>
+		internal static unsafe void dhs(eka.types.variant_t* v, eka.types.da* t)
+		{
+			*(int*)v = (int)eka.types.variant_t.valtype_t.String;
+			Module1.epj((eka.types.da*)((byte*)v + 8), t);
+		}
+
+		internal static unsafe void dhu(eka.types.variant_t* v, eka.types.cr* t)
+		{
+			*(int*)v = (int)eka.types.variant_t.valtype_t.WideString;
+			Module1.CopyConstructString((eka.types.cr*)((byte*)v + 8), t);
+		}
+
+		internal static unsafe void dhw(eka.types.variant_t* v, eka.jt* t)
+		{
+			*(int*)v = (int)eka.types.variant_t.valtype_t.Object;
+			Module1.dpq((eka.jt*)((byte*)v + 8), t);
+		}
+
+		internal static unsafe void dhy(eka.types.variant_t* v, eka.types.go* t)
+		{
+			*(int*)v = (int)eka.types.variant_t.valtype_t.Binary;
+			Module1.bua((eka.types.go*)((byte*)v + 8), t);
+		}
+
+		internal static unsafe void dic(eka.types.variant_t* v, eka.hj* t)
+		{
+			*(int*)v = (int)eka.types.variant_t.valtype_t.Descriptor;
+			Module1.InitBlock((eka.jp*)((byte*)v + 8), (eka.jp*)t);
 		}
 
 		internal static unsafe datetime_t* GetVariantDateTimeValue(eka.types.variant_t* variant)
@@ -742,6 +878,16 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return Module1.dix(descr);
 		}
 
+		internal static unsafe int dix(eka.SerObjDescriptor** descr)
+		{
+			if (descr == null)
+			{
+				return -2147483578;
+			}
+			*(int*)descr = (int)Module1.cyu();
+			return 0;
+		}
+
 		internal static unsafe int GetItem(eka.zj* helper, void* vecPtr, uint idx, void** item)
 		{
 			return Module1.GetFileInfoItem(vecPtr, idx, item);
@@ -835,6 +981,27 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return Module1.dkt((eka.types.lq*)vec, size);
 		}
 
+		/// <summary>
+		/// Shrinking destroys the elements from size on; growing appends default-constructed
+		/// elements through AppendDefaultFileInfos.
+		/// </summary>
+		internal static unsafe int dkt(eka.types.lq* vector, uint size)
+		{
+			uint count = Module1.GetFileInfoCount(vector);
+			if (size < count)
+			{
+				updater.FileInfo* last = Module1.GetFileInfoAt(vector, size);
+				Module1.DestroyFileInfoRange(last, (updater.FileInfo*)(*(int*)((byte*)vector + 4)));
+				*(int*)((byte*)vector + 4) = (int)last;
+			}
+			else
+			{
+				eka.vector_detail.inserter_default_1_t inserter;
+				Module1.AppendDefaultFileInfos(vector, &inserter, size - count);
+			}
+			return 0;
+		}
+
 		internal static unsafe void CopyString(eka.types.da* @out, eka.types.da* @in)
 		{
 			Module1.epj(@out, @in);
@@ -855,14 +1022,85 @@ using Enterprise.UpdaterPDK.Interfaces;
 			Module1.bua(@out, @in);
 		}
 
+		/// <summary>
+		/// The copy shares the pointer; eka.jt holds one IObject* at offset 0.
+		/// </summary>
+		internal static unsafe void dpq(eka.jt* @out, eka.jt* @in)
+		{
+			*(int*)@out = *(int*)@in;
+		}
+
+		/// <summary>
+		/// The copy starts empty with the allocator of in and then takes in's bytes.
+		/// </summary>
+		internal static unsafe void bua(eka.types.go* @out, eka.types.go* @in)
+		{
+			Module1.bvf((eka.types.gz*)@out, Module1.btt(@in));
+			Module1.bvi((eka.types.gn*)@out);
+			Module1.CopyAssignBinary(@out, @in);
+		}
+
+		/// <summary>
+		/// The target's block is reused when it holds all of other's bytes; otherwise it is freed
+		/// and a block of exactly that size is taken from the target's own allocator.
+		/// </summary>
+		internal static unsafe void CopyAssignBinary(eka.types.go* vector, eka.types.go* other)
+		{
+			if (vector != other)
+			{
+				uint size = Module1.bts(other);
+				byte* begin = (byte*)(*(int*)vector);
+				if ((uint)(*(int*)((byte*)vector + 8) - (int)begin) < size)
+				{
+					Module1.DeallocateBinaryStorage(vector);
+					begin = Module1.AllocateBytes(Module1.btt(vector), size);
+					Module1.bvh(Module1.btu(vector), begin, size);
+				}
+				byte* end = Module1.btw((byte*)(*(int*)other), (byte*)(*(int*)((byte*)other + 4)), begin);
+				*(int*)((byte*)vector + 4) = (int)end;
+			}
+		}
+
+		/// <summary>
+		/// The whole block, up to the capacity end at offset 8, goes back to the allocator embedded
+		/// at offset 12.
+		/// </summary>
+		internal static unsafe void DeallocateBinaryStorage(eka.types.go* vector)
+		{
+			uint begin = (uint)(*(int*)vector);
+			if (begin != 0u)
+			{
+				Module1.ReleaseArray((eka.abi_v1_allocator*)((byte*)vector + 12), (void*)begin, (uint)(*(int*)((byte*)vector + 8) - (int)begin));
+			}
+		}
+
 		internal static unsafe void CopyConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
 			Module1.cyi(@out, @in);
 		}
 
+		internal static unsafe void cyi(updater.FileInfo* @out, updater.FileInfo* @in)
+		{
+			Module1.CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
+			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 32), (eka.types.cr*)((byte*)@in + 32));
+			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 64), (eka.types.cr*)((byte*)@in + 64));
+			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 96), (eka.types.cr*)((byte*)@in + 96));
+			Module1.bua((eka.types.go*)((byte*)@out + 128), (eka.types.go*)((byte*)@in + 128));
+			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
+		}
+
 		internal static unsafe void DestroyFileInfo(updater.FileInfo* p)
 		{
 			Module1.dai(p);
+		}
+
+		internal static unsafe void dai(updater.FileInfo* p)
+		{
+			Module1.ckl((eka.types.cr*)p);
+			Module1.ckl((eka.types.cr*)((byte*)p + 32));
+			Module1.ckl((eka.types.cr*)((byte*)p + 64));
+			Module1.ckl((eka.types.cr*)((byte*)p + 96));
+			Module1.DeallocateBinaryStorage((eka.types.go*)((byte*)p + 128));
 		}
 
 		internal static unsafe void DestroyFileInfoRangeReverse(updater.FileInfo* begin, updater.FileInfo* end)
@@ -985,6 +1223,34 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return 28256363U;
 		}
 
+		/// <summary>
+		/// A new block of count + max(count, n) elements, capped at the maximum size, takes the
+		/// moved elements and then the n new ones. The old block is swapped into the temporary
+		/// storage, which frees it.
+		/// </summary>
+		internal static unsafe void dpi(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
+		{
+			uint count = Module1.GetFileInfoCount(vector);
+			uint maxSize = Module1.GetFileInfoVectorMaxSize(vector);
+			if (n > maxSize - count)
+			{
+				Module1.RaiseNativeError();
+			}
+			uint capacity = count + ((n > count) ? n : count);
+			if (capacity > maxSize)
+			{
+				capacity = maxSize;
+			}
+			eka.zy storage;
+			Module1.AllocateTemporaryStorage(&storage, Module1.GetFileInfoVectorAllocator(vector), capacity);
+			updater.FileInfo* end = Module1.RelocateAndDestroyFileInfos((updater.FileInfo*)(*(int*)vector), (updater.FileInfo*)(*(int*)((byte*)vector + 4)), (updater.FileInfo*)(*(int*)(&storage)));
+			Module1.InsertDefaultFileInfos(inserter, end, n);
+			Module1.SwapFileInfoPointers((updater.FileInfo**)vector, (updater.FileInfo**)(&storage));
+			Module1.SwapFileInfoPointers((updater.FileInfo**)((byte*)vector + 8), (updater.FileInfo**)((byte*)(&storage) + 4));
+			*(int*)((byte*)vector + 4) = (int)((byte*)end + (int)(n * 152u));
+			Module1.FreeTemporaryStorage(&storage);
+		}
+
 		internal static unsafe void CopyStringItem(eka.types.da* @out, eka.types.da* @in)
 		{
 			Module1.epj(@out, @in);
@@ -1010,6 +1276,30 @@ using Enterprise.UpdaterPDK.Interfaces;
 			if (n != 0u)
 			{
 				Module1.dqc(ptr, (updater.FileInfo*)((byte*)ptr + (int)(n * 152u)));
+			}
+		}
+
+		/// <summary>
+		/// Each FileInfo starts with four empty strings, an empty binary vector with no allocator
+		/// and 0 at offset 144.
+		/// </summary>
+		internal static unsafe void dqc(updater.FileInfo* begin, updater.FileInfo* end)
+		{
+			updater.FileInfo* item = begin;
+			if (begin != end)
+			{
+				do
+				{
+					Module1.bve((eka.types.cr*)item);
+					Module1.bve((eka.types.cr*)((byte*)item + 32));
+					Module1.bve((eka.types.cr*)((byte*)item + 64));
+					Module1.bve((eka.types.cr*)((byte*)item + 96));
+					Module1.bvw((eka.gq*)((byte*)item + 140));
+					Module1.bvi((eka.types.gn*)((byte*)item + 128));
+					*(long*)((byte*)item + 144) = 0L;
+					item = (updater.FileInfo*)((byte*)item + 152);
+				}
+				while (item != end);
 			}
 		}
 
@@ -1203,6 +1493,29 @@ using Enterprise.UpdaterPDK.Interfaces;
 		internal static unsafe void MoveConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
 			Module1.ert(@out, @in);
+		}
+
+		/// <summary>
+		/// Each string is built empty and swapped with in's through crw, so a heap buffer changes
+		/// hands and inline characters are copied. The binary vector takes over in's block and in's
+		/// is left empty; in keeps its allocator. in stays destroyable.
+		/// </summary>
+		internal static unsafe void ert(updater.FileInfo* @out, updater.FileInfo* @in)
+		{
+			Module1.bve((eka.types.cr*)@out);
+			Module1.crw((eka.types.u16string*)@out, (eka.types.u16string*)@in);
+			Module1.bve((eka.types.cr*)((byte*)@out + 32));
+			Module1.crw((eka.types.u16string*)((byte*)@out + 32), (eka.types.u16string*)((byte*)@in + 32));
+			Module1.bve((eka.types.cr*)((byte*)@out + 64));
+			Module1.crw((eka.types.u16string*)((byte*)@out + 64), (eka.types.u16string*)((byte*)@in + 64));
+			Module1.bve((eka.types.cr*)((byte*)@out + 96));
+			Module1.crw((eka.types.u16string*)((byte*)@out + 96), (eka.types.u16string*)((byte*)@in + 96));
+			Module1.bvf((eka.types.gz*)((byte*)@out + 128), Module1.btt((eka.types.go*)((byte*)@in + 128)));
+			*(int*)((byte*)@out + 128) = *(int*)((byte*)@in + 128);
+			*(int*)((byte*)@out + 132) = *(int*)((byte*)@in + 132);
+			*(int*)((byte*)@out + 136) = *(int*)((byte*)@in + 136);
+			Module1.bvi((eka.types.gn*)((byte*)@in + 128));
+			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
 		}
 
 		internal static unsafe void SetBuildNumber(UpdateClientIdentityProvider* provider, Version buildNumber)
