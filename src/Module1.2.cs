@@ -756,7 +756,7 @@ internal partial class Module1
         uint num = (uint)(*(int*)self);
         if (num != 0u)
         {
-            // The same ownership hand-over as bvp, for sbyte buffers released through emm.
+            // The same ownership hand-over as bvp, for sbyte buffers released through ReleaseAllocation.
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {

@@ -1086,14 +1086,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Frees memory through emw, using the same size and alignment it was allocated with.
+    /// Frees memory through bwx, using the same size and alignment it was allocated with.
     /// </summary>
     internal unsafe static void czg(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
         bwx(ptr, bytes, alignment);
     }
 
     /// <summary>
-    /// Allocates through emx. Memory obtained here must go back through czg.
+    /// Allocates through bup. Memory obtained here must go back through czg.
     /// </summary>
     internal unsafe static void* czh(DefaultMemoryResource* a, uint bytes, uint alignment) {
         return (bup(bytes, alignment));

@@ -32,7 +32,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		/// <summary>
 		/// Memory is freed only when both the data pointer and the allocator pointer are non-null;
-		/// the size at offset 8 is passed to emm along with them.
+		/// the size at offset 8 is passed to ReleaseAllocation along with them.
 		/// </summary>
 		internal static unsafe void ReleaseBuffer(eka.types.fv* buffer)
 		{
@@ -60,7 +60,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			uint begin = (uint)(*(int*)storage);
 			if (begin != 0u)
 			{
-				// The element count passed to emy is (capacity end - begin) / 152, so the whole
+				// The element count passed to ReleaseRaw is (capacity end - begin) / 152, so the whole
 				// reserved block is freed and not only the used part. The allocator is embedded at
 				// offset 12.
 				Module1.ReleaseRaw((eka.abi_v1_allocator*)((byte*)storage + 12), (void*)begin, (uint)((*(int*)((byte*)storage + 8) - (int)begin) / 152));
@@ -225,7 +225,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe char* AllocateWideChars(std.gg* allocator, uint _Count)
 		{
-			// Counts above 2147483647 go to cft; at that size, doubling into bytes would overflow
+			// Counts above 2147483647 go to RaiseNativeError; at that size, doubling into bytes would overflow
 			// 32 bits.
 			if (_Count > 2147483647u)
 			{
@@ -1539,12 +1539,21 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				return 1;
 			}
+			bool constructed = *((byte*)collector + 4) != 0;
 			*(sbyte*)((byte*)collector + 4) = 1;
 			ksn.stat.UntrustedUpdateResultStat* stored = (ksn.stat.UntrustedUpdateResultStat*)((byte*)collector + 8);
-			// The common part is copied through clr first; the three fields after it (offsets 96,
+			// The common part is copied through AssignCommonStat first; the three fields after it (offsets 96,
 			// 100 and the byte at 104) are copied by hand because the common copy takes only the
 			// common part.
-			Module1.AssignCommonStat((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
+			if (constructed)
+			{
+				Module1.AssignCommonStat((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
+			}
+			else
+			{
+				// The first store constructs the record in the collector's raw storage.
+				Module1.CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)stored, (ksn.stat.UnstrustedCommonStat*)statistics);
+			}
 			*(int*)((byte*)stored + 96) = *(int*)((byte*)statistics + 96);
 			*(int*)((byte*)stored + 100) = *(int*)((byte*)statistics + 100);
 			*((byte*)stored + 104) = *((byte*)statistics + 104);
