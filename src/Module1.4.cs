@@ -75,9 +75,11 @@ internal unsafe partial class Module1
 
     internal static void FillSources(eka.vector_detail.jz* a, updater.Source* ptr, uint n)
     {
-        if (n != 0u)
+        byte* target = (byte*)ptr;
+        for (uint i = 0u; i < n; i++)
         {
-            epx(ptr, *(updater.Source**)a);
+            epx((updater.Source*)target, *(updater.Source**)a);
+            target += 72;
         }
     }
 
@@ -245,11 +247,10 @@ internal unsafe partial class Module1
             // elements; otherwise cix handles growth.
             if ((uint)(capacityEnd - end) >= size)
             {
-                if (n != 0u)
+                // Each of the n elements is constructed from the inserter's source.
+                for (uint i = 0u; i < n; i++)
                 {
-                    // Only one element is constructed here from the inserter's source, yet end
-                    // advances by all n elements.
-                    epx((updater.Source*)end, *(updater.Source**)inserter);
+                    epx((updater.Source*)(end + i * 72u), *(updater.Source**)inserter);
                 }
                 *(byte**)((byte*)a + 4) = end + size;
                 return;
