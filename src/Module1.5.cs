@@ -408,7 +408,7 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static detail.TraceStream2* csc(detail.TraceStream2* a, detail.TraceBufferHolder* bufferHolder) {
         a -> _Buffer = (sbyte*)(bufferHolder);
-        a -> _BufPtr = *(sbyte**)(bufferHolder);
+        a -> _BufPtr = (sbyte*)(bufferHolder);
         a -> _BufferSize = 512;
         a -> _FillSpace = 0;
         a -> _StreamOptions = 513;
@@ -461,14 +461,14 @@ internal partial class Module1 {
     /// <summary>
     /// Copies n bytes to _BufPtr, padded with the fill character up to the width: after the text
     /// when the left flag (64) is set in the options, before it otherwise. The width is used up,
-    /// as with std streams. The buffer starts at the holder's pointer (see csc); bytes that would
+    /// as with std streams. The buffer is the holder itself (see csc); bytes that would
     /// take the last byte, kept for csq's terminator, are dropped. a and b are not read.
     /// </summary>
     internal unsafe static void csn(detail.TraceStream2* os, int a, uint b, sbyte* str, uint n) {
         uint width = csg(os, 0);
         uint pad = width > n ? width - n : 0;
         uint skip = (csf(os) & 64) != 0 ? 0 : pad;
-        sbyte* last = *(sbyte**)(os -> _Buffer) + os -> _BufferSize - 1;
+        sbyte* last = os -> _Buffer + os -> _BufferSize - 1;
         for (uint i = 0; i < n + pad && os -> _BufPtr < last; i++) {
             *(os -> _BufPtr) = (i >= skip && i - skip < n) ? str[i - skip] : csl(os);
             os -> _BufPtr++;
@@ -485,7 +485,7 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void csq(detail.TraceStream2* traceStream) {
         *(traceStream -> _BufPtr) = 0;
-        traceStream -> _BufPtr = *(sbyte**)(traceStream -> _Buffer);
+        traceStream -> _BufPtr = traceStream -> _Buffer;
     }
 
     internal unsafe static detail.TraceStream2* csr(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {

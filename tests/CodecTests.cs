@@ -91,4 +91,18 @@ public class CodecTests
             Assert.True(Module1.cbr(p, 0, (sbyte)'a') == null);
         }
     }
+
+    [Fact]
+    public unsafe void ATraceStreamWritesFromTheStartOfTheHoldersBuffer()
+    {
+        var holder = new eka.detail.TraceBufferHolder();
+        var stream = new eka.detail.TraceStream2();
+        Module1.csc(&stream, &holder);
+        fixed (byte* text = Encoding.ASCII.GetBytes("ok"))
+        {
+            Module1.csn(&stream, (sbyte*)text, 2);
+        }
+        Module1.csq(&stream);
+        Assert.Equal("ok", new string((sbyte*)&holder));
+    }
 }

@@ -17,7 +17,10 @@ namespace eka.detail
 		internal int _Refcount;
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	/// <summary>
+	/// The trace buffer itself, TRACE_BUFFER_SIZE (512) bytes.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 512)]
 	[NativeCppClass]
 	internal struct TraceBufferHolder
 	{
