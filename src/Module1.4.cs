@@ -248,10 +248,7 @@ internal unsafe partial class Module1
             if ((uint)(capacityEnd - end) >= size)
             {
                 // Each of the n elements is constructed from the inserter's source.
-                for (uint i = 0u; i < n; i++)
-                {
-                    epx((updater.Source*)(end + i * 72u), *(updater.Source**)inserter);
-                }
+                FillSources(inserter, (updater.Source*)end, n);
                 *(byte**)((byte*)a + 4) = end + size;
                 return;
             }
@@ -281,11 +278,8 @@ internal unsafe partial class Module1
         eka.ka storage;
         cht(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
         byte* end = (byte*)RelocateSources(*(updater.Source**)a, *(updater.Source**)((byte*)a + 4), *(updater.Source**)&storage);
-        for (uint i = 0u; i < n; i++)
-        {
-            epx((updater.Source*)end, *(updater.Source**)inserter);
-            end += 72;
-        }
+        FillSources(inserter, (updater.Source*)end, n);
+        end += n * 72u;
         SwapSourcePointers((updater.Source**)a, (updater.Source**)&storage);
         SwapSourcePointers((updater.Source**)((byte*)a + 8), (updater.Source**)((byte*)&storage + 4));
         *(byte**)((byte*)a + 4) = end;
