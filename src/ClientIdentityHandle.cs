@@ -17,19 +17,19 @@ public class ClientIdentityHandle : IDisposable
 	} // end of ctor
 
  
-    private void epb()
+    private void DisposeManaged()
     {
-	epc();
-    } // end of epb()
+	DisposeNonManaged();
+    } // end of DisposeManaged()
     
-    private unsafe void epc()
+    private unsafe void DisposeNonManaged()
     {
-		// The null check keeps Module1.dsj from running after the pointer is cleared.
+		// The null check keeps Module1.ScalarDeletingDestructor from running after the pointer is cleared.
 		eka.NativeClientIdentity* tmp = m_ptr;
-		if (tmp != null) { Module1.dsj(tmp, 1); }
+		if (tmp != null) { Module1.ScalarDeletingDestructor(tmp, 1); }
         m_ptr = default(eka.NativeClientIdentity*) ;
 
-    } // end of epc()
+    } // end of DisposeNonManaged()
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe eka.NativeClientIdentity* op_MemberSelection()
@@ -55,10 +55,10 @@ public class ClientIdentityHandle : IDisposable
 		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
 		// Both paths do the same. Because the pointer is cleared, a repeated Dispose passes null
-		// to Module1.drv.
+		// to Module1.ReleaseClientIdentity.
 		if (disposing)
 		{
-				Module1.drv(m_ptr);
+				Module1.ReleaseClientIdentity(m_ptr);
 				m_ptr = default(eka.NativeClientIdentity*);
 
 
@@ -66,7 +66,7 @@ public class ClientIdentityHandle : IDisposable
 
 		else
 		{
-			Module1.drv(m_ptr);
+			Module1.ReleaseClientIdentity(m_ptr);
 			m_ptr = default(eka.NativeClientIdentity*);
 
 		} // end of if-else

@@ -7,17 +7,17 @@ using System.Runtime.Versioning;
 
 internal partial class Module1
 {
-    internal static unsafe sbyte* brq(string @string)
+    internal static unsafe sbyte* AllocHGlobalAnsiString(string @string)
     {
         // The caller owns the returned HGlobal buffer and must release it with
         // Marshal.FreeHGlobal.
         return (sbyte*)Marshal.StringToHGlobalAnsi(@string).ToPointer();
     }
-    internal static unsafe sbyte* brr(System.IntPtr intPtr)
+    internal static unsafe sbyte* IntPtrToSBytePointer(System.IntPtr intPtr)
     {
         return (sbyte*)intPtr.ToPointer();
     }
-    internal static unsafe void brv(char* condition, sbyte* message)
+    internal static unsafe void RequireWideChars(char* condition, sbyte* message)
     {
         // Null counts as failure. The message is read as a null-terminated ANSI string.
         if (condition == null)
@@ -25,7 +25,7 @@ internal partial class Module1
             throw new ArgumentException(new string(message));
         }
     }
-    internal static unsafe void brt(string @string, eka.types.da* outputString)
+    internal static unsafe void MarshalNarrowString(string @string, eka.types.da* outputString)
     {
         string text;
         // A null input is stored as an empty string, not rejected.
@@ -37,67 +37,67 @@ internal partial class Module1
         {
             text = @string;
         }
-        // The ANSI copy is temporary. bso is expected to copy it into outputString, because the
+        // The ANSI copy is temporary. NarrowStringAssignChars is expected to copy it into outputString, because the
         // buffer is freed right after, on the next line, and outputString must not keep ptr.
         sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(text).ToPointer();
         // The length is counted in UTF-16 chars of the managed string. It matches the ANSI byte
         // count only when every character maps to a single byte.
         uint size = (uint)text.Length;
-        bso(outputString, ptr, size);
-        // If bso throws, this free never runs and the unmanaged buffer leaks.
+        NarrowStringAssignChars(outputString, ptr, size);
+        // If NarrowStringAssignChars throws, this free never runs and the unmanaged buffer leaks.
         Marshal.FreeHGlobal(new System.IntPtr(ptr));
     }
-    internal static unsafe eka.types.da* brx(eka.types.da* self, sbyte* s, uint n)
+    internal static unsafe eka.types.da* NarrowStringAssign(eka.types.da* self, sbyte* s, uint n)
     {
-        bso(self, s, n);
+        NarrowStringAssignChars(self, s, n);
         return self;
     }
     /// <summary>
     /// Assigns n bytes from s. A text longer than the capacity gets a new block of n + 1 bytes
-    /// from bsj and the old heap block goes back through bwz; the copy is followed by the
-    /// terminator. The wide twin is cke.
+    /// from AllocateNarrowStringBuffer and the old heap block goes back through ReleaseNarrowStringStorage; the copy is followed by the
+    /// terminator. The wide twin is WideStringAssignChars.
     /// </summary>
-    internal static unsafe void bso(eka.types.da* self, sbyte* s, uint n)
+    internal static unsafe void NarrowStringAssignChars(eka.types.da* self, sbyte* s, uint n)
     {
         if (n > (uint)(*(int*)((byte*)self + 8)))
         {
-            sbyte* ptr = bsj(self, n);
-            bwz((eka.types.gb*)self, null);
+            sbyte* ptr = AllocateNarrowStringBuffer(self, n);
+            ReleaseNarrowStringStorage((eka.types.gb*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)n;
         }
-        bsn(*(sbyte**)self, s, n);
+        MoveNarrowChars(*(sbyte**)self, s, n);
         *(int*)((byte*)self + 4) = (int)n;
-        btk(*(sbyte**)self + n, 0);
+        AssignNarrowChar(*(sbyte**)self + n, 0);
     }
-    internal static unsafe sbyte* bry(eka.types.da* r)
+    internal static unsafe sbyte* NarrowStringRangeBegin(eka.types.da* r)
     {
         return *(sbyte**)r;
     }
-    internal static unsafe sbyte* brz(eka.types.da* r)
+    internal static unsafe sbyte* NarrowStringRangeEnd(eka.types.da* r)
     {
         // End pointer: the buffer start at offset 0 plus the length held at offset 4. A length of
         // 5 from start p gives p + 5, one past the last character.
         return *(sbyte**)r + *(int*)((byte*)r + 4);
     }
-    internal static unsafe sbyte* bsb(eka.types.da* c)
+    internal static unsafe sbyte* NarrowStringContainerBegin(eka.types.da* c)
     {
         return *(sbyte**)c;
     }
-    internal static unsafe sbyte* bsc(eka.types.da* c)
+    internal static unsafe sbyte* NarrowStringContainerEnd(eka.types.da* c)
     {
         return *(sbyte**)c + *(int*)((byte*)c + 4);
     }
-    internal static unsafe sbyte* bse(eka.types.da* self)
+    internal static unsafe sbyte* NarrowStringEnd(eka.types.da* self)
     {
         return *(sbyte**)self + *(int*)((byte*)self + 4);
     }
-    internal static unsafe sbyte* bsf(eka.types.da* self)
+    internal static unsafe sbyte* NarrowStringBegin(eka.types.da* self)
     {
         return *(sbyte**)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bsg(sbyte ch, byte* data)
+    internal static unsafe bool TryDecodeHexDigit(sbyte ch, byte* data)
     {
         // The sbyte is sign-extended before the cast, so a byte at or above 0x80 turns into a huge
         // value and gets false, not a match.
@@ -138,16 +138,16 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe uint bsh(eka.types.da* self)
+    internal static unsafe uint NarrowStringMaxSize(eka.types.da* self)
     {
         // A fixed maximum-size value of 0xFFFFFFFE.
         return 4294967294u;
     }
-    internal static unsafe eka.abi_v1_allocator* bsi(eka.types.da* self)
+    internal static unsafe eka.abi_v1_allocator* NarrowStringStorageAllocator(eka.types.da* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe sbyte* bsj(eka.types.da* self, uint capacity)
+    internal static unsafe sbyte* AllocateNarrowStringBuffer(eka.types.da* self, uint capacity)
     {
         // One extra element is requested for the terminator, so a capacity of 10 asks for 11.
         return AllocateSBytes(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
@@ -155,60 +155,60 @@ internal partial class Module1
     /// <summary>
     /// Grows the length by count bytes at position pos, filled with ch: the storage grows to size
     /// + count when needed (old text copied, old heap block freed), the tail from pos moves up by
-    /// count and the gap is filled. The tag argument is not read. The wide twin is ckc.
+    /// count and the gap is filled. The tag argument is not read. The wide twin is WideStringInsertFill.
     /// </summary>
-    internal static unsafe void bsl(eka.types.da* self, uint tag, uint count, uint ch, uint pos)
+    internal static unsafe void NarrowStringInsertFill(eka.types.da* self, uint tag, uint count, uint ch, uint pos)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         uint num2 = num + count;
         if (num2 > (uint)(*(int*)((byte*)self + 8)))
         {
-            sbyte* ptr = bsj(self, num2);
-            bsn(ptr, *(sbyte**)self, num);
-            bwz((eka.types.gb*)self, null);
+            sbyte* ptr = AllocateNarrowStringBuffer(self, num2);
+            MoveNarrowChars(ptr, *(sbyte**)self, num);
+            ReleaseNarrowStringStorage((eka.types.gb*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)num2;
         }
         sbyte* data = *(sbyte**)self;
-        bsn(data + pos + count, data + pos, num - pos);
+        MoveNarrowChars(data + pos + count, data + pos, num - pos);
         for (uint i = 0u; i < count; i++)
         {
-            btk(data + pos + i, (sbyte)ch);
+            AssignNarrowChar(data + pos + i, (sbyte)ch);
         }
         *(int*)((byte*)self + 4) = (int)num2;
-        btk(data + num2, 0);
+        AssignNarrowChar(data + num2, 0);
     }
-    internal static unsafe void bsm(eka.types.da* self, uint new_size)
+    internal static unsafe void ResizeNarrowString(eka.types.da* self, uint new_size)
     {
-        // The current size is held at offset 4. Growing goes through bsl to make room for new_size
+        // The current size is held at offset 4. Growing goes through NarrowStringInsertFill to make room for new_size
         // - num more elements; shrinking only writes the new size and leaves the contents and
         // capacity as they are.
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (new_size > num)
         {
-            // Example: size 3 grown to 8 asks bsl for 5 more elements, with num as the position
+            // Example: size 3 grown to 8 asks NarrowStringInsertFill for 5 more elements, with num as the position
             // they are added at.
-            bsl(self, 0, new_size - num, 0u, num);
+            NarrowStringInsertFill(self, 0, new_size - num, 0u, num);
         }
         else
         {
             *(int*)((byte*)self + 4) = (int)new_size;
         }
     }
-    internal static unsafe sbyte* bsn(sbyte* s, sbyte* p, uint n)
+    internal static unsafe sbyte* MoveNarrowChars(sbyte* s, sbyte* p, uint n)
     {
         memmove((void*)s, (void*)p, n);
         return s;
     }
-    internal static unsafe byte* bss(eka.guid_t* self)
+    internal static unsafe byte* GuidData(eka.guid_t* self)
     {
         return (byte*)(void*)self;
     }
-    internal static unsafe uint bsu(sbyte* begin, sbyte* end)
+    internal static unsafe uint ByteDistance(sbyte* begin, sbyte* end)
     {
         return (uint)(end - begin);
     }
-    internal static unsafe sbyte* bsv(sbyte* begin, sbyte* end, sbyte* @out)
+    internal static unsafe sbyte* CopyChars(sbyte* begin, sbyte* end, sbyte* @out)
     {
         // Copies [begin, end) to @out and returns the pointer just past the last byte written, so
         // calls can be chained. An empty range copies nothing and returns @out unchanged.
@@ -219,7 +219,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe sbyte* bsw(sbyte* begin, sbyte* end, sbyte* @out)
+    internal static unsafe sbyte* CopyCharsUnchecked(sbyte* begin, sbyte* end, sbyte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -228,7 +228,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe sbyte* bsx(sbyte* begin, sbyte* end, sbyte* @out)
+    internal static unsafe sbyte* CopyCharsTrivial(sbyte* begin, sbyte* end, sbyte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -237,7 +237,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe sbyte* bsy(sbyte* begin, sbyte* end, sbyte* @out)
+    internal static unsafe sbyte* CopyCharsMemmove(sbyte* begin, sbyte* end, sbyte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -248,47 +248,47 @@ internal partial class Module1
     }
     /// <summary>
     /// Copy construction: shares other's allocator, starts from the empty inline state and copies
-    /// the text through bso. The wide twin is bwd.
+    /// the text through NarrowStringAssignChars. The wide twin is CopyConstructWideStringBase.
     /// </summary>
-    internal static unsafe void bta(eka.types.gb* self, eka.types.gb* other)
+    internal static unsafe void CopyConstructNarrowStringBase(eka.types.gb* self, eka.types.gb* other)
     {
-        bvw((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
-        btg(self);
-        bso((eka.types.da*)self, *(sbyte**)other, (uint)(*(int*)((byte*)other + 4)));
+        ConstructAllocatorRef((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        ResetNarrowStringToInline(self);
+        NarrowStringAssignChars((eka.types.da*)self, *(sbyte**)other, (uint)(*(int*)((byte*)other + 4)));
     }
-    internal static unsafe eka.types.gb* btb(eka.types.gb* _Arg)
+    internal static unsafe eka.types.gb* ForwardNarrowStringBase(eka.types.gb* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe eka.types.da* epj(eka.types.da* self, eka.types.da* other)
+    internal static unsafe eka.types.da* CopyConstructNarrowString(eka.types.da* self, eka.types.da* other)
     {
-        bta((eka.types.gb*)self, (eka.types.gb*)other);
+        CopyConstructNarrowStringBase((eka.types.gb*)self, (eka.types.gb*)other);
         return self;
     }
-    internal static unsafe eka.types.gc* btd(eka.types.gc* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.gc* ConstructNarrowStringStorage(eka.types.gc* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
         return self;
     }
     /// <summary>
     /// Empty view over caller storage: data first, size 0, capacity n.
     /// </summary>
-    internal static unsafe void bte(eka.types.gd* self, sbyte* first, uint n)
+    internal static unsafe void InitNarrowStringRange(eka.types.gd* self, sbyte* first, uint n)
     {
         *(int*)self = (int)first;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = (int)n;
     }
-    internal static unsafe sbyte* btf(eka.types.gb* self)
+    internal static unsafe sbyte* NarrowStringInlineBuffer(eka.types.gb* self)
     {
         return (sbyte*)(void*)((int)self + 16);
     }
     /// <summary>
     /// Resets to the empty inline state: data points to the inline buffer at offset 16 with size 0.
-    /// The recorded capacity of 15 is what bwz and bwp treat as inline, not heap.
+    /// The recorded capacity of 15 is what ReleaseNarrowStringStorage and IsNarrowStringOnHeap treat as inline, not heap.
     /// </summary>
-    internal static unsafe void btg(eka.types.gb* self)
+    internal static unsafe void ResetNarrowStringToInline(eka.types.gb* self)
     {
         *(int*)self = (int)((int)self + 16);
         *(int*)((byte*)self + 4) = 0;
@@ -297,52 +297,52 @@ internal partial class Module1
     internal static void bth()
     {
     }
-    internal static unsafe void bti(eka.types.da* self)
+    internal static unsafe void NarrowStringNoOp(eka.types.da* self)
     {
     }
-    internal static unsafe eka.types.gd* btj(eka.types.da* self)
+    internal static unsafe eka.types.gd* AsNarrowStringRange(eka.types.da* self)
     {
         return (eka.types.gd*)(void*)self;
     }
-    internal static unsafe void btk(sbyte* c, sbyte d)
+    internal static unsafe void AssignNarrowChar(sbyte* c, sbyte d)
     {
         *c = d;
     }
-    internal static unsafe eka.types.gd* epk(eka.types.da* self)
+    internal static unsafe eka.types.gd* GetNarrowStringRange(eka.types.da* self)
     {
         return (eka.types.gd*)(void*)self;
     }
-    internal static unsafe byte* bto(eka.guid_t* self)
+    internal static unsafe byte* GuidBegin(eka.guid_t* self)
     {
         return (byte*)(void*)self;
     }
-    internal static unsafe uint btp(eka.guid_t* updateTarget)
+    internal static unsafe uint GetInstallBucket(eka.guid_t* updateTarget)
     {
         // XORs the low 32 bits of the guid's first and second 8-byte halves and keeps the low 18
         // bits (mask 262143 = 0x3FFFF), so the result is always in 0..262143.
         return ((uint)(*(long*)((byte*)updateTarget + 8)) ^ (uint)(*(long*)updateTarget)) & 262143u;
     }
-    internal static unsafe uint btq(eka.types.gn* self)
+    internal static unsafe uint GetBinaryStorageMaxSize(eka.types.gn* self)
     {
         return uint.MaxValue;
     }
-    internal static unsafe uint bts(eka.types.go* self)
+    internal static unsafe uint GetBinaryVectorSize(eka.types.go* self)
     {
         return (uint)(*(int*)((byte*)self + 4) - *(int*)self);
     }
-    internal static unsafe eka.abi_v1_allocator* btt(eka.types.go* self)
+    internal static unsafe eka.abi_v1_allocator* GetBinaryVectorAllocator(eka.types.go* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe eka.types.cy* btu(eka.types.go* self)
+    internal static unsafe eka.types.cy* AsBinaryRange(eka.types.go* self)
     {
         return (eka.types.cy*)(void*)self;
     }
-    internal static unsafe uint btv(byte* begin, byte* end)
+    internal static unsafe uint ByteDistance(byte* begin, byte* end)
     {
         return (uint)(end - begin);
     }
-    internal static unsafe byte* btw(byte* begin, byte* end, byte* @out)
+    internal static unsafe byte* CopyBytes(byte* begin, byte* end, byte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -351,7 +351,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe byte* btx(byte* begin, byte* end, byte* @out)
+    internal static unsafe byte* CopyBytesUnchecked(byte* begin, byte* end, byte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -360,7 +360,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe byte* bty(byte* begin, byte* end, byte* @out)
+    internal static unsafe byte* CopyBytesTrivial(byte* begin, byte* end, byte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -369,7 +369,7 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe byte* btz(byte* begin, byte* end, byte* @out)
+    internal static unsafe byte* CopyBytesMemmove(byte* begin, byte* end, byte* @out)
     {
         uint num = (uint)(end - begin);
         if (num != 0u)
@@ -378,18 +378,18 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe eka.abi_v1_allocator* bub(eka.types.cr* self)
+    internal static unsafe eka.abi_v1_allocator* WideStringAllocator(eka.types.cr* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe eka.types.gr* buc(eka.types.gr* self)
+    internal static unsafe eka.types.gr* InitWideBuffer(eka.types.gr* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 0;
         return self;
     }
-    internal static unsafe void bud(eka.types.gr* self)
+    internal static unsafe void DestroyWideBuffer(eka.types.gr* self)
     {
         // Frees only when both the data pointer and its allocator are non-null.
         uint num = (uint)(*(int*)self);
@@ -402,12 +402,12 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe uint bue(eka.types.cr* self)
+    internal static unsafe uint WideStringMaxSize(eka.types.cr* self)
     {
         // A fixed maximum of int.MaxValue.
         return 2147483647u;
     }
-    internal static unsafe uint* bum(uint* left, uint* right)
+    internal static unsafe uint* MaxUIntPointer(uint* left, uint* right)
     {
         uint* result;
         // When the two values are equal, right is returned.
@@ -421,17 +421,17 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe void* bun(void* heap, uint size, uint flags)
+    internal static unsafe void* AllocateFromHeap(void* heap, uint size, uint flags)
     {
         return HeapAlloc(heap, flags, size);
     }
-    internal static unsafe void* buo(uint size)
+    internal static unsafe void* AllocateFromProcessHeap(uint size)
     {
         void* processHeap = GetProcessHeap();
         uint flags = 0u;
         return HeapAlloc(processHeap, flags, size);
     }
-    internal static unsafe void* bup(uint bytes, uint alignment)
+    internal static unsafe void* AllocateFromProcessHeap(uint bytes, uint alignment)
     {
         void* processHeap = GetProcessHeap();
         uint flags = 0u;
@@ -439,86 +439,86 @@ internal partial class Module1
         // HeapAlloc gives.
         return HeapAlloc(processHeap, flags, bytes);
     }
-    internal static unsafe eka.abi_v1_allocator* buq(eka.types.cr* self)
+    internal static unsafe eka.abi_v1_allocator* WideStringStorageAllocator(eka.types.cr* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe char* bur(eka.types.cr* self, uint capacity)
+    internal static unsafe char* AllocateWideStringBuffer(eka.types.cr* self, uint capacity)
     {
         // One extra char for the terminator, the same as the sbyte variant.
         return AllocateChars(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
     }
     /// <summary>
-    /// Makes room for n more chars after the current size (cck keeps the text). The tag argument
+    /// Makes room for n more chars after the current size (ReserveWideString keeps the text). The tag argument
     /// is not read.
     /// </summary>
-    internal static unsafe void buz(eka.types.cr* self, uint tag, uint n)
+    internal static unsafe void WideStringReserveAdditional(eka.types.cr* self, uint tag, uint n)
     {
-        cck(self, (uint)(*(int*)((byte*)self + 4)) + n);
+        ReserveWideString(self, (uint)(*(int*)((byte*)self + 4)) + n);
     }
-    internal static unsafe char* bva(char* s, char* p, uint n)
+    internal static unsafe char* MoveWideChars(char* s, char* p, uint n)
     {
         // n counts chars, so the byte count is n << 1. Source and destination may overlap.
         memmove((void*)s, (void*)p, n << 1);
         return s;
     }
-    internal static unsafe uint bvc(eka.types.cr* self)
+    internal static unsafe uint WideStringSize(eka.types.cr* self)
     {
         return (uint)(*(int*)((byte*)self + 4));
     }
-    internal static unsafe char* bvd(eka.types.cr* self)
+    internal static unsafe char* WideStringData(eka.types.cr* self)
     {
         return *(char**)self;
     }
     /// <summary>
-    /// Default construction: no allocator, the empty inline state of bwc and a terminated buffer.
+    /// Default construction: no allocator, the empty inline state of ResetWideStringToInline and a terminated buffer.
     /// </summary>
-    internal static unsafe eka.types.cr* bve(eka.types.cr* self)
+    internal static unsafe eka.types.cr* DefaultConstructWideString(eka.types.cr* self)
     {
-        bvw((eka.gq*)((byte*)self + 12));
-        bwc((eka.types.gp*)self);
-        bwj(*(char**)self, '\0');
+        ConstructAllocatorRef((eka.gq*)((byte*)self + 12));
+        ResetWideStringToInline((eka.types.gp*)self);
+        AssignWideChar(*(char**)self, '\0');
         return self;
     }
-    internal static unsafe eka.types.cy* epl(eka.types.go* self)
+    internal static unsafe eka.types.cy* GetBinaryRange(eka.types.go* self)
     {
         return (eka.types.cy*)(void*)self;
     }
-    internal static unsafe eka.types.gz* bvf(eka.types.gz* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.gz* ConstructBinaryStorage(eka.types.gz* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
         return self;
     }
     /// <summary>
     /// The three pointers are begin, end (storage + size) and capacity end (storage + capacity).
     /// </summary>
-    internal static unsafe void bvg(eka.types.cy* self, byte* storage, uint size, uint capacity)
+    internal static unsafe void InitBinaryRangeWithSize(eka.types.cy* self, byte* storage, uint size, uint capacity)
     {
         *(int*)self = (int)storage;
         *(int*)((byte*)self + 4) = (int)(storage + size);
         *(int*)((byte*)self + 8) = (int)(storage + capacity);
     }
-    internal static unsafe void bvh(eka.types.cy* self, byte* storage, uint n)
+    internal static unsafe void InitBinaryRange(eka.types.cy* self, byte* storage, uint n)
     {
         *(int*)self = (int)storage;
         *(int*)((byte*)self + 4) = (int)storage;
         *(int*)((byte*)self + 8) = (int)(storage + n);
     }
-    internal static unsafe void bvi(eka.types.gn* self)
+    internal static unsafe void ResetBinaryStorage(eka.types.gn* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 0;
     }
-    internal static unsafe void bvl(eka.types.go* self)
+    internal static unsafe void BinaryVectorNoOp(eka.types.go* self)
     {
     }
-    internal static void bvm([MarshalAs(UnmanagedType.U1)] bool expressionResult)
+    internal static void IgnoreExpressionResult([MarshalAs(UnmanagedType.U1)] bool expressionResult)
     {
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bvn(eka.types.gp* self)
+    internal static unsafe bool IsWideStringOnHeap(eka.types.gp* self)
     {
         byte b;
         if ((uint)(*(int*)((byte*)self + 8)) > 0u)
@@ -533,7 +533,7 @@ internal partial class Module1
         }
         return b != 0;
     }
-    internal static unsafe void bvo(eka.types.gr* self)
+    internal static unsafe void ReleaseWideBuffer(eka.types.gr* self)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -545,7 +545,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void bvp(eka.types.gr* self, char* data, eka.abi_v1_allocator* alloc, uint size)
+    internal static unsafe void ResetWideBuffer(eka.types.gr* self, char* data, eka.abi_v1_allocator* alloc, uint size)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -562,11 +562,11 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)alloc;
         *(int*)((byte*)self + 8) = (int)size;
     }
-    internal static unsafe uint bvq(eka.types.ha* self)
+    internal static unsafe uint GetWideStringRangeCapacity(eka.types.ha* self)
     {
         return (uint)(*(int*)((byte*)self + 8));
     }
-    internal static unsafe void bvr(eka.types.gp* self, eka.types.gr* deleter)
+    internal static unsafe void ReleaseWideStringStorage(eka.types.gp* self, eka.types.gr* deleter)
     {
         uint num = (uint)(*(int*)((byte*)self + 8));
         // Frees only heap storage, not the inline buffer. The byte count passed is capacity + 1 so
@@ -578,7 +578,7 @@ internal partial class Module1
                 // With a deleter the buffer is not freed now. It is handed to the deleter together
                 // with the allocator stored at offset 12, and whatever the deleter held before is
                 // released first.
-                bvp(deleter, *(char**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
+                ResetWideBuffer(deleter, *(char**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
             }
             else
             {
@@ -586,27 +586,27 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe eka.IAllocator* bvs(std.ay _EK_UNUSED_arg_0, eka.IAllocator* @object, eka.mpl_v2.ce _EK_UNUSED_ctx)
+    internal static unsafe eka.IAllocator* CastToAllocator(std.ay _EK_UNUSED_arg_0, eka.IAllocator* @object, eka.mpl_v2.ce _EK_UNUSED_ctx)
     {
         return @object;
     }
-    internal static unsafe eka.IAllocator* bvt(eka.IAllocator* @object)
+    internal static unsafe eka.IAllocator* AsAllocator(eka.IAllocator* @object)
     {
         return @object;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static eka.abi_v1_allocator* bvx(eka.abi_v1_allocator* self, eka.abi_v1_allocator* other)
+    internal unsafe static eka.abi_v1_allocator* CopyAbiAllocator(eka.abi_v1_allocator* self, eka.abi_v1_allocator* other)
     {
-        bvw((eka.gq*)self, (eka.gq*)other);
+        ConstructAllocatorRef((eka.gq*)self, (eka.gq*)other);
         return self;
     }
-    internal static unsafe eka.types.hb* bvy(eka.types.hb* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.hb* ConstructWideStringStorage(eka.types.hb* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        bvw((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
         return self;
     }
-    internal static unsafe void bvz(eka.types.ha* self, char* first, uint n)
+    internal static unsafe void InitWideStringRange(eka.types.ha* self, char* first, uint n)
     {
         *(int*)self = (int)first;
         *(int*)((byte*)self + 4) = 0;
@@ -616,14 +616,14 @@ internal partial class Module1
     {
         return (void*)self;
     }
-    internal static unsafe char* bwb(eka.types.gp* self)
+    internal static unsafe char* WideStringInlineBuffer(eka.types.gp* self)
     {
         return (char*)(void*)((int)self + 16);
     }
     /// <summary>
     /// Inline reset for the char variant, with a recorded capacity of 7.
     /// </summary>
-    internal static unsafe void bwc(eka.types.gp* self)
+    internal static unsafe void ResetWideStringToInline(eka.types.gp* self)
     {
         *(int*)self = (int)((int)self + 16);
         *(int*)((byte*)self + 4) = 0;
@@ -631,74 +631,74 @@ internal partial class Module1
     }
     /// <summary>
     /// Copy construction: shares other's allocator, starts from the empty inline state and copies
-    /// the text through cke. The narrow twin is bta.
+    /// the text through WideStringAssignChars. The narrow twin is CopyConstructNarrowStringBase.
     /// </summary>
-    internal static unsafe void bwd(eka.types.gp* self, eka.types.gp* other)
+    internal static unsafe void CopyConstructWideStringBase(eka.types.gp* self, eka.types.gp* other)
     {
-        bvw((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
-        bwc(self);
-        cke((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+        ConstructAllocatorRef((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        ResetWideStringToInline(self);
+        WideStringAssignChars((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
     }
     /// <summary>
     /// Assignment from other: its text replaces this one's; the allocator stays.
     /// </summary>
-    internal static unsafe void cjz(eka.types.gp* self, eka.types.gp* other)
+    internal static unsafe void CopyAssignWideStringBase(eka.types.gp* self, eka.types.gp* other)
     {
-        cke((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+        WideStringAssignChars((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
     }
     /// <summary>
-    /// Grows the length by count chars at position pos, filled with ch: cck makes room for size +
+    /// Grows the length by count chars at position pos, filled with ch: ReserveWideString makes room for size +
     /// count, the tail from pos moves up by count and the gap is filled. The tag argument is not
-    /// read. The narrow twin is bsl.
+    /// read. The narrow twin is NarrowStringInsertFill.
     /// </summary>
-    internal static unsafe void ckc(eka.types.cr* self, uint tag, uint count, uint ch, uint pos)
+    internal static unsafe void WideStringInsertFill(eka.types.cr* self, uint tag, uint count, uint ch, uint pos)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         uint num2 = num + count;
-        cck(self, num2);
+        ReserveWideString(self, num2);
         char* data = *(char**)self;
-        bva(data + pos + count, data + pos, num - pos);
-        bwj(data + pos, count, (char)ch);
+        MoveWideChars(data + pos + count, data + pos, num - pos);
+        AssignWideChar(data + pos, count, (char)ch);
         *(int*)((byte*)self + 4) = (int)num2;
-        bwj(data + num2, '\0');
+        AssignWideChar(data + num2, '\0');
     }
     /// <summary>
     /// Assigns n chars from s. A text longer than the capacity gets a new block of n + 1 chars
-    /// from bur and the old heap block goes back through bvr; the copy is followed by the
-    /// terminator. The narrow twin is bso.
+    /// from AllocateWideStringBuffer and the old heap block goes back through ReleaseWideStringStorage; the copy is followed by the
+    /// terminator. The narrow twin is NarrowStringAssignChars.
     /// </summary>
-    internal static unsafe void cke(eka.types.cr* self, char* s, uint n)
+    internal static unsafe void WideStringAssignChars(eka.types.cr* self, char* s, uint n)
     {
         if (n > (uint)(*(int*)((byte*)self + 8)))
         {
-            char* ptr = bur(self, n);
-            bvr((eka.types.gp*)self, null);
+            char* ptr = AllocateWideStringBuffer(self, n);
+            ReleaseWideStringStorage((eka.types.gp*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)n;
         }
-        bva(*(char**)self, s, n);
+        MoveWideChars(*(char**)self, s, n);
         *(int*)((byte*)self + 4) = (int)n;
-        bwj(*(char**)self + n, '\0');
+        AssignWideChar(*(char**)self + n, '\0');
     }
     /// <summary>
     /// Destructor: frees heap storage; the inline buffer needs nothing.
     /// </summary>
-    internal static unsafe void ckl(eka.types.cr* self)
+    internal static unsafe void DestroyWideString(eka.types.cr* self)
     {
-        bvr((eka.types.gp*)self, null);
+        ReleaseWideStringStorage((eka.types.gp*)self, null);
     }
-    internal static unsafe eka.gq* bvw(eka.gq* self)
+    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe eka.gq* bvw(eka.gq* self, eka.gq* other)
+    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self, eka.gq* other)
     {
         // The copy refers to the same allocator as other.
         *(int*)self = *(int*)other;
         return self;
     }
-    internal static unsafe eka.gq* cjp(eka.gq* self, eka.IAllocator* allocator)
+    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self, eka.IAllocator* allocator)
     {
         *(int*)self = (int)allocator;
         return self;
@@ -706,18 +706,18 @@ internal partial class Module1
     internal static void bwg()
     {
     }
-    internal static unsafe void bwh(eka.types.cr* self)
+    internal static unsafe void WideStringNoOp(eka.types.cr* self)
     {
     }
-    internal static unsafe eka.types.ha* bwi(eka.types.cr* self)
+    internal static unsafe eka.types.ha* AsWideStringRange(eka.types.cr* self)
     {
         return (eka.types.ha*)(void*)self;
     }
-    internal static unsafe void bwj(char* c, char d)
+    internal static unsafe void AssignWideChar(char* c, char d)
     {
         *c = d;
     }
-    internal static unsafe eka.types.ha* epp(eka.types.cr* self)
+    internal static unsafe eka.types.ha* GetWideStringRange(eka.types.cr* self)
     {
         return (eka.types.ha*)(void*)self;
     }
@@ -726,7 +726,7 @@ internal partial class Module1
         return (void*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bwp(eka.types.gb* self)
+    internal static unsafe bool IsNarrowStringOnHeap(eka.types.gb* self)
     {
         byte b;
         if ((uint)(*(int*)((byte*)self + 8)) > 0u)
@@ -739,7 +739,7 @@ internal partial class Module1
         }
         return b != 0;
     }
-    internal static unsafe void bwq(eka.types.fv* self)
+    internal static unsafe void DestroyBuffer(eka.types.fv* self)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -751,12 +751,12 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void bwr(eka.types.fv* self, sbyte* data, eka.abi_v1_allocator* alloc, uint size)
+    internal static unsafe void ResetBuffer(eka.types.fv* self, sbyte* data, eka.abi_v1_allocator* alloc, uint size)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
         {
-            // The same ownership hand-over as bvp, for sbyte buffers released through ReleaseAllocation.
+            // The same ownership hand-over as ResetWideBuffer, for sbyte buffers released through ReleaseAllocation.
             uint num2 = (uint)(*(int*)((byte*)self + 4));
             if (num2 != 0u)
             {
@@ -767,20 +767,20 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)alloc;
         *(int*)((byte*)self + 8) = (int)size;
     }
-    internal static unsafe eka.IAllocator* bws(eka.gq* self)
+    internal static unsafe eka.IAllocator* GetReferencedAllocator(eka.gq* self)
     {
         return *(eka.IAllocator**)self;
     }
-    internal static unsafe eka.IAllocator* bwt(eka.gq* self)
+    internal static unsafe eka.IAllocator* ReferencedAllocatorValue(eka.gq* self)
     {
         return *(eka.IAllocator**)self;
     }
-    internal static unsafe eka.IAllocator* bwu(eka.gq* self)
+    internal static unsafe eka.IAllocator* PeekReferencedAllocator(eka.gq* self)
     {
         return *(eka.IAllocator**)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bwv(void* heap, void* ptr, uint flags)
+    internal static unsafe bool FreeToHeap(void* heap, void* ptr, uint flags)
     {
         int result;
         // HeapFree returns zero on failure, so this gives false on failure.
@@ -795,7 +795,7 @@ internal partial class Module1
         return result != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bww(void* ptr)
+    internal static unsafe bool FreeToProcessHeap(void* ptr)
     {
         int result;
         if (HeapFree(GetProcessHeap(), 0u, ptr) == 0)
@@ -808,16 +808,16 @@ internal partial class Module1
         }
         return result != 0;
     }
-    internal static unsafe void bwx(void* ptr, uint bytes, uint alignment)
+    internal static unsafe void FreeToProcessHeap(void* ptr, uint bytes, uint alignment)
     {
         // The result of HeapFree is thrown away, and bytes and alignment are unused.
         HeapFree(GetProcessHeap(), 0u, ptr);
     }
-    internal static unsafe uint bwy(eka.types.gd* self)
+    internal static unsafe uint GetNarrowStringRangeCapacity(eka.types.gd* self)
     {
         return (uint)(*(int*)((byte*)self + 8));
     }
-    internal static unsafe void bwz(eka.types.gb* self, eka.types.fv* deleter)
+    internal static unsafe void ReleaseNarrowStringStorage(eka.types.gb* self, eka.types.fv* deleter)
     {
         uint num = (uint)(*(int*)((byte*)self + 8));
         // The same rule as the char variant: free only heap storage, capacity + 1 elements.
@@ -825,7 +825,7 @@ internal partial class Module1
         {
             if (deleter != null)
             {
-                bwr(deleter, *(sbyte**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
+                ResetBuffer(deleter, *(sbyte**)self, (eka.abi_v1_allocator*)((byte*)self + 12), num + 1u);
             }
             else
             {
@@ -851,44 +851,44 @@ internal partial class Module1
             throw new Enterprise.Eka.Interfaces.EkaException(new string(ConstStringData(message)), (uint)ekaErrorCode);
         }
     }
-    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* bxc(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
+    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* ConstructGetBlacklistsTask(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
     {
-        dvk((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self, infrastructure, enviromentSettingsEditor, config);
+        ConstructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self, infrastructure, enviromentSettingsEditor, config);
         return self;
     }
     /// <summary>
     /// Keeps the infrastructure at +4, the settings editor at +8 and the config at +12, each behind
-    /// a GCHandle that bxd frees.
+    /// a GCHandle that DestructUpdaterTask frees.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* dvk(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
+    internal static unsafe Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* ConstructUpdaterTask(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self, Enterprise.UpdaterPDK.AI.Interop.IUpdaterInfrastructure infrastructure, Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor enviromentSettingsEditor, Enterprise.UpdaterPDK.Interfaces.UpdaterConfig config)
     {
         *(int*)((byte*)self + 4) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(infrastructure);
         *(int*)((byte*)self + 8) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(enviromentSettingsEditor);
         *(int*)((byte*)self + 12) = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(config);
         return self;
     }
-    internal static unsafe void bxd(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self)
+    internal static unsafe void DestructUpdaterTask(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self)
     {
-        bxo((msclr.hm*)((byte*)self + 12));
-        bxq((msclr.hn*)((byte*)self + 8));
-        bxr((msclr.ho*)((byte*)self + 4));
+        FreeGcHandle((msclr.hm*)((byte*)self + 12));
+        FreeGcHandle((msclr.hn*)((byte*)self + 8));
+        FreeGcHandle((msclr.ho*)((byte*)self + 4));
     }
-    internal static unsafe updater.BlackListsInfo* bxi(updater.BlackListsInfo* self)
+    internal static unsafe updater.BlackListsInfo* ConstructBlackListsInfo(updater.BlackListsInfo* self)
     {
-        cgq((eka.types.hq*)((byte*)self + 12));
+        InitWideStringVector((eka.types.hq*)((byte*)self + 12));
         return self;
     }
-    internal static unsafe void bxj(updater.BlackListsInfo* self)
+    internal static unsafe void DestroyBlackListsInfo(updater.BlackListsInfo* self)
     {
-        cgh((eka.types.hq*)((byte*)self + 12));
+        DestroyWideStringVector((eka.types.hq*)((byte*)self + 12));
     }
-    internal static unsafe updater.ILicensingTrustedState* bxl(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* GetTrustedState(eka.hk* self)
     {
         return *(updater.ILicensingTrustedState**)self;
     }
     [SecuritySafeCritical]
-    internal static unsafe Enterprise.UpdaterPDK.Interfaces.UpdaterConfig bxn(msclr.hm* self)
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.UpdaterConfig GetUpdaterConfig(msclr.hm* self)
     {
         // The slot holds a GCHandle's IntPtr, and a null slot would make the conversion fail.
         // Target returns null if the object is gone.
@@ -896,7 +896,7 @@ internal partial class Module1
         return (Enterprise.UpdaterPDK.Interfaces.UpdaterConfig)gchandle.Target;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void bxo(msclr.hm* self)
+    internal static unsafe void FreeGcHandle(msclr.hm* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         // Free must run only once per handle. The slot is set to zero afterwards so a later read
@@ -905,49 +905,49 @@ internal partial class Module1
         *(int*)self = 0;
     }
     [SecuritySafeCritical]
-    internal static unsafe Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor bxp(msclr.hn* self)
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor GetSettingsEditor(msclr.hn* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         return (Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor)gchandle.Target;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void bxq(msclr.hn* self)
+    internal static unsafe void FreeGcHandle(msclr.hn* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         gchandle.Free();
         *(int*)self = 0;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void bxr(msclr.ho* self)
+    internal static unsafe void FreeGcHandle(msclr.ho* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         gchandle.Free();
         *(int*)self = 0;
     }
-    internal static unsafe eka.types.cr* bxs(eka.types.hq* self)
+    internal static unsafe eka.types.cr* WideStringVectorEnd(eka.types.hq* self)
     {
         return *(eka.types.cr**)((byte*)self + 4);
     }
-    internal static unsafe eka.types.cr* bxt(eka.types.hq* self)
+    internal static unsafe eka.types.cr* WideStringVectorBegin(eka.types.hq* self)
     {
         return *(eka.types.cr**)self;
     }
-    internal static unsafe updater.ILicensingTrustedState* bxu(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* TrustedStateValue(eka.hk* self)
     {
         return *(updater.ILicensingTrustedState**)self;
     }
-    internal static unsafe void bxv(char* condition, sbyte* message)
+    internal static unsafe void RequireWideChars2(char* condition, sbyte* message)
     {
         if (condition == null)
         {
             throw new ArgumentException(new string(message));
         }
     }
-    internal static unsafe char* bxw(char* ptr)
+    internal static unsafe char* PassWideCharPointer(char* ptr)
     {
         return ptr;
     }
-    internal static unsafe eka.hk* bxz(eka.hk* self, eka.hk* p)
+    internal static unsafe eka.hk* ConstructTrustedStatePtr(eka.hk* self, eka.hk* p)
     {
         // Ownership moves from p to self: p is set to null so only self still holds the interface
         // pointer. No reference count changes here.
@@ -956,7 +956,7 @@ internal partial class Module1
         *(updater.ILicensingTrustedState**)self = ptr;
         return self;
     }
-    internal static unsafe string bya(eka.types.cr* str)
+    internal static unsafe string MarshalWideString(eka.types.cr* str)
     {
         return InteropConvert(*(char**)str);
     }
@@ -965,31 +965,31 @@ internal partial class Module1
         // Reads up to the terminating NUL; a null pointer gives an empty string.
         return new string(str);
     }
-    internal static unsafe app_core.facade.IServiceManager* byd(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* GetServiceManager(eka.hu* self)
     {
         return *(app_core.facade.IServiceManager**)self;
     }
-    internal static unsafe updater.ILicensingTrustedState* byf(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* DetachTrustedState(eka.hk* self)
     {
         // Detaches the pointer. The caller becomes its owner, and self is left null.
         updater.ILicensingTrustedState* result = *(updater.ILicensingTrustedState**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe updater.ILicensingTrustedState** byg(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState** GetTrustedStateAddress(eka.hk* self)
     {
         return (updater.ILicensingTrustedState**)self;
     }
-    internal static unsafe eka.hk* byh(eka.hk* self)
+    internal static unsafe eka.hk* InitTrustedStatePtr(eka.hk* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe app_core.facade.IServiceManager* byi(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* ServiceManagerValue(eka.hu* self)
     {
         return *(app_core.facade.IServiceManager**)self;
     }
-    internal static unsafe updater.ILicensingTrustedState* byj(updater.ILicensingTrustedState** val, updater.ILicensingTrustedState* newVal)
+    internal static unsafe updater.ILicensingTrustedState* ExchangeTrustedState(updater.ILicensingTrustedState** val, updater.ILicensingTrustedState* newVal)
     {
         // Swaps in newVal and returns the old pointer without releasing it. The caller must
         // release the old pointer.
@@ -997,33 +997,33 @@ internal partial class Module1
         *val = newVal;
         return result;
     }
-    internal static unsafe eka.hu* byl(eka.hu* self, eka.hu* p)
+    internal static unsafe eka.hu* ConstructServiceManagerPtr(eka.hu* self, eka.hu* p)
     {
         app_core.facade.IServiceManager* ptr = *(app_core.facade.IServiceManager**)p;
         *(int*)p = 0;
         *(app_core.facade.IServiceManager**)self = ptr;
         return self;
     }
-    internal static unsafe eka.hv* byn(eka.hv* self, eka.hv* p)
+    internal static unsafe eka.hv* ConstructMetaInfoRegistryPtr(eka.hv* self, eka.hv* p)
     {
         eka.IStructMetaInfoRegistry* ptr = *(eka.IStructMetaInfoRegistry**)p;
         *(int*)p = 0;
         *(eka.IStructMetaInfoRegistry**)self = ptr;
         return self;
     }
-    internal static unsafe eka.ht* byo(eka.ht* self, updater.TrustedStateSettings* objectPtr, eka.SerObjDescriptor* descr, eka.IAllocator* allocator)
+    internal static unsafe eka.ht* ConstructTrustedSettingsHolder(eka.ht* self, updater.TrustedStateSettings* objectPtr, eka.SerObjDescriptor* descr, eka.IAllocator* allocator)
     {
         *(int*)self = (int)objectPtr;
         *(int*)((byte*)self + 4) = (int)descr;
-        cjp((eka.gq*)((byte*)self + 8), allocator);
+        ConstructAllocatorRef((eka.gq*)((byte*)self + 8), allocator);
         return self;
     }
-    internal unsafe static eka.hk* bxz(eka.hk* self, eka.attach_ref_t attach, updater.ILicensingTrustedState* p)
+    internal unsafe static eka.hk* ConstructTrustedStatePtr(eka.hk* self, eka.attach_ref_t attach, updater.ILicensingTrustedState* p)
     {
         *(int*)self = (int)p;
         return self;
     }
-    internal static unsafe void bya(string @string, eka.types.cr* outputString)
+    internal static unsafe void MarshalWideString(string @string, eka.types.cr* outputString)
     {
         string text;
         if (@string == null)
@@ -1038,122 +1038,122 @@ internal partial class Module1
         // matches the buffer.
         char* ptr = (char*)Marshal.StringToHGlobalUni(text).ToPointer();
         uint size = (uint)text.Length;
-        // As in the ANSI overload, cke must copy the text, since the UTF-16 buffer is freed
+        // As in the ANSI overload, WideStringAssignChars must copy the text, since the UTF-16 buffer is freed
         // straight after. Here size is a char count, which fits a char* buffer.
-        cke(outputString, ptr, size);
+        WideStringAssignChars(outputString, ptr, size);
         Marshal.FreeHGlobal(new System.IntPtr((void*)ptr));
     }
-    internal static unsafe app_core.facade.IServiceManager* byt(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* DetachServiceManager(eka.hu* self)
     {
         app_core.facade.IServiceManager* result = *(app_core.facade.IServiceManager**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe app_core.facade.IServiceManager** byu(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager** GetServiceManagerAddress(eka.hu* self)
     {
         return (app_core.facade.IServiceManager**)self;
     }
-    internal static unsafe eka.hu* byv(eka.hu* self)
+    internal static unsafe eka.hu* InitServiceManagerPtr(eka.hu* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* byw(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* DetachMetaInfoRegistry(eka.hv* self)
     {
         eka.IStructMetaInfoRegistry* result = *(eka.IStructMetaInfoRegistry**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe eka.types.cr* byx(eka.types.cr* self, char* s, uint n)
+    internal static unsafe eka.types.cr* WideStringAssign(eka.types.cr* self, char* s, uint n)
     {
-        cke(self, s, n);
+        WideStringAssignChars(self, s, n);
         return self;
     }
-    internal static unsafe app_core.facade.IServiceManager* byy(app_core.facade.IServiceManager** val, app_core.facade.IServiceManager* newVal)
+    internal static unsafe app_core.facade.IServiceManager* ExchangeServiceManager(app_core.facade.IServiceManager** val, app_core.facade.IServiceManager* newVal)
     {
         app_core.facade.IServiceManager* result = *val;
         *val = newVal;
         return result;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* byz(eka.IStructMetaInfoRegistry** val, eka.IStructMetaInfoRegistry* newVal)
+    internal static unsafe eka.IStructMetaInfoRegistry* ExchangeMetaInfoRegistry(eka.IStructMetaInfoRegistry** val, eka.IStructMetaInfoRegistry* newVal)
     {
         eka.IStructMetaInfoRegistry* result = *val;
         *val = newVal;
         return result;
     }
-    internal unsafe static eka.hu* byl(eka.hu* self, eka.attach_ref_t attach, app_core.facade.IServiceManager* p)
+    internal unsafe static eka.hu* ConstructServiceManagerPtr(eka.hu* self, eka.attach_ref_t attach, app_core.facade.IServiceManager* p)
     {
         *(int*)self = (int)p;
         return self;
     }
-    internal unsafe static eka.hv* byn(eka.hv* self, eka.attach_ref_t attach, eka.IStructMetaInfoRegistry* p)
+    internal unsafe static eka.hv* ConstructMetaInfoRegistryPtr(eka.hv* self, eka.attach_ref_t attach, eka.IStructMetaInfoRegistry* p)
     {
         *(int*)self = (int)p;
         return self;
     }
-    internal unsafe static updater.ILicensingTrustedState* bzc(updater.ILicensingTrustedState* @object)
+    internal unsafe static updater.ILicensingTrustedState* AsTrustedState(updater.ILicensingTrustedState* @object)
     {
         return @object;
     }
-    internal unsafe static char* bzd(string @string)
+    internal unsafe static char* AllocHGlobalWideString(string @string)
     {
         // The caller owns this HGlobal buffer and must release it with Marshal.FreeHGlobal. A null
         // string gives a null pointer.
         return (char*)Marshal.StringToHGlobalUni(@string).ToPointer();
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bze(eka.ht* self)
+    internal static unsafe bool IsTrustedSettingsHolderBound(eka.ht* self)
     {
         // A non-null object pointer at offset 0 means the descriptor is bound.
         return *(int*)self != 0;
     }
-    internal static unsafe eka.gq* bzf(eka.ht* self)
+    internal static unsafe eka.gq* GetTrustedSettingsHolderAllocator(eka.ht* self)
     {
         return (eka.gq*)((byte*)self + 8);
     }
-    internal static unsafe eka.SerObjDescriptor* bzg(eka.ht* self)
+    internal static unsafe eka.SerObjDescriptor* GetTrustedSettingsHolderDescriptor(eka.ht* self)
     {
         return *(eka.SerObjDescriptor**)((byte*)self + 4);
     }
-    internal static unsafe updater.TrustedStateSettings* bzh(eka.ht* self)
+    internal static unsafe updater.TrustedStateSettings* GetTrustedSettings(eka.ht* self)
     {
         return *(updater.TrustedStateSettings**)self;
     }
-    internal static unsafe app_core.facade.IServiceManager* bzi(app_core.facade.IServiceManager* @object)
+    internal static unsafe app_core.facade.IServiceManager* AsServiceManager(app_core.facade.IServiceManager* @object)
     {
         return (app_core.facade.IServiceManager*)(void*)@object;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* bzj(eka.IStructMetaInfoRegistry* @object)
+    internal static unsafe eka.IStructMetaInfoRegistry* AsMetaInfoRegistry(eka.IStructMetaInfoRegistry* @object)
     {
         return @object;
     }
-    internal static unsafe updater.ILicensingTrustedState* bzk(std.ay _EK_UNUSED_arg_0, updater.ILicensingTrustedState* @object, eka.mpl_v2.hf _EK_UNUSED_ctx)
+    internal static unsafe updater.ILicensingTrustedState* CastToTrustedState(std.ay _EK_UNUSED_arg_0, updater.ILicensingTrustedState* @object, eka.mpl_v2.hf _EK_UNUSED_ctx)
     {
         return (updater.ILicensingTrustedState*)(void*)@object;
     }
-    internal static unsafe char* bzl(System.IntPtr intPtr)
+    internal static unsafe char* IntPtrToCharPointer(System.IntPtr intPtr)
     {
         return (char*)intPtr.ToPointer();
     }
-    internal static unsafe app_core.facade.IServiceManager* bzm(std.ay _EK_UNUSED_arg_0, app_core.facade.IServiceManager* @object, eka.mpl_v2.hg _EK_UNUSED_ctx)
+    internal static unsafe app_core.facade.IServiceManager* CastToServiceManager(std.ay _EK_UNUSED_arg_0, app_core.facade.IServiceManager* @object, eka.mpl_v2.hg _EK_UNUSED_ctx)
     {
         return @object;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* bzn(std.ay _EK_UNUSED_arg_0, eka.IStructMetaInfoRegistry* @object, eka.mpl_v2.hh _EK_UNUSED_ctx)
+    internal static unsafe eka.IStructMetaInfoRegistry* CastToMetaInfoRegistry(std.ay _EK_UNUSED_arg_0, eka.IStructMetaInfoRegistry* @object, eka.mpl_v2.hh _EK_UNUSED_ctx)
     {
         return @object;
     }
-    internal static unsafe uint bzu(eka.types.cr* os, eka.stream.format_options_t* options, uint value)
+    internal static unsafe uint WriteUInt32(eka.types.cr* os, eka.stream.format_options_t* options, uint value)
     {
         // The value at offset 4 of options is passed on as the explicit width-style argument.
-        return bzu(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
+        return WriteUInt32(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
     }
     /// <summary>
     /// Writes value in the given radix, digits 0-9 then a-z, built from the last digit backwards
-    /// (32 chars hold any uint, even in radix 2). cav then adds the prefix, given as a 32-bit
+    /// (32 chars hold any uint, even in radix 2). WritePaddedWideChars then adds the prefix, given as a 32-bit
     /// pointer with its length (null and 0 from the overload above), and the padding.
     /// </summary>
-    internal static unsafe uint bzu(eka.types.cr* os, eka.stream.format_options_t* options, uint value, uint radix, int prefix, uint prefix_len)
+    internal static unsafe uint WriteUInt32(eka.types.cr* os, eka.stream.format_options_t* options, uint value, uint radix, int prefix, uint prefix_len)
     {
         char* ptr = stackalloc char[32];
         char* ptr2 = ptr + 32;
@@ -1165,18 +1165,18 @@ internal partial class Module1
             value /= radix;
         }
         while (value != 0u);
-        return cav(os, options, ptr2, (uint)(ptr + 32 - ptr2), (char*)prefix, prefix_len);
+        return WritePaddedWideChars(os, options, ptr2, (uint)(ptr + 32 - ptr2), (char*)prefix, prefix_len);
     }
-    internal static unsafe eka.stream.format_options_t* bzx(eka.stream.ih* self)
+    internal static unsafe eka.stream.format_options_t* GetValueFormatOptions(eka.stream.ih* self)
     {
         return (eka.stream.format_options_t*)((byte*)self + 4);
     }
-    internal static unsafe eka.stream.detail.ci* bzz(eka.stream.detail.ci* self, uint value_)
+    internal static unsafe eka.stream.detail.ci* InitStreamDetailValue(eka.stream.detail.ci* self, uint value_)
     {
         *(int*)self = (int)value_;
         return self;
     }
-    internal static unsafe eka.stream.ih* caa(eka.stream.ih* self, uint value)
+    internal static unsafe eka.stream.ih* InitDecimalFormat(eka.stream.ih* self, uint value)
     {
         *(int*)self = (int)value;
         *(int*)((byte*)self + 4) = 0;

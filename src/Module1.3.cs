@@ -4,63 +4,63 @@ using System.Runtime.InteropServices;
 partial class Module1
 {
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* epq(eka.stream.ih* self)
+    internal static unsafe eka.stream.format_options_t* FormattedUIntOptions(eka.stream.ih* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* cac(eka.stream.ii* self)
+    internal static unsafe eka.stream.format_options_t* GetWideStreamOptions(eka.stream.ii* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* cad(eka.stream.ii* self)
+    internal static unsafe eka.types.cr* GetWideStreamString(eka.stream.ii* self)
     {
         return ((eka.types.cr*)(*((int*)(self))));
     }
     
     /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* cae(eka.stream.ii* os, g.df* arg)
+    internal static unsafe eka.stream.ii* WriteNarrowLiteral(eka.stream.ii* os, g.df* arg)
     {
         // The stream's first word is its output buffer and the options follow at +4, matching the
-        // layout set by cak.
-        Module1.ccr(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((sbyte*)(arg)));
+        // layout set by InitWideStream.
+        Module1.WritePaddedNarrowCString(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((sbyte*)(arg)));
         return os;
     }
     
     /// <summary>
-    /// Writes the interface id in hexadecimal through bzu, with the stream's width, fill and
+    /// Writes the interface id in hexadecimal through WriteUInt32, with the stream's width, fill and
     /// adjustment, and no prefix.
     /// </summary>
-    internal static unsafe eka.stream.ii* caf(eka.stream.ii* os, eka.format_iid* value)
+    internal static unsafe eka.stream.ii* WriteInterfaceId(eka.stream.ii* os, eka.format_iid* value)
     {
-        Module1.bzu(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((uint)(*((int*)(value)))), 16, 0, 0);
+        Module1.WriteUInt32(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((uint)(*((int*)(value)))), 16, 0, 0);
         return os;
     }
     
     /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* cag(eka.stream.detail.ij* self)
+    internal static unsafe eka.stream.ii* AsWideStream(eka.stream.detail.ij* self)
     {
         return ((eka.stream.ii*)(self));
     }
     
     /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* cah(eka.stream.detail.ij* os, eka.format_iid* value)
+    internal static unsafe eka.stream.ii* WriteInterfaceId(eka.stream.detail.ij* os, eka.format_iid* value)
     {
-        return Module1.caf(((eka.stream.ii*)(os)), value);
+        return Module1.WriteInterfaceId(((eka.stream.ii*)(os)), value);
     }
     
     /// Return type: eka.format_iid*
-    internal static unsafe eka.format_iid* cai(eka.format_iid* self, uint id)
+    internal static unsafe eka.format_iid* InitFormatIid(eka.format_iid* self, uint id)
     {
         *((int*)(self)) = ((int)(id));
         return self;
     }
     
     /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* cak(eka.stream.ii* self, eka.types.cr* buffer)
+    internal static unsafe eka.stream.ii* InitWideStream(eka.stream.ii* self, eka.types.cr* buffer)
     {
         *((int*)(self)) = ((int)(buffer));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -73,20 +73,20 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cap(eka.GetInterfaceException* self)
+    internal static unsafe void DestroyGetInterfaceException(eka.GetInterfaceException* self)
     {
-        Module1.cdm(((eka.Exception*)(self)));
+        Module1.DestroyException(((eka.Exception*)(self)));
     }
     
     /// Return type: int
-    internal static unsafe int cat(eka.stream.format_options_t* self)
+    internal static unsafe int FormatOptionsRadix(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 4)))));
     }
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool cau(eka.stream.format_options_t* self)
+    internal static unsafe bool FormatOptionsFlag(eka.stream.format_options_t* self)
     {
         return *((sbyte*)(((int)(self) + 20))) != 0;
     }
@@ -97,7 +97,7 @@ partial class Module1
     /// and text, positive pads before everything. Returns the total characters written, padding
     /// included.
     /// </summary>
-    internal static unsafe uint cav(eka.types.cr* os, eka.stream.format_options_t* options, char* str, uint n, char* prefix, uint prefix_len)
+    internal static unsafe uint WritePaddedWideChars(eka.types.cr* os, eka.stream.format_options_t* options, char* str, uint n, char* prefix, uint prefix_len)
     {
         uint result;
         uint missing_width;
@@ -129,12 +129,12 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
         if ((!((prefix_len == 0))))
         {
-            Module1.cbv(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
+            Module1.AppendWideCharsForward(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
             result = (result + prefix_len);
         }
         if (pad_inside && missing_width != 0)
@@ -142,36 +142,36 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
-        Module1.cbv(os, str, (str + n), default(std.forward_iterator_tag));
+        Module1.AppendWideCharsForward(os, str, (str + n), default(std.forward_iterator_tag));
         result = (result + n);
         if (pad_after && missing_width != 0)
         {
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
         return result;
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* caz(eka.stream.iq* self)
+    internal static unsafe eka.stream.format_options_t* GetFormattedIntOptions(eka.stream.iq* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    internal static unsafe eka.stream.detail.br* cbb(eka.stream.detail.br* self, int value_)
+    internal static unsafe eka.stream.detail.br* InitStreamIntValue(eka.stream.detail.br* self, int value_)
     {
         *((int*)(self)) = ((int)(value_));
         return self;
     }
     
     /// Return type: eka.stream.iq*
-    internal static unsafe eka.stream.iq* cbc(eka.stream.iq* self, int value)
+    internal static unsafe eka.stream.iq* InitFormattedInt(eka.stream.iq* self, int value)
     {
         *((int*)(self)) = ((int)(value));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -184,59 +184,59 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cbd(eka.stream.format_options_t* self, int r)
+    internal static unsafe void SetFormatOptionsRadix(eka.stream.format_options_t* self, int r)
     {
         *((int*)(((int)(self) + 4))) = ((int)(r));
     }
     
     /// Return type: void
-    internal static unsafe void cbe(eka.stream.format_options_t* self, int w)
+    internal static unsafe void SetFormatOptionsWidth(eka.stream.format_options_t* self, int w)
     {
         *((int*)(self)) = ((int)(w));
     }
     
     /// Return type: void
-    internal static unsafe void cbg(eka.stream.format_options_t* self, uint f)
+    internal static unsafe void SetFormatOptionsFill(eka.stream.format_options_t* self, uint f)
     {
         *((int*)(((int)(self) + 16))) = ((int)(f));
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* epr(eka.stream.iq* self)
+    internal static unsafe eka.stream.format_options_t* FormattedIntOptions(eka.stream.iq* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
     /// Return type: eka.stream.fill*
-    internal static unsafe eka.stream.fill* cbl(eka.stream.fill* self, uint ch)
+    internal static unsafe eka.stream.fill* InitStreamFill(eka.stream.fill* self, uint ch)
     {
         *((int*)(self)) = ((int)(ch));
         return self;
     }
     
     /// Return type: eka.stream.width*
-    internal static unsafe eka.stream.width* cbm(eka.stream.width* self, int n)
+    internal static unsafe eka.stream.width* InitStreamWidth(eka.stream.width* self, int n)
     {
         *((int*)(self)) = ((int)(n));
         return self;
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* cbn(eka.types.cr* stream)
+    internal static unsafe eka.types.cr* WideStringAsStream(eka.types.cr* stream)
     {
         return stream;
     }
     
     /// Return type: int
-    internal static unsafe int cbo(eka.stream.format_options_t* self)
+    internal static unsafe int FormatOptionsPrecision(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 8)))));
     }
     
     /// <summary>
-    /// Same count as cbq but without the null check, so p must not be null.
+    /// Same count as NarrowStringLength but without the null check, so p must not be null.
     /// </summary>
-    internal static unsafe uint cbp(eka.mpl_v2.at tag, sbyte* p)
+    internal static unsafe uint CountNarrowChars(eka.mpl_v2.at tag, sbyte* p)
     {
         uint size;
         size = 0;
@@ -255,7 +255,7 @@ partial class Module1
     /// <summary>
     /// Length of a NUL-terminated byte string; null and empty both give 0.
     /// </summary>
-    internal static unsafe uint cbq(sbyte* p)
+    internal static unsafe uint NarrowStringLength(sbyte* p)
     {
         if (p == null)
         {
@@ -277,7 +277,7 @@ partial class Module1
     /// <summary>
     /// Searches at most n bytes for c and returns its address, or null when it is absent or n is 0.
     /// </summary>
-    internal static unsafe sbyte* cbr(sbyte* p, uint n, sbyte c)
+    internal static unsafe sbyte* FindNarrowChar(sbyte* p, uint n, sbyte c)
     {
         if (!((n == 0)))
         {
@@ -296,25 +296,25 @@ partial class Module1
     }
     
     /// Return type: int
-    internal static unsafe int cbs(eka.stream.format_options_t* self)
+    internal static unsafe int FormatOptionsAdjust(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 12)))));
     }
     
     /// Return type: int
-    internal static unsafe int cbt(eka.stream.format_options_t* self)
+    internal static unsafe int FormatOptionsWidth(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(self))));
     }
     
     /// Return type: int
-    internal static unsafe int cbu(char* _First, char* _Last)
+    internal static unsafe int WideCharDistance(char* _First, char* _Last)
     {
         return ((int)(_Last - _First));
     }
     
     /// Return type: void
-    internal static unsafe void cbv(eka.types.cr* self, char* first, char* last, std.forward_iterator_tag tag)
+    internal static unsafe void AppendWideCharsForward(eka.types.cr* self, char* first, char* last, std.forward_iterator_tag tag)
     {
         uint inserted_len;
         inserted_len = ((uint)(last - first));
@@ -322,7 +322,7 @@ partial class Module1
         if ((inserted_len > 0))
         {
             char* buffer;
-            Module1.buz(self, 0, inserted_len);
+            Module1.WideStringReserveAdditional(self, 0, inserted_len);
             // Writing starts at data + size, which is the old terminator position; the terminator
             // is rewritten after the copied run.
             buffer = ((char*)(*((int*)(self)))) + *((int*)(((int)(self) + 4)));
@@ -342,30 +342,30 @@ partial class Module1
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* cbw(eka.types.cr* self, char* first, char* last)
+    internal static unsafe eka.types.cr* WideStringAppendRange(eka.types.cr* self, char* first, char* last)
     {
-        Module1.cbv(self, first, last, default(std.forward_iterator_tag));
+        Module1.AppendWideCharsForward(self, first, last, default(std.forward_iterator_tag));
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void cbx(eka.types.cr* cont, char* str, uint n)
+    internal static unsafe void AppendToWideString(eka.types.cr* cont, char* str, uint n)
     {
-        Module1.cbv(cont, str, (str + n), default(std.forward_iterator_tag));
+        Module1.AppendWideCharsForward(cont, str, (str + n), default(std.forward_iterator_tag));
     }
     
-    internal static unsafe uint cby(eka.types.cr* stream, char* str, uint n)
+    internal static unsafe uint WriteWideChars(eka.types.cr* stream, char* str, uint n)
     {
-        Module1.cbv(stream, str, (str + n), default(std.forward_iterator_tag));
+        Module1.AppendWideCharsForward(stream, str, (str + n), default(std.forward_iterator_tag));
         return n;
     }
     
     /// <summary>
-    /// Decodes n UTF-8 bytes and appends each code point as UTF-16 (cch, then cbv); returns the
+    /// Decodes n UTF-8 bytes and appends each code point as UTF-16 (EncodeUtf16, then AppendWideCharsForward); returns the
     /// units appended. A lead byte takes the continuation bytes it announces as far as they are
-    /// there; any other byte stands for itself. A value cch cannot encode adds nothing.
+    /// there; any other byte stands for itself. A value EncodeUtf16 cannot encode adds nothing.
     /// </summary>
-    internal static unsafe uint ccd(eka.types.cr* stream, sbyte* str, uint n, eka.mpl_v2.cg tag)
+    internal static unsafe uint AppendUtf8AsUtf16(eka.types.cr* stream, sbyte* str, uint n, eka.mpl_v2.cg tag)
     {
         uint written;
         uint wc;
@@ -390,23 +390,23 @@ partial class Module1
                 str = (str + 1);
                 more = (more - 1);
             }
-            len = Module1.cch(wc, units);
-            Module1.cbv(stream, units, (units + len), default(std.forward_iterator_tag));
+            len = Module1.EncodeUtf16(wc, units);
+            Module1.AppendWideCharsForward(stream, units, (units + len), default(std.forward_iterator_tag));
             written = (written + len);
         }
         return written;
     }
     
-    internal static unsafe uint cce(eka.types.cr* stream, sbyte* str, uint n)
+    internal static unsafe uint WriteUtf8Chars(eka.types.cr* stream, sbyte* str, uint n)
     {
-        return Module1.ccd(stream, str, n, default(eka.mpl_v2.cg));
+        return Module1.AppendUtf8AsUtf16(stream, str, n, default(eka.mpl_v2.cg));
     }
     
     /// <summary>
     /// Copies one 32-bit unit and reports that one output unit was produced; the end pointer is not
     /// consulted.
     /// </summary>
-    internal static unsafe uint ccf(uint* src_begin, uint* src_end, uint* dst)
+    internal static unsafe uint CopyUtf32Unit(uint* src_begin, uint* src_end, uint* dst)
     {
         *((int*)(dst)) = ((int)(*((int*)(src_begin))));
         return 1;
@@ -416,7 +416,7 @@ partial class Module1
     /// Number of UTF-16 units needed for a code point: 1 up to 0xFFFF, 2 up to 0x10FFFF, and 0
     /// above that. Surrogate values in the BMP are still counted as 1.
     /// </summary>
-    internal static uint ccg(uint wc)
+    internal static uint Utf16UnitCount(uint wc)
     {
         if (wc > 65535)
         {
@@ -439,7 +439,7 @@ partial class Module1
     /// Encodes a code point as UTF-16 and returns the unit count; 0 means nothing was written. s
     /// must hold two units whenever wc may be above 0xFFFF.
     /// </summary>
-    internal static unsafe uint cch(uint wc, char* s)
+    internal static unsafe uint EncodeUtf16(uint wc, char* s)
     {
         if (wc <= 65535)
         {
@@ -460,7 +460,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool cci(uint* @in, char* @out)
+    internal static unsafe bool TryEncodeBmpChar(uint* @in, char* @out)
     {
         uint c;
         c = ((uint)(*((int*)(@in))));
@@ -468,33 +468,33 @@ partial class Module1
         {
             return false;
         }
-        Module1.cch(c, @out);
+        Module1.EncodeUtf16(c, @out);
         return true;
     }
     
-    internal static unsafe uint ccj(eka.types.cr* self)
+    internal static unsafe uint WideStringCapacity(eka.types.cr* self)
     {
         return ((uint)(*((int*)(((int)(self) + 8)))));
     }
     
     /// <summary>
-    /// Reserves room for n chars: a larger block of n + 1 from bur takes the text with its
-    /// terminator, and the old heap block is freed through bvr. A big enough buffer stays as is.
+    /// Reserves room for n chars: a larger block of n + 1 from AllocateWideStringBuffer takes the text with its
+    /// terminator, and the old heap block is freed through ReleaseWideStringStorage. A big enough buffer stays as is.
     /// </summary>
-    internal static unsafe void cck(eka.types.cr* self, uint n)
+    internal static unsafe void ReserveWideString(eka.types.cr* self, uint n)
     {
         if (n > ((uint)(*((int*)(((int)(self) + 8))))))
         {
             char* buffer;
-            buffer = Module1.bur(self, n);
-            Module1.bva(buffer, ((char*)(*((int*)(self)))), (((uint)(*((int*)(((int)(self) + 4))))) + 1));
-            Module1.bvr(((eka.types.gp*)(self)), null);
+            buffer = Module1.AllocateWideStringBuffer(self, n);
+            Module1.MoveWideChars(buffer, ((char*)(*((int*)(self)))), (((uint)(*((int*)(((int)(self) + 4))))) + 1));
+            Module1.ReleaseWideStringStorage(((eka.types.gp*)(self)), null);
             *((int*)(self)) = ((int)(buffer));
             *((int*)(((int)(self) + 8))) = ((int)(n));
         }
     }
     
-    internal static unsafe void ccl(eka.mpl_v2.ar tag, char* s, uint n, char c)
+    internal static unsafe void FillWideChars(eka.mpl_v2.ar tag, char* s, uint n, char c)
     {
         if ((!((n == 0))))
         {
@@ -508,7 +508,7 @@ partial class Module1
         }
     }
     
-    internal static unsafe char* bwj(char* s, uint n, char c)
+    internal static unsafe char* AssignWideChar(char* s, uint n, char c)
     {
         char* dst;
         dst = s;
@@ -529,17 +529,17 @@ partial class Module1
     
     /// <summary>
     /// Resizes the buffer to exactly n characters. Growth fills the new tail with c; shrinking only
-    /// moves the terminator. cck is called first, so the data pointer is read only after any
+    /// moves the terminator. ReserveWideString is called first, so the data pointer is read only after any
     /// reallocation.
     /// </summary>
-    internal static unsafe void ccm(eka.types.cr* self, uint n, char c)
+    internal static unsafe void ResizeWideStringWithFill(eka.types.cr* self, uint n, char c)
     {
-        Module1.cck(self, n);
+        Module1.ReserveWideString(self, n);
         char* finish;
         uint size;
         uint to_fill;
         char* data;
-        // Size and data are read after cck, because a reallocation would leave earlier copies
+        // Size and data are read after ReserveWideString, because a reallocation would leave earlier copies
         // stale.
         size = ((uint)(*((int*)(((int)(self) + 4)))));
         data = ((char*)(*((int*)(self))));
@@ -565,31 +565,31 @@ partial class Module1
     /// <summary>
     /// Appends n copies of ch by resizing to size + n; a count of 0 leaves the buffer alone.
     /// </summary>
-    internal static unsafe uint cby(eka.types.cr* stream, uint n, char ch)
+    internal static unsafe uint WriteWideChars(eka.types.cr* stream, uint n, char ch)
     {
         if (n > 0)
         {
-            Module1.ccm(stream, (((uint)(*((int*)(((int)(stream) + 4))))) + n), ch);
+            Module1.ResizeWideStringWithFill(stream, (((uint)(*((int*)(((int)(stream) + 4))))) + n), ch);
         }
         return n;
     }
     
     /// <summary>
-    /// Appends n copies of the code point ch, encoded once by cch (one or two units); returns the
+    /// Appends n copies of the code point ch, encoded once by EncodeUtf16 (one or two units); returns the
     /// units appended.
     /// </summary>
-    internal static unsafe uint ccn(eka.types.cr* os, uint n, uint ch, eka.mpl_v2.cg tag)
+    internal static unsafe uint AppendCodePointRepeated(eka.types.cr* os, uint n, uint ch, eka.mpl_v2.cg tag)
     {
         uint len;
         uint remaining;
         char* units = stackalloc char[2];
-        len = Module1.cch(ch, units);
+        len = Module1.EncodeUtf16(ch, units);
         remaining = n;
         if ((!((remaining == 0))))
         {
             do
             {
-                Module1.cbv(os, units, (units + len), default(std.forward_iterator_tag));
+                Module1.AppendWideCharsForward(os, units, (units + len), default(std.forward_iterator_tag));
                 remaining = (remaining - 1);
             } 
             while ((remaining != 0));
@@ -597,21 +597,21 @@ partial class Module1
         return (n * len);
     }
     
-    internal static unsafe uint cco(eka.types.cr* stream, uint n, uint ch)
+    internal static unsafe uint WriteCodePointRepeated(eka.types.cr* stream, uint n, uint ch)
     {
-        return Module1.ccn(stream, n, ch, default(eka.mpl_v2.cg));
+        return Module1.AppendCodePointRepeated(stream, n, ch, default(eka.mpl_v2.cg));
     }
     
-    internal static unsafe uint ccp(eka.stream.format_options_t* self)
+    internal static unsafe uint FormatOptionsFill(eka.stream.format_options_t* self)
     {
         return ((uint)(*((int*)(((int)(self) + 16)))));
     }
     
     /// <summary>
-    /// Same layout as cav but for a narrow source string, which goes through ccd; only the
+    /// Same layout as WritePaddedWideChars but for a narrow source string, which goes through AppendUtf8AsUtf16; only the
     /// text-writing step differs, so keep the padding order of both methods in step.
     /// </summary>
-    internal static unsafe uint ccq(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str, uint n, char* prefix, uint prefix_len)
+    internal static unsafe uint WritePaddedNarrowChars(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str, uint n, char* prefix, uint prefix_len)
     {
         uint result;
         uint missing_width;
@@ -636,12 +636,12 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
         if ((!((prefix_len == 0))))
         {
-            Module1.cbv(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
+            Module1.AppendWideCharsForward(os, prefix, (prefix + prefix_len), default(std.forward_iterator_tag));
             result = (result + prefix_len);
         }
         if (pad_inside && missing_width != 0)
@@ -649,18 +649,18 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
-        // ccd returns its own written count, which is added here so the total matches what cav
+        // AppendUtf8AsUtf16 returns its own written count, which is added here so the total matches what WritePaddedWideChars
         // reports for wide text.
-        result = (Module1.ccd(os, str, n, default(eka.mpl_v2.cg)) + result);
+        result = (Module1.AppendUtf8AsUtf16(os, str, n, default(eka.mpl_v2.cg)) + result);
         if (pad_after && missing_width != 0)
         {
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.ccn(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
             result = (result + pad_len);
         }
         return result;
@@ -670,16 +670,16 @@ partial class Module1
     /// Precision at options+8 caps how many bytes of str are written; a negative value (the default
     /// -1) means the whole NUL-terminated string.
     /// </summary>
-    internal static unsafe uint ccr(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    internal static unsafe uint WritePaddedNarrowCString(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
     {
         uint size;
         int precision;
         precision = *((int*)(((int)(options) + 8)));
         if ((precision < 0))
         {
-            // cbq returns 0 for a null pointer, so a null string with no precision becomes an
+            // NarrowStringLength returns 0 for a null pointer, so a null string with no precision becomes an
             // empty, padded field.
-            size = Module1.cbq(str);
+            size = Module1.NarrowStringLength(str);
         }
         else
         {
@@ -704,34 +704,34 @@ partial class Module1
             }
             size = ((uint)((p - str)));
         }
-        return Module1.ccq(os, options, str, size, null, 0);
+        return Module1.WritePaddedNarrowChars(os, options, str, size, null, 0);
     }
     
-    internal static unsafe uint ccs(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    internal static unsafe uint FormatNarrowCString(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
     {
-        return Module1.ccr(os, options, str);
+        return Module1.WritePaddedNarrowCString(os, options, str);
     }
     
-    internal static unsafe sbyte* cct(eka.stream.jb* self)
+    internal static unsafe sbyte* GetFormattedNarrowStringValue(eka.stream.jb* self)
     {
         return ((sbyte*)(*((int*)(self))));
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* ccu(eka.stream.jb* self)
+    internal static unsafe eka.stream.format_options_t* GetFormattedNarrowStringOptions(eka.stream.jb* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* ccv(eka.types.cr* output, eka.stream.jb* fmt)
+    internal static unsafe eka.types.cr* WriteFormattedNarrowString(eka.types.cr* output, eka.stream.jb* fmt)
     {
-        Module1.ccr(output, ((eka.stream.format_options_t*)(((int)(fmt) + 4))), ((sbyte*)(*((int*)(fmt)))));
+        Module1.WritePaddedNarrowCString(output, ((eka.stream.format_options_t*)(((int)(fmt) + 4))), ((sbyte*)(*((int*)(fmt)))));
         return output;
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* ccw(eka.stream.format_options_t* self)
+    internal static unsafe eka.stream.format_options_t* InitFormatOptions(eka.stream.format_options_t* self)
     {
         *((int*)(self)) = ((int)(0));
         *((int*)(((int)(self) + 4))) = ((int)(10));
@@ -742,7 +742,7 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.stream.jb* ccx(eka.stream.jb* self, sbyte* value)
+    internal static unsafe eka.stream.jb* InitFormattedNarrowValue(eka.stream.jb* self, sbyte* value)
     {
         *((int*)(self)) = ((int)(value));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -754,7 +754,7 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.stream.jb* ccy(eka.stream.jb* self, sbyte* str)
+    internal static unsafe eka.stream.jb* InitFormattedNarrowString(eka.stream.jb* self, sbyte* str)
     {
         *((int*)(self)) = ((int)(str));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -767,9 +767,9 @@ partial class Module1
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* ccz(eka.types.cr* self, eka.types.cr* str)
+    internal static unsafe eka.types.cr* AssignWideString(eka.types.cr* self, eka.types.cr* str)
     {
-        Module1.cke(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
+        Module1.WideStringAssignChars(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
         return self;
     }
     
@@ -782,99 +782,99 @@ partial class Module1
     }
     
     /// Return type: int
-    internal static unsafe int cdd(eka.ResultCodeException* self)
+    internal static unsafe int GetExceptionResultCode(eka.ResultCodeException* self)
     {
         return ((int)(*((int*)(((int)(self) + 60)))));
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* ccz(eka.types.cr* self, char* s)
+    internal static unsafe eka.types.cr* AssignWideString(eka.types.cr* self, char* s)
     {
-        Module1.cke(self, s, ((uint)(Module1.StringLength(s))));
+        Module1.WideStringAssignChars(self, s, ((uint)(Module1.StringLength(s))));
         return self;
     }
     
     /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* cdk(eka.Exception* self)
+    internal static unsafe eka.types.cr* GetExceptionMessage(eka.Exception* self)
     {
         return ((eka.types.cr*)(((int)(self) + 24)));
     }
     
     /// Return type: void
-    internal static unsafe void cdm(eka.Exception* self)
+    internal static unsafe void DestroyException(eka.Exception* self)
     {
-        Module1.ckl(Module1.cdk(self));
+        Module1.DestroyWideString(Module1.GetExceptionMessage(self));
     }
     
     /// Return type: void
-    internal static unsafe void cdn(eka.ic* self)
+    internal static unsafe void DestroyException(eka.ic* self)
     {
-        Module1.cdm(((eka.Exception*)(self)));
+        Module1.DestroyException(((eka.Exception*)(self)));
     }
     
     /// Return type: void
-    internal static unsafe void cdo(eka.ResultCodeException* self)
+    internal static unsafe void DestroyResultCodeException(eka.ResultCodeException* self)
     {
-        Module1.cdm(((eka.Exception*)(self)));
+        Module1.DestroyException(((eka.Exception*)(self)));
     }
     
     /// Return type: void
-    internal static unsafe void cdp(eka.ie* self)
+    internal static unsafe void DestroyException(eka.ie* self)
     {
-        Module1.cdm(((eka.Exception*)(self)));
+        Module1.DestroyException(((eka.Exception*)(self)));
     }
     
     /// Return type: eka.IAllocator**
-    internal static unsafe eka.IAllocator** cds(eka.gq* self)
+    internal static unsafe eka.IAllocator** GetAllocatorAddress(eka.gq* self)
     {
         return ((eka.IAllocator**)(self));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry**
-    internal static unsafe eka.IStructMetaInfoRegistry** cdt(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry** GetMetaInfoRegistryAddress(eka.hv* self)
     {
         return ((eka.IStructMetaInfoRegistry**)(self));
     }
     
     /// Return type: eka.hv*
-    internal static unsafe eka.hv* cdv(eka.hv* self)
+    internal static unsafe eka.hv* InitMetaInfoRegistryPtr(eka.hv* self)
     {
         *((int*)(self)) = ((int)(0));
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void cdx(sbyte** _Obj)
+    internal static unsafe void DestroyNarrowCharPointer(sbyte** _Obj)
     {
     }
     
-    internal static unsafe std.jk* cea(std.jk* self)
-    {
-        return self;
-    }
-    
-    internal static unsafe std.jl._Bxty* ceb(std.jl._Bxty* self)
+    internal static unsafe std.jk* DefaultConstructCharAllocator(std.jk* self)
     {
         return self;
     }
     
+    internal static unsafe std.jl._Bxty* ConstructStdStringBuffer(std.jl._Bxty* self)
+    {
+        return self;
+    }
+    
     /// Return type: void
-    internal static unsafe void cee(std.jl._Bxty* self)
+    internal static unsafe void DestroyStdStringBuffer(std.jl._Bxty* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void cef(std.jl* self)
+    internal static unsafe void DestroyStdStringVal(std.jl* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void ceg(std.jm* self)
+    internal static unsafe void DestroyCharAllocatorBase(std.jm* self)
     {
     }
     
     /// Return type: std._Fake_proxy_ptr_impl*
-    internal static unsafe std._Fake_proxy_ptr_impl* ceh(std._Fake_proxy_ptr_impl* self, std._Fake_allocator* allocator, std._Container_base0* container)
+    internal static unsafe std._Fake_proxy_ptr_impl* ConstructFakeProxy(std._Fake_proxy_ptr_impl* self, std._Fake_allocator* allocator, std._Container_base0* container)
     {
         return self;
     }
@@ -883,14 +883,14 @@ partial class Module1
     /// Resets to the empty inline state: length 0, capacity 15 (16 bytes with the terminator),
     /// first byte NUL.
     /// </summary>
-    internal static unsafe void cei(std.hi* self)
+    internal static unsafe void ResetStdString(std.hi* self)
     {
         *((int*)(((int)(self) + 16))) = ((int)(0));
         *((int*)(((int)(self) + 20))) = ((int)(15));
         *((sbyte*)(self)) = ((sbyte)(0));
     }
     
-    internal static unsafe std.hi* cel(std.hi* self, sbyte* _Ptr)
+    internal static unsafe std.hi* AssignStdString(std.hi* self, sbyte* _Ptr)
     {
         sbyte* p;
         p = _Ptr;
@@ -902,22 +902,22 @@ partial class Module1
             } 
             while (*(p) != 0);
         }
-        return Module1.cel(self, _Ptr, ((uint)((p - _Ptr))));
+        return Module1.AssignStdString(self, _Ptr, ((uint)((p - _Ptr))));
     }
     
     /// <summary>
     /// Assigns _Count bytes from _Ptr. A text longer than the capacity gets a block of _Count + 1
-    /// bytes from cex, and the old block is freed when it was on the heap (capacity 16 or more).
+    /// bytes from AllocateNarrowChars, and the old block is freed when it was on the heap (capacity 16 or more).
     /// The copy is followed by the terminator.
     /// </summary>
-    internal static unsafe std.hi* cel(std.hi* self, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.hi* AssignStdString(std.hi* self, sbyte* _Ptr, uint _Count)
     {
         uint _Myres;
         sbyte* _Data;
         _Myres = ((uint)(*((int*)(((int)(self) + 20)))));
         if ((_Count > _Myres))
         {
-            _Data = Module1.cex(Module1.ceu(self), (_Count + 1));
+            _Data = Module1.AllocateNarrowChars(Module1.GetCharAllocator(self), (_Count + 1));
             if (_Myres >= 16)
             {
                 Module1.ReleaseBlock(((void*)(*((int*)(self)))), (_Myres + 1));
@@ -926,14 +926,14 @@ partial class Module1
             *((int*)(((int)(self) + 20))) = ((int)(_Count));
         }
         _Data = Module1.ConstStringData(self);
-        Module1.cep(_Data, _Ptr, _Count);
+        Module1.MoveStdStringChars(_Data, _Ptr, _Count);
         *((int*)(((int)(self) + 16))) = ((int)(_Count));
         *((sbyte*)((_Data + _Count))) = ((sbyte)(0));
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void cem(std._Fake_proxy_ptr_impl* self)
+    internal static unsafe void ReleaseFakeProxy(std._Fake_proxy_ptr_impl* self)
     {
     }
     
@@ -941,7 +941,7 @@ partial class Module1
     /// Short-string layout: when the capacity at +20 is below 16 the characters are held inline at
     /// the object itself, otherwise the first word points to heap storage.
     /// </summary>
-    internal static unsafe sbyte* ceo(std.jl* self)
+    internal static unsafe sbyte* StdStringValData(std.jl* self)
     {
         sbyte* result;
         result = ((sbyte*)(self));
@@ -953,58 +953,58 @@ partial class Module1
         return result;
     }
     
-    internal static unsafe sbyte* cep(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal static unsafe sbyte* MoveStdStringChars(sbyte* _First1, sbyte* _First2, uint _Count)
     {
         return ((sbyte*)(memmove(((void*)(_First1)), ((void*)(_First2)), _Count)));
     }
     
-    internal static unsafe uint ces(std.jk* traits)
+    internal static unsafe uint GetCharMaxSize(std.jk* traits)
     {
         return uint.MaxValue;
     }
     
-    internal static unsafe std.jk* cet(std.jm* self)
+    internal static unsafe std.jk* GetCharAllocator(std.jm* self)
     {
         return ((std.jk*)(self));
     }
     
-    internal static unsafe std.jk* ceu(std.hi* self)
+    internal static unsafe std.jk* GetCharAllocator(std.hi* self)
     {
         return ((std.jk*)(self));
     }
     
-    internal static unsafe uint cev(std.hi* self)
+    internal static unsafe uint StdStringMaxSize(std.hi* self)
     {
         return ((uint)(2147483647));
     }
     
-    internal static unsafe std.jk* ept(std.jm* self)
+    internal static unsafe std.jk* AsCharAllocator(std.jm* self)
     {
         return ((std.jk*)(self));
     }
     
-    internal static unsafe std.jk* epu(std.hi* self)
+    internal static unsafe std.jk* AsCharAllocator(std.hi* self)
     {
         return ((std.jk*)(self));
     }
     
-    internal static uint cew(uint _Count)
+    internal static uint GetCharByteCount(uint _Count)
     {
         return _Count;
     }
     
     /// <summary>
-    /// Requests of 4096 bytes or more go through cfq for aligned storage; zero bytes return null
+    /// Requests of 4096 bytes or more go through AllocateBigBlockAligned for aligned storage; zero bytes return null
     /// without allocating.
     /// </summary>
-    internal static unsafe sbyte* cex(std.jk* self, uint _Count)
+    internal static unsafe sbyte* AllocateNarrowChars(std.jk* self, uint _Count)
     {
         void* _Ptr;
-        // The 4096 threshold must stay the same as in cfs, because blocks of that size carry the
+        // The 4096 threshold must stay the same as in AllocateStdBlock, because blocks of that size carry the
         // saved-pointer header.
         if (_Count >= 4096)
         {
-            _Ptr = Module1.cfq(_Count);
+            _Ptr = Module1.AllocateBigBlockAligned(_Count);
         }
         else
         {
@@ -1021,33 +1021,33 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cfa(sbyte* _Left, sbyte* _Right)
+    internal static unsafe void AssignNarrowChar(sbyte* _Left, sbyte* _Right)
     {
         *(_Left) = *(_Right);
     }
     
-    internal static unsafe sbyte** cfc(sbyte** _Val)
+    internal static unsafe sbyte** ForwardNarrowCharPointerValue(sbyte** _Val)
     {
         return _Val;
     }
     
-    internal static unsafe sbyte** cfd(sbyte** _Arg)
+    internal static unsafe sbyte** ForwardNarrowCharPointerReference(sbyte** _Arg)
     {
         return _Arg;
     }
     
     /// Return type: void
-    internal static unsafe void cfe(sbyte** _Obj, sbyte** _Val)
+    internal static unsafe void ConstructNarrowCharPointer(sbyte** _Obj, sbyte** _Val)
     {
         *((int*)(_Obj)) = ((int)(*((int*)(_Val))));
     }
     
-    internal static uint cfh(uint _Len)
+    internal static uint ConvertStringSize(uint _Len)
     {
         return _Len;
     }
     
-    internal static unsafe uint cfi(sbyte* _First)
+    internal static unsafe uint NarrowCharTraitsLength(sbyte* _First)
     {
         sbyte* _Next;
         _Next = _First;
@@ -1062,7 +1062,7 @@ partial class Module1
         return ((uint)((_Next - _First)));
     }
 
-    internal static unsafe std.hi* cfg(std.hi* self, sbyte* _Ptr)
+    internal static unsafe std.hi* AssignCStringToStdString(std.hi* self, sbyte* _Ptr)
     {
         sbyte* p;
         p = _Ptr;
@@ -1074,22 +1074,22 @@ partial class Module1
             } 
             while (*(p) != 0);
         }
-        return Module1.cel(self, _Ptr, ((uint)((p - _Ptr))));
+        return Module1.AssignStdString(self, _Ptr, ((uint)((p - _Ptr))));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry*
-    internal static unsafe eka.IStructMetaInfoRegistry* cfj(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* GetMetaInfoRegistry(eka.hv* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry*
-    internal static unsafe eka.IStructMetaInfoRegistry* cfk(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* MetaInfoRegistryValue(eka.hv* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
     }
     
-    internal static unsafe uint* cfn(uint* _Left, uint* _Right)
+    internal static unsafe uint* MaxUInt(uint* _Left, uint* _Right)
     {
         uint* _Maxval;
         if ((((uint)(*((int*)(_Left)))) < ((uint)(*((int*)(_Right))))))
@@ -1103,7 +1103,7 @@ partial class Module1
         return _Maxval;
     }
     
-    internal static unsafe uint* cfo(uint* _Left, uint* _Right)
+    internal static unsafe uint* MinUInt(uint* _Left, uint* _Right)
     {
         uint* _Minval;
         if ((((uint)(*((int*)(_Right)))) < ((uint)(*((int*)(_Left))))))
@@ -1118,13 +1118,13 @@ partial class Module1
     }
     
     /// Return type: int
-    internal static int cfp()
+    internal static int IntMaxValue()
     {
         return ((int)(2147483647));
     }
     
     /// Return type: void*
-    internal static unsafe void* cfq(uint _Bytes)
+    internal static unsafe void* AllocateBigBlockAligned(uint _Bytes)
     {
         void* _Block;
         void* _Ptr;
@@ -1150,17 +1150,17 @@ partial class Module1
     }
     
     /// Return type: void*
-    internal static unsafe void* cfr(uint _Bytes)
+    internal static unsafe void* AllocateDefaultBlock(uint _Bytes)
     {
         return Module1.@new(_Bytes);
     }
     
     /// Return type: void*
-    internal static unsafe void* cfs(uint _Bytes)
+    internal static unsafe void* AllocateStdBlock(uint _Bytes)
     {
         if (_Bytes >= 4096)
         {
-            return Module1.cfq(_Bytes);
+            return Module1.AllocateBigBlockAligned(_Bytes);
         }
         if (_Bytes != 0)
         {
@@ -1171,21 +1171,21 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool cfu(eka.gq* self)
+    internal static unsafe bool IsAllocatorNull(eka.gq* self)
     {
         return (*((eka.IAllocator**)(self))) == null;
     }
     
     /// Return type: eka.types.jq*
-    internal static unsafe eka.types.jq* cfx(eka.types.hq* self)
+    internal static unsafe eka.types.jq* AsWideStringVectorRange(eka.types.hq* self)
     {
         return ((eka.types.jq*)(self));
     }
     
     /// Return type: void*
-    internal static unsafe void* cfy(eka.types.cr* self, uint flags)
+    internal static unsafe void* DeleteWideString(eka.types.cr* self, uint flags)
     {
-        Module1.ckl(self);
+        Module1.DestroyWideString(self);
         if ((flags & 1) != 0)
         {
             delete(((void*)(self)), 32);
@@ -1194,29 +1194,13 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cfz(eka.types.cr* p)
+    internal static unsafe void DestroyWideStringInPlace(eka.types.cr* p)
     {
-        Module1.ckl(p);
+        Module1.DestroyWideString(p);
     }
     
     /// Return type: void
-    internal static unsafe void cga(eka.types.cr* begin, eka.types.cr* end)
-    {
-        eka.types.cr* _Cur;
-        _Cur = begin;
-        if ((!((begin == end))))
-        {
-            do
-            {
-                Module1.ckl(_Cur);
-                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
-            } 
-            while ((!((_Cur == end))));
-        }
-    }
-    
-    /// Return type: void
-    internal static unsafe void cgb(eka.types.cr* begin, eka.types.cr* end)
+    internal static unsafe void DestroyWideStringRange(eka.types.cr* begin, eka.types.cr* end)
     {
         eka.types.cr* _Cur;
         _Cur = begin;
@@ -1224,7 +1208,7 @@ partial class Module1
         {
             do
             {
-                Module1.ckl(_Cur);
+                Module1.DestroyWideString(_Cur);
                 _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == end))));
@@ -1232,7 +1216,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgc(eka.types.cr* begin, eka.types.cr* end)
+    internal static unsafe void DestroyWideStringElements(eka.types.cr* begin, eka.types.cr* end)
     {
         eka.types.cr* _Cur;
         _Cur = begin;
@@ -1240,7 +1224,7 @@ partial class Module1
         {
             do
             {
-                Module1.ckl(_Cur);
+                Module1.DestroyWideString(_Cur);
                 _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == end))));
@@ -1248,7 +1232,23 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgd(eka.types.hq* self)
+    internal static unsafe void DestroyWideStrings(eka.types.cr* begin, eka.types.cr* end)
+    {
+        eka.types.cr* _Cur;
+        _Cur = begin;
+        if ((!((begin == end))))
+        {
+            do
+            {
+                Module1.DestroyWideString(_Cur);
+                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+            } 
+            while ((!((_Cur == end))));
+        }
+    }
+    
+    /// Return type: void
+    internal static unsafe void ClearWideStringVector(eka.types.hq* self)
     {
         eka.types.cr* _Cur;
         eka.types.cr* _Last;
@@ -1258,7 +1258,7 @@ partial class Module1
         {
             do
             {
-                Module1.ckl(_Cur);
+                Module1.DestroyWideString(_Cur);
                 _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == _Last))));
@@ -1268,7 +1268,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool cge(eka.types.jr* self)
+    internal static unsafe bool HasWideStringVectorStorage(eka.types.jr* self)
     {
         int subscript;
         if (*((int*)(self)) == 0)
@@ -1282,14 +1282,14 @@ partial class Module1
         return subscript != 0;
     }
     
-    internal static unsafe uint cgf(eka.types.jq* self)
+    internal static unsafe uint GetWideStringVectorCapacity(eka.types.jq* self)
     {
         // Capacity in elements: byte span from begin to capacity end divided by 32 (shift by 5).
         return ((uint)(((*((int*)(((int)(self) + 8)))) - *((int*)(self))) >> 5));
     }
     
     /// Return type: void
-    internal static unsafe void cgg(eka.types.jr* self)
+    internal static unsafe void DeallocateWideStringVectorStorage(eka.types.jr* self)
     {
         uint storage;
         storage = ((uint)(*((int*)(self))));
@@ -1300,22 +1300,22 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgh(eka.types.hq* self)
+    internal static unsafe void DestroyWideStringVector(eka.types.hq* self)
     {
-        Module1.cgd(self);
-        Module1.cgg(((eka.types.jr*)(self)));
+        Module1.ClearWideStringVector(self);
+        Module1.DeallocateWideStringVectorStorage(((eka.types.jr*)(self)));
     }
     
-    internal static unsafe eka.types.js* cgi(eka.types.js* vector, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.js* ConstructWideStringVectorStorage(eka.types.js* vector, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* _0;
         _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
-        Module1.bvw(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        Module1.ConstructAllocatorRef(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
         return vector;
     }
     
     /// Return type: void
-    internal static unsafe void cgj(eka.types.jq* self, eka.types.cr* storage, uint size, uint capacity)
+    internal static unsafe void InitWideStringVectorRangeWithSize(eka.types.jq* self, eka.types.cr* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 32)) + (int)(storage))));
@@ -1323,7 +1323,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgk(eka.types.jq* self, eka.types.cr* storage, uint n)
+    internal static unsafe void InitWideStringVectorRange(eka.types.jq* self, eka.types.cr* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
@@ -1331,7 +1331,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgl(eka.types.jr* self)
+    internal static unsafe void ResetWideStringVectorStorage(eka.types.jr* self)
     {
         *((int*)(self)) = ((int)(0));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -1339,38 +1339,38 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cgp(eka.types.hq* self)
+    internal static unsafe void WideStringVectorNoOp(eka.types.hq* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void cgq(eka.types.hq* self)
+    internal static unsafe void InitWideStringVector(eka.types.hq* self)
     {
-        Module1.bvw(((eka.gq*)(((int)(self) + 12))));
-        Module1.cgl(((eka.types.jr*)(self)));
+        Module1.ConstructAllocatorRef(((eka.gq*)(((int)(self) + 12))));
+        Module1.ResetWideStringVectorStorage(((eka.types.jr*)(self)));
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* cgr(std.ay tag, eka.IObject* @object, eka.mpl_v2.cn unused)
+    internal static unsafe eka.IObject* CastToIObjectWithTag(std.ay tag, eka.IObject* @object, eka.mpl_v2.cn unused)
     {
         return @object;
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* cgs(eka.IObject* @object)
+    internal static unsafe eka.IObject* CastToIObject(eka.IObject* @object)
     {
         return @object;
     }
     
     /// Return type: eka.jt*
-    internal static unsafe eka.jt* cgt(eka.jt* self, eka.attach_ref_t attach, eka.IObject* p)
+    internal static unsafe eka.jt* ConstructObjectPtr(eka.jt* self, eka.attach_ref_t attach, eka.IObject* p)
     {
         *((int*)(self)) = ((int)(p));
         return self;
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* cgu(eka.IObject** val, eka.IObject* newVal)
+    internal static unsafe eka.IObject* ExchangeObject(eka.IObject** val, eka.IObject* newVal)
     {
         eka.IObject* oldVal;
         oldVal = ((eka.IObject*)(*((int*)(val))));
@@ -1379,7 +1379,7 @@ partial class Module1
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* cgv(eka.jt* self)
+    internal static unsafe eka.IObject* DetachObject(eka.jt* self)
     {
         eka.IObject* result;
         result = ((eka.IObject*)(*((int*)(self))));
@@ -1388,7 +1388,7 @@ partial class Module1
     }
     
     /// Return type: eka.jt*
-    internal static unsafe eka.jt* cgt(eka.jt* self, eka.jt* p)
+    internal static unsafe eka.jt* ConstructObjectPtr(eka.jt* self, eka.jt* p)
     {
         eka.IObject* tmp;
         tmp = ((eka.IObject*)(*((int*)(p))));
@@ -1397,16 +1397,16 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.types.ju* cgy(eka.types.ju* vector, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.ju* ConstructSourceVectorStorage(eka.types.ju* vector, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* _0;
         _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
-        Module1.bvw(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        Module1.ConstructAllocatorRef(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
         return vector;
     }
     
     /// Return type: void
-    internal static unsafe void cgz(eka.types.jv* self, updater.Source* storage, uint size, uint capacity)
+    internal static unsafe void InitSourceVectorRangeWithSize(eka.types.jv* self, updater.Source* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 72)) + (int)(storage))));
@@ -1414,7 +1414,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void cha(eka.types.jv* self, updater.Source* storage, uint n)
+    internal static unsafe void InitSourceVectorRange(eka.types.jv* self, updater.Source* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
@@ -1422,7 +1422,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void chb(eka.types.jw* self)
+    internal static unsafe void ResetSourceVectorStorage(eka.types.jw* self)
     {
         *((int*)(self)) = ((int)(0));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -1430,12 +1430,12 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void chd(eka.types.jx* self)
+    internal static unsafe void SourceVectorNoOp(eka.types.jx* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void chh(updater.Source* begin, updater.Source* end)
+    internal static unsafe void DestroySourceElements(updater.Source* begin, updater.Source* end)
     {
         updater.Source* _Cur;
         _Cur = begin;
@@ -1443,7 +1443,7 @@ partial class Module1
         {
             do
             {
-                Module1.cio(_Cur);
+                Module1.DestroySource(_Cur);
                 _Cur = ((updater.Source*)(((byte*)(_Cur)) + 72));
             } 
             while ((!((_Cur == end))));
@@ -1451,7 +1451,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void chi(eka.types.jx* self)
+    internal static unsafe void ClearSourceVector(eka.types.jx* self)
     {
         updater.Source* _Cur;
         updater.Source* _Last;
@@ -1461,7 +1461,7 @@ partial class Module1
         {
             do
             {
-                Module1.cio(_Cur);
+                Module1.DestroySource(_Cur);
                 _Cur = ((updater.Source*)(((byte*)(_Cur)) + 72));
             } 
             while ((!((_Cur == _Last))));
@@ -1471,7 +1471,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool chj(eka.types.jw* self)
+    internal static unsafe bool HasSourceVectorStorage(eka.types.jw* self)
     {
         int subscript;
         if (*((int*)(self)) == 0)
@@ -1485,13 +1485,13 @@ partial class Module1
         return subscript != 0;
     }
     
-    internal static unsafe uint chk(eka.types.jv* self)
+    internal static unsafe uint GetSourceCapacity(eka.types.jv* self)
     {
         return ((uint)((((*((int*)(((int)(self) + 8)))) - *((int*)(self))) / 72)));
     }
     
     /// Return type: void
-    internal static unsafe void chl(eka.types.jw* self)
+    internal static unsafe void DeallocateSourceVectorStorage(eka.types.jw* self)
     {
         uint storage;
         storage = ((uint)(*((int*)(self))));
@@ -1503,28 +1503,28 @@ partial class Module1
     }
     
     /// Return type: updater.HttpsSettings*
-    internal static unsafe updater.HttpsSettings* chn(updater.HttpsSettings* self)
+    internal static unsafe updater.HttpsSettings* InitHttpsSettings(updater.HttpsSettings* self)
     {
         *((sbyte*)(self)) = ((sbyte)(1));
         *((sbyte*)(((int)(self) + 1))) = ((sbyte)(1));
-        Module1.bve(((eka.types.cr*)(((int)(self) + 4))));
+        Module1.DefaultConstructWideString(((eka.types.cr*)(((int)(self) + 4))));
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void cho(updater.HttpsSettings* self)
+    internal static unsafe void DestroyHttpsSettings(updater.HttpsSettings* self)
     {
-        Module1.ckl(((eka.types.cr*)(((int)(self) + 4))));
+        Module1.DestroyWideString(((eka.types.cr*)(((int)(self) + 4))));
     }
     
     /// Return type: eka.jy*
-    internal static unsafe eka.jy* chp(eka.jy* self, updater.bases_signature_type.Enum value)
+    internal static unsafe eka.jy* InitBasesSignatureType(eka.jy* self, updater.bases_signature_type.Enum value)
     {
         *((int*)(self)) = ((int)(value));
         return self;
     }
     
-    internal static unsafe eka.vector_detail.jz* chq(eka.vector_detail.jz* self, updater.Source* element)
+    internal static unsafe eka.vector_detail.jz* InitSourceInserter(eka.vector_detail.jz* self, updater.Source* element)
     {
         *((int*)(self)) = ((int)(element));
         return self;
@@ -1532,7 +1532,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool chr(eka.types.jx* self, uint n)
+    internal static unsafe bool CanAppendSourcesInPlace(eka.types.jx* self, uint n)
     {
         if (n <= 59652323)
         {
@@ -1554,7 +1554,7 @@ partial class Module1
     }
     
     /// Return type: eka.types.jv*
-    internal static unsafe eka.types.jv* chs(eka.types.jx* self)
+    internal static unsafe eka.types.jv* AsSourceRange(eka.types.jx* self)
     {
         return ((eka.types.jv*)(self));
     }
@@ -1563,7 +1563,7 @@ partial class Module1
     /// Allocates room for n Source elements and records begin, end of the storage and the owning
     /// allocator, so the block can be handed back to that same allocator.
     /// </summary>
-    internal static unsafe eka.ka* cht(eka.ka* self, eka.abi_v1_allocator* allocator, uint n)
+    internal static unsafe eka.ka* AllocateSourceStorage(eka.ka* self, eka.abi_v1_allocator* allocator, uint n)
     {
         updater.Source* ptr;
         ptr = Module1.AllocateSource(allocator, n);
@@ -1573,9 +1573,9 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe uint* chu(uint* left, uint* right)
+    internal static unsafe uint* MinUIntPreferRight(uint* left, uint* right)
     {
-        // Returns right when the values are equal, unlike cfo, which returns left on ties.
+        // Returns right when the values are equal, unlike MinUInt, which returns left on ties.
         uint* subscript;
         if ((((uint)(*((int*)(left)))) >= ((uint)(*((int*)(right))))))
         {
@@ -1589,15 +1589,15 @@ partial class Module1
     }
     
     /// Return type: eka.types.jv*
-    internal static unsafe eka.types.jv* epw(eka.types.jx* self)
+    internal static unsafe eka.types.jv* GetSourceRange(eka.types.jx* self)
     {
         return ((eka.types.jv*)(self));
     }
     
     /// <summary>
-    /// Element count (end minus begin, divided by 72), as opposed to chk, which measures capacity.
+    /// Element count (end minus begin, divided by 72), as opposed to GetSourceCapacity, which measures capacity.
     /// </summary>
-    internal static unsafe uint chv(eka.types.jx* self)
+    internal static unsafe uint GetSourceCount(eka.types.jx* self)
     {
         return ((uint)((((*((int*)(((int)(self) + 4)))) - *((int*)(self))) / 72)));
     }

@@ -38,24 +38,24 @@ internal unsafe partial class Module1
 
     internal static void CopyConstructSource(updater.Source* @out, updater.Source* @in)
     {
-        epx(@out, @in);
+        SourceCopyConstructor(@out, @in);
     }
 
     internal static void ConstructSourceCopy(updater.Source* @out, updater.Source* @in)
     {
-        epx(@out, @in);
+        SourceCopyConstructor(@out, @in);
     }
 
     internal static void ConstructSourceFrom(updater.Source* @out, updater.Source* @in)
     {
-        epx(@out, @in);
+        SourceCopyConstructor(@out, @in);
     }
 
     /// <summary>
     /// Copies the string at 0, the source_type at 32 and the HttpsSettings at 36: its two flag
     /// bytes, then its string at 36 + 4.
     /// </summary>
-    internal static void epx(updater.Source* @out, updater.Source* @in)
+    internal static void SourceCopyConstructor(updater.Source* @out, updater.Source* @in)
     {
         CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
         *(int*)((byte*)@out + 32) = *(int*)((byte*)@in + 32);
@@ -65,12 +65,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Destroys the two strings a Source holds: its own at 0 and the HttpsSettings one through cho.
+    /// Destroys the two strings a Source holds: its own at 0 and the HttpsSettings one through DestroyHttpsSettings.
     /// </summary>
-    internal static void cio(updater.Source* a)
+    internal static void DestroySource(updater.Source* a)
     {
-        ckl((eka.types.cr*)a);
-        cho((updater.HttpsSettings*)((byte*)a + 36));
+        DestroyWideString((eka.types.cr*)a);
+        DestroyHttpsSettings((updater.HttpsSettings*)((byte*)a + 36));
     }
 
     internal static void FillSources(eka.vector_detail.jz* a, updater.Source* ptr, uint n)
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
         byte* target = (byte*)ptr;
         for (uint i = 0u; i < n; i++)
         {
-            epx((updater.Source*)target, *(updater.Source**)a);
+            SourceCopyConstructor((updater.Source*)target, *(updater.Source**)a);
             target += 72;
         }
     }
@@ -116,7 +116,7 @@ internal unsafe partial class Module1
         {
             // Step back before destroying because end points one past the last element.
             current -= 72;
-            cio((updater.Source*)current);
+            DestroySource((updater.Source*)current);
         }
     }
 
@@ -140,7 +140,7 @@ internal unsafe partial class Module1
 
     internal static eka.types.cr* CopyConstructString(eka.types.cr* a, eka.types.cr* other)
     {
-        bwd((eka.types.gp*)a, (eka.types.gp*)other);
+        CopyConstructWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
         return a;
     }
 
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
         byte* target = (byte*)@out;
         while (source != (byte*)end)
         {
-            epx((updater.Source*)target, (updater.Source*)source);
+            SourceCopyConstructor((updater.Source*)target, (updater.Source*)source);
             source += 72;
             target += 72;
         }
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
         byte* current = (byte*)begin;
         while (current != (byte*)end)
         {
-            cio((updater.Source*)current);
+            DestroySource((updater.Source*)current);
             current += 72;
         }
     }
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
             uint size = n * 72u;
             byte* capacityEnd = *(byte**)((byte*)a + 8);
             // Fast path only when the spare capacity between end and capacity end holds all n
-            // elements; otherwise cix handles growth.
+            // elements; otherwise GrowAndAppendSources handles growth.
             if ((uint)(capacityEnd - end) >= size)
             {
                 // Each of the n elements is constructed from the inserter's source.
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
             }
         }
         // Reached both when n exceeds the overflow limit and when capacity is too small.
-        cix(a, inserter, n);
+        GrowAndAppendSources(a, inserter, n);
     }
 
     /// <summary>
@@ -262,9 +262,9 @@ internal unsafe partial class Module1
     /// elements and then n copies of the inserter's source. The old block is swapped into the
     /// temporary storage, which frees it.
     /// </summary>
-    internal static void cix(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
+    internal static void GrowAndAppendSources(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
     {
-        uint count = chv(a);
+        uint count = GetSourceCount(a);
         uint maxSize = MaxSourceCount(a);
         if (n > maxSize - count)
         {
@@ -276,7 +276,7 @@ internal unsafe partial class Module1
             capacity = maxSize;
         }
         eka.ka storage;
-        cht(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
+        AllocateSourceStorage(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
         byte* end = (byte*)RelocateSources(*(updater.Source**)a, *(updater.Source**)((byte*)a + 4), *(updater.Source**)&storage);
         FillSources(inserter, (updater.Source*)end, n);
         end += n * 72u;
@@ -331,7 +331,7 @@ internal unsafe partial class Module1
 
     internal static eka.types.cr* AssignString(eka.types.cr* a, char* s)
     {
-        cke(a, s, StringLength(s));
+        WideStringAssignChars(a, s, StringLength(s));
         return a;
     }
 
@@ -340,7 +340,7 @@ internal unsafe partial class Module1
         // Self-assignment is skipped so the string is not overwritten while being read from.
         if (a != other)
         {
-            cjz((eka.types.gp*)a, (eka.types.gp*)other);
+            CopyAssignWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
         }
         return a;
     }
@@ -349,7 +349,7 @@ internal unsafe partial class Module1
     {
         if (a != other)
         {
-            cjz((eka.types.gp*)a, (eka.types.gp*)other);
+            CopyAssignWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
         }
         return a;
     }
@@ -408,7 +408,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Growing fills the new positions through ckc; shrinking only lowers the stored length at
+    /// Growing fills the new positions through WideStringInsertFill; shrinking only lowers the stored length at
     /// offset 4 and keeps the buffer.
     /// </summary>
     internal static void ResizeString(eka.types.cr* a, uint new_size)
@@ -416,7 +416,7 @@ internal unsafe partial class Module1
         uint size = *(uint*)((byte*)a + 4);
         if (new_size > size)
         {
-            ckc(a, 0, new_size - size, 0u, size);
+            WideStringInsertFill(a, 0, new_size - size, 0u, size);
         }
         else
         {
@@ -496,20 +496,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// cjm is called only when the first field is nonzero, so an empty block is left untouched.
+    /// ReleaseHeldBlock is called only when the first field is nonzero, so an empty block is left untouched.
     /// </summary>
     internal static void ReleaseBlockIfSet(eka.hj* a)
     {
         if (*(int*)a != 0)
         {
-            cjm((eka.jp*)a);
+            ReleaseHeldBlock((eka.jp*)a);
         }
     }
 
     /// <summary>
     /// Gives the block at offset 0, of the size at offset 4, back to the allocator at offset 8.
     /// </summary>
-    internal static void cjm(eka.jp* a)
+    internal static void ReleaseHeldBlock(eka.jp* a)
     {
         DeallocateBlock((eka.abi_v1_allocator*)GetAllocator(a), *(void**)a, *(uint*)((byte*)a + 4));
         *(void**)a = null;
@@ -534,7 +534,7 @@ internal unsafe partial class Module1
         *(eka.IAllocator**)other = tmp;
     }
 
-    internal static void crr(eka.abi_v1_allocator* a, eka.abi_v1_allocator* other)
+    internal static void SwapAllocatorRefs(eka.abi_v1_allocator* a, eka.abi_v1_allocator* other)
     {
         SwapAllocatorRefs((eka.gq*)a, (eka.gq*)other);
     }
@@ -661,16 +661,16 @@ internal unsafe partial class Module1
 
     internal static int ObserverQueryInterface(eka.lg* a, uint iid, void** obj)
     {
-        return cks((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)a, iid, obj);
+        return ProgressObserverQueryInterface((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)a, iid, obj);
     }
 
     /// <summary>
-    /// The observer answers for the progress observer interface (cpl) with its part 12 bytes in;
+    /// The observer answers for the progress observer interface (GetProgressObserverInterfaceId) with its part 12 bytes in;
     /// any other id gives the failure code and a null object.
     /// </summary>
-    internal static int cks(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint iid, void** obj)
+    internal static int ProgressObserverQueryInterface(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint iid, void** obj)
     {
-        if (iid == cpl())
+        if (iid == GetProgressObserverInterfaceId())
         {
             *obj = AsProgressObserver((updater.IUpdateProgressObserver*)((byte*)a + 12));
             return 0;
@@ -734,26 +734,26 @@ internal unsafe partial class Module1
     /// The deleting destructors: the three strings of the common part go first; bit 0 of flags
     /// also frees the record.
     /// </summary>
-    internal static void* cnx(ksn.stat.UntrustedUpdateRollbackStat* a, uint flags)
+    internal static void* DeleteRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* a, uint flags)
     {
         return DestroyStat(a, flags, 104u);
     }
 
-    internal static void* cny(ksn.stat.UntrustedUpdateResultStat* a, uint flags)
+    internal static void* DeleteResultStat(ksn.stat.UntrustedUpdateResultStat* a, uint flags)
     {
         return DestroyStat(a, flags, 108u);
     }
 
-    internal static void* cnz(ksn.stat.UnstrustedCommonStat* a, uint flags)
+    internal static void* DeleteCommonStat(ksn.stat.UnstrustedCommonStat* a, uint flags)
     {
         return DestroyStat(a, flags, 96u);
     }
 
     private static void* DestroyStat(void* a, uint flags, uint size)
     {
-        ckl((eka.types.cr*)a);
-        ckl((eka.types.cr*)((byte*)a + 32));
-        ckl((eka.types.cr*)((byte*)a + 64));
+        DestroyWideString((eka.types.cr*)a);
+        DestroyWideString((eka.types.cr*)((byte*)a + 32));
+        DestroyWideString((eka.types.cr*)((byte*)a + 64));
         if ((flags & 1u) != 0u)
         {
             delete(a, size);
@@ -828,7 +828,7 @@ internal unsafe partial class Module1
 
     internal static void SetRollbackStatDescriptor(eka.SerObjDescriptor* initVal)
     {
-        axy = initVal;
+        RollbackStatDescriptor = initVal;
     }
 
     /// <summary>
@@ -850,17 +850,17 @@ internal unsafe partial class Module1
 
     internal static void RollbackStatSerializerDestroy(eka.lh* a, void* obj)
     {
-        cnx((ksn.stat.UntrustedUpdateRollbackStat*)obj, 0u);
+        DeleteRollbackStat((ksn.stat.UntrustedUpdateRollbackStat*)obj, 0u);
     }
 
     internal static void SetResultStatDescriptor(eka.SerObjDescriptor* initVal)
     {
-        axx = initVal;
+        ResultStatDescriptor = initVal;
     }
 
     internal static eka.SerObjDescriptor* GetResultStatDescriptor()
     {
-        return axx;
+        return ResultStatDescriptor;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -879,12 +879,12 @@ internal unsafe partial class Module1
 
     internal static void ResultStatSerializerDestroy(eka.li* a, void* obj)
     {
-        cny((ksn.stat.UntrustedUpdateResultStat*)obj, 0u);
+        DeleteResultStat((ksn.stat.UntrustedUpdateResultStat*)obj, 0u);
     }
 
     internal static void SetCommonStatDescriptor(eka.SerObjDescriptor* initVal)
     {
-        axw = initVal;
+        CommonStatDescriptor = initVal;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -901,7 +901,7 @@ internal unsafe partial class Module1
 
     internal static void CommonStatSerializerDestroy(eka.lj* a, void* obj)
     {
-        cnz((ksn.stat.UnstrustedCommonStat*)obj, 0u);
+        DeleteCommonStat((ksn.stat.UnstrustedCommonStat*)obj, 0u);
     }
 
     #endregion
@@ -910,17 +910,17 @@ internal unsafe partial class Module1
 
     internal static void DestructUpdateTask(Enterprise.UpdaterPDK.AI.Interop.UpdateTask* a)
     {
-        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
     }
 
     internal static void DestructVerificationTask(Enterprise.UpdaterPDK.AI.Interop.VerificationTask* a)
     {
-        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
     }
 
     internal static void DestructGetBlacklistsTask(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* a)
     {
-        bxd((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
     }
 
     #endregion
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
 
     internal static eka.lf* InitServiceLocatorHolder(eka.lf* a, eka.IServiceLocator* sl)
     {
-        crk((eka.mx*)a, sl);
+        SetStrategyServiceLocator((eka.mx*)a, sl);
         return a;
     }
 
@@ -1113,14 +1113,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Null is accepted and ignored. The object is 40 bytes and is destroyed by cok before its
+    /// Null is accepted and ignored. The object is 40 bytes and is destroyed by DestroyInstance before its
     /// memory is released.
     /// </summary>
     internal static void DeleteInstance(eka.kv* ptr)
     {
         if (ptr != null)
         {
-            cok(ptr);
+            DestroyInstance(ptr);
             delete(ptr, 40u);
         }
     }
@@ -1128,9 +1128,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// The object owns the wide string at offset 8.
     /// </summary>
-    internal static void cok(eka.kv* a)
+    internal static void DestroyInstance(eka.kv* a)
     {
-        ckl((eka.types.cr*)((byte*)a + 8));
+        DestroyWideString((eka.types.cr*)((byte*)a + 8));
     }
 
     internal static void InstanceNoOp(eka.kv* a)
@@ -1138,12 +1138,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Always runs cok; memory is released only when bit 0 of flags is set, so 0 destroys in place
+    /// Always runs DestroyInstance; memory is released only when bit 0 of flags is set, so 0 destroys in place
     /// and 1 also deletes.
     /// </summary>
     internal static void* ScalarDeletingDestructor(eka.kv* a, uint flags)
     {
-        cok(a);
+        DestroyInstance(a);
         if ((flags & 1u) != 0u)
         {
             delete(a, 40u);
@@ -1164,7 +1164,7 @@ internal unsafe partial class Module1
     internal static eka.detail.TraceStream2* WriteString(eka.detail.TraceStream2* os, eka.types.cr* str)
     {
         // Writes the chars with the length stored at offset 4, so no terminating zero is needed.
-        cqv(os, 0, 0u, *(char**)str, *(uint*)((byte*)str + 4));
+        TraceStreamWriteUtf16(os, 0, 0u, *(char**)str, *(uint*)((byte*)str + 4));
         return os;
     }
 

@@ -17,7 +17,7 @@ internal partial class Module1 {
     /// Copies the common statistics from "from" into "to". It always reports success.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool coz(UnstrustedCommonStat* from, UnstrustedCommonStat* to, void* P) {
+    internal unsafe static bool CopyCommonStat(UnstrustedCommonStat* from, UnstrustedCommonStat* to, void* P) {
         AssignCommonStat(to, from);
         return true;
     }
@@ -25,84 +25,84 @@ internal partial class Module1 {
     /// <summary>
     /// The reference count passed in comes back unchanged.
     /// </summary>
-    internal unsafe static uint cpd(UpdateProgressObserver* obj, uint refs, void* P) {
+    internal unsafe static uint PassProgressObserverRefCount(UpdateProgressObserver* obj, uint refs, void* P) {
         return refs;
     }
 
     /// <summary>
     /// Copies the shared part first through the common-stat view, then the two rollback counters.
     /// </summary>
-    internal unsafe static UntrustedUpdateRollbackStat* eqc(UntrustedUpdateRollbackStat* a, UntrustedUpdateRollbackStat* A) {
+    internal unsafe static UntrustedUpdateRollbackStat* AssignRollbackStat(UntrustedUpdateRollbackStat* a, UntrustedUpdateRollbackStat* A) {
         AssignCommonStat((UnstrustedCommonStat*)a, (UnstrustedCommonStat*)A);
         a -> transactionsRolledBackCount = A -> transactionsRolledBackCount;
         a -> actionsCount = A -> actionsCount;
         return a;
     }
 
-    internal unsafe static UntrustedUpdateRollbackStat* cph(UntrustedUpdateRollbackStat* _Arg) {
+    internal unsafe static UntrustedUpdateRollbackStat* ForwardRollbackStat(UntrustedUpdateRollbackStat* _Arg) {
         return _Arg;
     }
 
-    internal unsafe static UntrustedUpdateResultStat* cpi(UntrustedUpdateResultStat* _Arg) {
+    internal unsafe static UntrustedUpdateResultStat* ForwardResultStat(UntrustedUpdateResultStat* _Arg) {
         return _Arg;
     }
 
-    internal unsafe static UnstrustedCommonStat* cpj(UnstrustedCommonStat* _Arg) {
+    internal unsafe static UnstrustedCommonStat* ForwardCommonStat(UnstrustedCommonStat* _Arg) {
         return _Arg;
     }
 
-    internal static uint cpl() {
+    internal static uint GetProgressObserverInterfaceId() {
         return 537133184;
     }
 
     /// <summary>
     /// Stores the object and its descriptor without copying them, and copies the allocator through
-    /// cjp.
+    /// ConstructAllocatorRef.
     /// </summary>
-    internal unsafe static SerObjHolder* cpr(SerObjHolder* a, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
+    internal unsafe static SerObjHolder* ConstructResultStatHolder(SerObjHolder* a, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
         a -> _Value = objectPtr;
         a -> _Descr = descr;
-        cjp((AllocatorBase*)(&a -> _Alloc), allocator);
+        ConstructAllocatorRef((AllocatorBase*)(&a -> _Alloc), allocator);
         return a;
     }
 
-    internal unsafe static SerVectorHelper* cps() {
+    internal unsafe static SerVectorHelper* GetFourthVectorHelper() {
         return null;
     }
 
-    internal static uint cpt() {
+    internal static uint GetFourthVectorHelperFlags() {
         return 0;
     }
 
-    internal unsafe static SerVectorHelper* cpu() {
+    internal unsafe static SerVectorHelper* GetFifthVectorHelper() {
         return null;
     }
 
-    internal static uint cpv() {
+    internal static uint GetFifthVectorHelperFlags() {
         return 0;
     }
 
-    internal unsafe static SerVectorHelper* cqf() {
+    internal unsafe static SerVectorHelper* GetSixthVectorHelper() {
         return null;
     }
 
-    internal static uint cqg() {
+    internal static uint GetSixthVectorHelperFlags() {
         return 0;
     }
 
-    internal unsafe static IMetaInfoProvider* cqh(MetaInfoProviderHolder* a) {
+    internal unsafe static IMetaInfoProvider* GetMetaInfoProvider(MetaInfoProviderHolder* a) {
         return (a) -> _MetaInfoProvider;
     }
 
-    internal unsafe static IMetaInfoProvider* cqi(MetaInfoProviderHolder* a) {
+    internal unsafe static IMetaInfoProvider* PeekMetaInfoProvider(MetaInfoProviderHolder* a) {
         return (a) -> _MetaInfoProvider;
     }
 
-    internal unsafe static IMetaInfoProvider** cqk(MetaInfoProviderHolder* a) {
+    internal unsafe static IMetaInfoProvider** GetMetaInfoProviderAddress(MetaInfoProviderHolder* a) {
         return (&((a) -> _MetaInfoProvider));
     }
 
-    internal unsafe static MetaInfoProviderHolder* cql(MetaInfoProviderHolder* a) {
+    internal unsafe static MetaInfoProviderHolder* InitMetaInfoProviderPtr(MetaInfoProviderHolder* a) {
         a -> _MetaInfoProvider = null;
         return a;
     }
@@ -113,7 +113,7 @@ internal partial class Module1 {
     /// reversed surrogate is returned as its own value with a count of 1, so the caller always
     /// advances.
     /// </summary>
-    internal unsafe static uint cqn(char* s, char* e, uint* wc) {
+    internal unsafe static uint DecodeUtf16CodePoint(char* s, char* e, uint* wc) {
         ushort w;
         w = (ushort)(*((ushort*)(s)));
         // 55296..56319 is the high-surrogate range. The low-surrogate check below covers
@@ -155,10 +155,10 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same byte counts as utf8_bytes, except an out-of-range value counts as 1. That matches cqr,
+    /// Same byte counts as utf8_bytes, except an out-of-range value counts as 1. That matches EncodeUtf8WithReplacement,
     /// which writes a one-byte '?' in its place, so a size pass and a write pass agree.
     /// </summary>
-    internal static unsafe uint cqp(uint src) {
+    internal static unsafe uint Utf8LengthWithReplacement(uint src) {
         if (src <= 127) {
             return 1;
         } else if (src <= 2047) {
@@ -176,7 +176,7 @@ internal partial class Module1 {
     /// Writes wc as UTF-8 into s and returns the byte count, or 0 without writing anything when wc
     /// is above 1114111. s needs room for up to 4 bytes.
     /// </summary>
-    internal static unsafe uint cqq(uint wc, sbyte* s) {
+    internal static unsafe uint EncodeUtf8CodePoint(uint wc, sbyte* s) {
         if (wc <= 127) {
             *s = (sbyte)(wc);
             return 1;
@@ -208,69 +208,69 @@ internal partial class Module1 {
     /// Encodes src. A value that cannot be encoded is replaced by '?' (63), so the result is always
     /// 1 to 4 bytes, never 0.
     /// </summary>
-    internal unsafe static uint cqr(uint src, sbyte* dst) {
+    internal unsafe static uint EncodeUtf8WithReplacement(uint src, sbyte* dst) {
         uint res;
-        res = cqq(src, dst);
+        res = EncodeUtf8CodePoint(src, dst);
         if (res == 0) {
-            res = cqq(63, dst);
+            res = EncodeUtf8CodePoint(63, dst);
         }
         return res;
     }
 
     /// <summary>
-    /// Encodes the UTF-16 text as UTF-8 (cqn reads each code point, cqr writes it) into a local
-    /// buffer of the trace buffer's size, then writes it through csn with the stream's width and
-    /// fill. Text beyond that size could not fit the trace buffer anyway. a and b go on to csn.
+    /// Encodes the UTF-16 text as UTF-8 (DecodeUtf16CodePoint reads each code point, EncodeUtf8WithReplacement writes it) into a local
+    /// buffer of the trace buffer's size, then writes it through TraceStreamWriteChars with the stream's width and
+    /// fill. Text beyond that size could not fit the trace buffer anyway. a and b go on to TraceStreamWriteChars.
     /// </summary>
-    internal unsafe static void cqv(detail.TraceStream2* os, int a, uint b, char* str, uint n) {
+    internal unsafe static void TraceStreamWriteUtf16(detail.TraceStream2* os, int a, uint b, char* str, uint n) {
         sbyte* utf8 = stackalloc sbyte[(int)(os -> _BufferSize)];
         uint len = 0;
         uint wc;
         char* end = str + n;
         while (str < end && len + 4 <= os -> _BufferSize) {
-            str += cqn(str, end, &wc);
-            len += cqr(wc, utf8 + len);
+            str += DecodeUtf16CodePoint(str, end, &wc);
+            len += EncodeUtf8WithReplacement(wc, utf8 + len);
         }
-        csn(os, a, b, utf8, len);
+        TraceStreamWriteChars(os, a, b, utf8, len);
     }
 
-    internal unsafe static void cqv(detail.TraceStream2* os, char* str, uint n) {
-        cqv(os, 0, 0, str, n);
+    internal unsafe static void TraceStreamWriteUtf16(detail.TraceStream2* os, char* str, uint n) {
+        TraceStreamWriteUtf16(os, 0, 0, str, n);
     }
 
-    internal unsafe static void cra(SystemException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroySystemException(SystemException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void crc(LogicError* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyLogicError(LogicError* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static types.ToStringDecoratorBase* crf(types.ToStringDecorator* a) {
+    internal unsafe static types.ToStringDecoratorBase* AsToStringDecoratorBase(types.ToStringDecorator* a) {
         return (types.ToStringDecoratorBase*)(a);
     }
 
-    internal unsafe static IServiceLocator* crg(std.defaultValue_t _v, IServiceLocator* object_, mpl_v2.ServiceLocatorTag _1) {
+    internal unsafe static IServiceLocator* GetTaggedServiceLocator(std.defaultValue_t _v, IServiceLocator* object_, mpl_v2.ServiceLocatorTag _1) {
         return object_;
     }
 
-    internal unsafe static IServiceLocator* crh(IServiceLocator* object_) {
+    internal unsafe static IServiceLocator* ForwardServiceLocator(IServiceLocator* object_) {
         return object_;
     }
 
-    internal unsafe static DirectServiceStrategy* crl(DirectServiceStrategy* a, IServiceLocator* pLocator) {
-        crk((ServiceStrategy*)a, pLocator);
+    internal unsafe static DirectServiceStrategy* ConstructDirectServiceStrategy(DirectServiceStrategy* a, IServiceLocator* pLocator) {
+        SetStrategyServiceLocator((ServiceStrategy*)a, pLocator);
         return a;
     }
 
-    internal unsafe static IAllocator* cro(AllocatorBase* a) {
+    internal unsafe static IAllocator* GetAllocatorInterface(AllocatorBase* a) {
         return (a) -> _Allocator;
     }
 
     /// <summary>
     /// Moves the allocator from A to a. A is left null, so only a holds the interface afterwards.
     /// </summary>
-    internal unsafe static abi_v1_allocator* epn(abi_v1_allocator* a, abi_v1_allocator* A) {
+    internal unsafe static abi_v1_allocator* MoveAssignAbiAllocator(abi_v1_allocator* a, abi_v1_allocator* A) {
         IAllocator* p;
         p = A -> _Allocator;
         A -> _Allocator = null;
@@ -278,31 +278,31 @@ internal partial class Module1 {
         return a;
     }
 
-    internal unsafe static abi_v1_allocator* epy(abi_v1_allocator* a, abi_v1_allocator* A) {
-        bvw((AllocatorBase*)a, (AllocatorBase*)A);
+    internal unsafe static abi_v1_allocator* CopyAssignAbiAllocator(abi_v1_allocator* a, abi_v1_allocator* A) {
+        ConstructAllocatorRef((AllocatorBase*)a, (AllocatorBase*)A);
         return a;
     }
 
-    internal unsafe static abi_v1_allocator* crq(abi_v1_allocator* _Arg) {
+    internal unsafe static abi_v1_allocator* ForwardAbiAllocator(abi_v1_allocator* _Arg) {
         return _Arg;
     }
 
-    internal unsafe static uint* crs(uint* _Arg) {
+    internal unsafe static uint* ForwardUInt32(uint* _Arg) {
         return _Arg;
     }
 
-    internal unsafe static void crt(uint* _Left, uint* _Right) {
+    internal unsafe static void SwapUInt32Values(uint* _Left, uint* _Right) {
         uint tmp;
         tmp = *_Left;
         *_Left = *_Right;
         *_Right = tmp;
     }
 
-    internal unsafe static char* cru(char* _Arg) {
+    internal unsafe static char* ForwardWideChar(char* _Arg) {
         return _Arg;
     }
 
-    internal unsafe static void crv(char* _Left, char* _Right) {
+    internal unsafe static void SwapWideChars(char* _Left, char* _Right) {
         char tmp;
         tmp = (char)(*((ushort*)(_Left)));
         *((ushort*)(_Left)) = *((ushort*)(_Right));
@@ -314,7 +314,7 @@ internal partial class Module1 {
     /// the object) cannot hand that pointer over. Its characters are copied into the other object's
     /// inline buffer instead, and each side ends up pointing into itself.
     /// </summary>
-    internal unsafe static void crw(types.u16string* a, types.u16string* other) {
+    internal unsafe static void SwapU16Strings(types.u16string* a, types.u16string* other) {
         char* ptr1 = a -> _M_start;
         uint sz1 = a -> _M_length;
         char* last1 = (char*)((long)a + 16);
@@ -325,7 +325,7 @@ internal partial class Module1 {
         char tempChar;
         // The allocators are swapped first, so each heap buffer moves with the allocator that owns
         // it.
-        crr((abi_v1_allocator*)(&a -> _Alloc), (abi_v1_allocator*)(&other -> _Alloc));
+        SwapAllocatorRefs((abi_v1_allocator*)(&a -> _Alloc), (abi_v1_allocator*)(&other -> _Alloc));
         tmp = a -> _M_capacity;
         a -> _M_capacity = other -> _M_capacity;
         other -> _M_capacity = tmp;
@@ -394,7 +394,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe IObject* csa(IObject* a) {
+    internal static unsafe IObject* AsEkaObject(IObject* a) {
         return a;
     }
 
@@ -406,7 +406,7 @@ internal partial class Module1 {
     /// Sets up a trace stream over the holder's buffer. _BufferSize 512 must equal
     /// TRACE_BUFFER_SIZE. The defaults are precision 6, width 0 and a space (32) as fill character.
     /// </summary>
-    internal unsafe static detail.TraceStream2* csc(detail.TraceStream2* a, detail.TraceBufferHolder* bufferHolder) {
+    internal unsafe static detail.TraceStream2* ConstructTraceStream(detail.TraceStream2* a, detail.TraceBufferHolder* bufferHolder) {
         a -> _Buffer = (sbyte*)(bufferHolder);
         a -> _BufPtr = (sbyte*)(bufferHolder);
         a -> _BufferSize = 512;
@@ -418,20 +418,20 @@ internal partial class Module1 {
         return a;
     }
 
-    internal unsafe static detail.TraceStreamProxy* csd(detail.TraceStreamProxy* a, detail.TraceBufferHolder* holder) {
-        csc((detail.TraceStream2*)(a), holder);
+    internal unsafe static detail.TraceStreamProxy* ConstructTraceStreamProxy(detail.TraceStreamProxy* a, detail.TraceBufferHolder* holder) {
+        ConstructTraceStream((detail.TraceStream2*)(a), holder);
         return a;
     }
 
-    internal unsafe static detail.TraceStream2* cse(detail.TraceStreamProxy* a) {
+    internal unsafe static detail.TraceStream2* AsTraceStream(detail.TraceStreamProxy* a) {
         return (detail.TraceStream2*)(a);
     }
 
-    internal unsafe static uint csf(detail.TraceStream2* a) {
+    internal unsafe static uint TraceStreamOptions(detail.TraceStream2* a) {
         return a -> _StreamOptions;
     }
 
-    internal unsafe static uint csg(detail.TraceStream2* a) {
+    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* a) {
         return a -> _StreamWidth;
     }
 
@@ -444,14 +444,14 @@ internal partial class Module1 {
         return 0 <= res;
     }
 
-    internal unsafe static sbyte csl(detail.TraceStream2* a) {
+    internal unsafe static sbyte TraceStreamFillChar(detail.TraceStream2* a) {
         return a -> _FillChar;
     }
 
     /// <summary>
     /// Sets a new width and returns the old one, so a caller can restore it afterwards.
     /// </summary>
-    internal unsafe static uint csg(detail.TraceStream2* a, uint newWidth) {
+    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* a, uint newWidth) {
         uint oldWidth;
         oldWidth = a -> _StreamWidth;
         a -> _StreamWidth = newWidth;
@@ -461,76 +461,76 @@ internal partial class Module1 {
     /// <summary>
     /// Copies n bytes to _BufPtr, padded with the fill character up to the width: after the text
     /// when the left flag (64) is set in the options, before it otherwise. The width is used up,
-    /// as with std streams. The buffer is the holder itself (see csc); bytes that would
-    /// take the last byte, kept for csq's terminator, are dropped. a and b are not read.
+    /// as with std streams. The buffer is the holder itself (see ConstructTraceStream); bytes that would
+    /// take the last byte, kept for FlushTraceStream's terminator, are dropped. a and b are not read.
     /// </summary>
-    internal unsafe static void csn(detail.TraceStream2* os, int a, uint b, sbyte* str, uint n) {
-        uint width = csg(os, 0);
+    internal unsafe static void TraceStreamWriteChars(detail.TraceStream2* os, int a, uint b, sbyte* str, uint n) {
+        uint width = TraceStreamWidth(os, 0);
         uint pad = width > n ? width - n : 0;
-        uint skip = (csf(os) & 64) != 0 ? 0 : pad;
+        uint skip = (TraceStreamOptions(os) & 64) != 0 ? 0 : pad;
         sbyte* last = os -> _Buffer + os -> _BufferSize - 1;
         for (uint i = 0; i < n + pad && os -> _BufPtr < last; i++) {
-            *(os -> _BufPtr) = (i >= skip && i - skip < n) ? str[i - skip] : csl(os);
+            *(os -> _BufPtr) = (i >= skip && i - skip < n) ? str[i - skip] : TraceStreamFillChar(os);
             os -> _BufPtr++;
         }
     }
 
-    internal unsafe static void csn(detail.TraceStream2* os, sbyte* str, uint n) {
-        csn(os, 0, 0, str, n);
+    internal unsafe static void TraceStreamWriteChars(detail.TraceStream2* os, sbyte* str, uint n) {
+        TraceStreamWriteChars(os, 0, 0, str, n);
     }
 
     /// <summary>
     /// Hands the message on in the holder's buffer: the text is ended with a NUL there, and _BufPtr
     /// goes back to the buffer start for the next message.
     /// </summary>
-    internal unsafe static void csq(detail.TraceStream2* traceStream) {
+    internal unsafe static void FlushTraceStream(detail.TraceStream2* traceStream) {
         *(traceStream -> _BufPtr) = 0;
         traceStream -> _BufPtr = traceStream -> _Buffer;
     }
 
-    internal unsafe static detail.TraceStream2* csr(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {
-        csq(traceStream);
+    internal unsafe static detail.TraceStream2* SubmitTraceStream(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {
+        FlushTraceStream(traceStream);
         return traceStream;
     }
 
-    internal unsafe static detail.TraceFinalizer_Ignore* css(detail.TraceFinalizer_Ignore* a, detail.TraceLevelTester* _, sbyte* __, int ___) {
+    internal unsafe static detail.TraceFinalizer_Ignore* ConstructIgnoreTraceFinalizer(detail.TraceFinalizer_Ignore* a, detail.TraceLevelTester* _, sbyte* __, int ___) {
         return (a);
     }
 
-    internal unsafe static ITracer* cst(TraceHolder* a) {
+    internal unsafe static ITracer* GetTracer(TraceHolder* a) {
         return (a) -> _Tracer;
     }
 
-    internal unsafe static TraceHolder* csw(TraceHolder* a) {
+    internal unsafe static TraceHolder* InitTracerPtr(TraceHolder* a) {
         a -> _Tracer = null;
         return a;
     }
 
-    internal unsafe static ITracer** csy(TraceHolder* a) {
+    internal unsafe static ITracer** GetTracerAddress(TraceHolder* a) {
         return (&((a) -> _Tracer));
     }
 
-    internal unsafe static IServiceLocator* csz(ServiceStrategy* a) {
+    internal unsafe static IServiceLocator* GetStrategyServiceLocator(ServiceStrategy* a) {
         return (a) -> _ServiceLocator;
     }
 
-    internal unsafe static void crk(ServiceStrategy* a, IServiceLocator* pLocator) {
+    internal unsafe static void SetStrategyServiceLocator(ServiceStrategy* a, IServiceLocator* pLocator) {
         a -> _ServiceLocator = pLocator;
     }
 
-    internal unsafe static void ctd(NonStandardSerializatorException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyNonStandardSerializatorException(NonStandardSerializatorException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cte(RuntimeError* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyRuntimeError(RuntimeError* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static ITracer* ctj(std.defaultValue_t _v, ITracer* object_, mpl_v2.TracerTag _e) {
+    internal unsafe static ITracer* GetTaggedTracer(std.defaultValue_t _v, ITracer* object_, mpl_v2.TracerTag _e) {
         return object_;
     }
 
-    internal unsafe static ITracer* ctk(ITracer* object_) {
+    internal unsafe static ITracer* ForwardTracer(ITracer* object_) {
         return (object_);
     }
 
@@ -538,7 +538,7 @@ internal partial class Module1 {
     /// Attaches p without touching its reference count. The holder takes over the reference the
     /// caller already owns.
     /// </summary>
-    internal unsafe static TraceHolder* ctl(TraceHolder* a, attach_ref_t _, ITracer* p) {
+    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* a, attach_ref_t _, ITracer* p) {
         a -> _Tracer = (ITracer*)(p);
         return a;
     }
@@ -547,7 +547,7 @@ internal partial class Module1 {
     /// Exchanges the stored tracer and hands the previous one back. The caller becomes responsible
     /// for it.
     /// </summary>
-    internal unsafe static ITracer* ctm(ITracer** val, ITracer* newVal) {
+    internal unsafe static ITracer* ExchangeTracer(ITracer** val, ITracer* newVal) {
         ITracer* oldVal;
         oldVal = (*(val));
         (*(val)) = newVal;
@@ -557,7 +557,7 @@ internal partial class Module1 {
     /// <summary>
     /// Detaches the tracer and leaves the holder empty, so the holder will not release it.
     /// </summary>
-    internal unsafe static ITracer* ctn(TraceHolder* a) {
+    internal unsafe static ITracer* DetachTracer(TraceHolder* a) {
         ITracer* p;
         p = (a) -> _Tracer;
         (a) -> _Tracer = null;
@@ -567,7 +567,7 @@ internal partial class Module1 {
     /// <summary>
     /// Move assignment: p's tracer is taken and p is left null, so exactly one holder owns it.
     /// </summary>
-    internal unsafe static TraceHolder* ctl(TraceHolder* a, TraceHolder* p) {
+    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* a, TraceHolder* p) {
         ITracer* tmp;
         tmp = (p) -> _Tracer;
         (p) -> _Tracer = null;
@@ -575,7 +575,7 @@ internal partial class Module1 {
         return a;
     }
 
-    internal unsafe static void ctq(std.exception_ptr* a) {
+    internal unsafe static void DestroyExceptionPtr(std.exception_ptr* a) {
         __ExceptionPtrDestroy((void*)a);
     }
 
@@ -588,7 +588,7 @@ internal partial class Module1 {
     /// <summary>
     /// Links an iterator to its container's proxy. With no container the iterator gets no proxy.
     /// </summary>
-    internal unsafe static void ctu(std._Iterator_base12* a, std._Container_base12* _Parent) {
+    internal unsafe static void AdoptIteratorProxy(std._Iterator_base12* a, std._Container_base12* _Parent) {
         if (_Parent != null) {
             a -> _Myproxy = (_Parent) -> _Myproxy;
         } else {
@@ -597,40 +597,40 @@ internal partial class Module1 {
     }
 
     [SpecialName]
-    internal unsafe static std.EmptyBase* cut(std.EmptyBase* Arg, std.EmptyBase* Arg_2) {
+    internal unsafe static std.EmptyBase* AssignEmptyBase(std.EmptyBase* Arg, std.EmptyBase* Arg_2) {
         return Arg;
     }
 
-    internal unsafe static void cuw(InvalidResultException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidResultException(InvalidResultException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cux(InvalidResultErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidResultErrorCode(InvalidResultErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cva(InvalidArgumentException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidArgumentException(InvalidArgumentException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvb(InvalidArgumentErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidArgumentErrorCode(InvalidArgumentErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvf(BadQueryInterfaceException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyBadQueryInterfaceException(BadQueryInterfaceException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvg(BadQueryInterfaceErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyBadQueryInterfaceErrorCode(BadQueryInterfaceErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvk(CreateInstanceException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCreateInstanceException(CreateInstanceException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvl(CreateInstanceErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCreateInstanceErrorCode(CreateInstanceErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
     /// <summary>
@@ -638,67 +638,67 @@ internal partial class Module1 {
     /// object with its own single reference.
     /// </summary>
     [SpecialName]
-    internal unsafe static detail.RefCounter* cvn(detail.RefCounter* a, detail.RefCounter* A) {
+    internal unsafe static detail.RefCounter* AssignRefCounter(detail.RefCounter* a, detail.RefCounter* A) {
         a -> _Refcount = 1;
         return a;
     }
 
     [SpecialName]
-    internal unsafe static detail.polymorphic_allocator_base* cvo(detail.polymorphic_allocator_base* a, detail.polymorphic_allocator_base* A) {
+    internal unsafe static detail.polymorphic_allocator_base* AssignPolymorphicAllocator(detail.polymorphic_allocator_base* a, detail.polymorphic_allocator_base* A) {
         a -> _Resource = (A) -> _Resource;
         return a;
     }
 
-    internal unsafe static void cvr(CheckFailedException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCheckFailedException(CheckFailedException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvs(CheckFailedErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCheckFailedErrorCode(CheckFailedErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvy(CheckResultFailedException* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCheckResultFailedException(CheckResultFailedException* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static void cvz(CheckResultFailedErrorCode* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyCheckResultFailedErrorCode(CheckResultFailedErrorCode* a) {
+        DestroyException((eka.Exception*)a);
     }
 
     [SpecialName]
-    internal unsafe static error_code_t* cwd(error_code_t* Arg, error_code_t* Arg_2) {
+    internal unsafe static error_code_t* AssignErrorCode(error_code_t* Arg, error_code_t* Arg_2) {
         *Arg = *Arg_2;
         return Arg;
     }
 
     [SpecialName]
-    internal unsafe static success_code_t* cwe(success_code_t* Arg, success_code_t* Arg_2) {
+    internal unsafe static success_code_t* AssignSuccessCode(success_code_t* Arg, success_code_t* Arg_2) {
         *Arg = *Arg_2;
         return Arg;
     }
 
     [SpecialName]
-    internal unsafe static warning_code_t* cwf(warning_code_t* Arg, warning_code_t* other) {
+    internal unsafe static warning_code_t* AssignWarningCode(warning_code_t* Arg, warning_code_t* other) {
         *Arg = *other;
         return Arg;
     }
 
     /// <summary>
-    /// Copies the version numbers and then copies the policies allocator through bvw.
+    /// Copies the version numbers and then copies the policies allocator through ConstructAllocatorRef.
     /// </summary>
     [SpecialName]
-    internal unsafe static InterfaceVersion* cwh(InterfaceVersion* a, InterfaceVersion* other) {
+    internal unsafe static InterfaceVersion* AssignInterfaceVersion(InterfaceVersion* a, InterfaceVersion* other) {
         a -> _major = other -> _major;
         a -> _minor = other -> _minor;
-        bvw((AllocatorBase*)(&a -> _policies), (AllocatorBase*)(&other -> _policies));
+        ConstructAllocatorRef((AllocatorBase*)(&a -> _policies), (AllocatorBase*)(&other -> _policies));
         return a;
     }
 
-    internal unsafe static void cwk(eka.datetime.TimeSystemError* a) {
-        cdm((eka.Exception*)a);
+    internal unsafe static void DestroyTimeSystemError(eka.datetime.TimeSystemError* a) {
+        DestroyException((eka.Exception*)a);
     }
 
-    internal unsafe static vector_detail.inserter_default_1_t* cwm(vector_detail.inserter_default_1_t* Arg) {
+    internal unsafe static vector_detail.inserter_default_1_t* ForwardDefaultInserter(vector_detail.inserter_default_1_t* Arg) {
         return Arg;
     }
 
@@ -706,373 +706,373 @@ internal partial class Module1 {
     /// A variant stores its type tag in the first 4 bytes. Every accessor below points 8 bytes in,
     /// where the payload lives. Callers must check the tag before using the typed pointer.
     /// </summary>
-    internal unsafe static types.variant_t.valtype_t cwo(types.variant_t* a) {
+    internal unsafe static types.variant_t.valtype_t GetVariantType(types.variant_t* a) {
         return (types.variant_t.valtype_t)((*(uint*)a));
     }
 
-    internal unsafe static types.variant_t.init_variant_visitor* cwp(types.variant_t.init_variant_visitor* a, types.variant_t* self) {
+    internal unsafe static types.variant_t.init_variant_visitor* ConstructInitVariantVisitor(types.variant_t.init_variant_visitor* a, types.variant_t* self) {
         a -> _selfVariant = (types.variant_t*)(self);
         return a;
     }
 
     /// <summary>
-    /// _needFinish starts at 0, and cwr sets it to 1 once the variant has been set up.
+    /// _needFinish starts at 0, and SetScopedEmptyInitializerNeedFinish sets it to 1 once the variant has been set up.
     /// </summary>
-    internal unsafe static types.variant_t.scoped_empty_initializer* cwq(types.variant_t.scoped_empty_initializer* a, types.variant_t* variant) {
+    internal unsafe static types.variant_t.scoped_empty_initializer* ConstructScopedEmptyInitializer(types.variant_t.scoped_empty_initializer* a, types.variant_t* variant) {
         a -> _variant = (types.variant_t*)(variant);
         a -> _needFinish = 0;
         return a;
     }
 
-    internal unsafe static void cwr(types.variant_t.scoped_empty_initializer* a) {
+    internal unsafe static void SetScopedEmptyInitializerNeedFinish(types.variant_t.scoped_empty_initializer* a) {
         a -> _needFinish = 1;
     }
 
-    internal unsafe static types.empty_t* cwt(types.variant_t* v) {
+    internal unsafe static types.empty_t* GetVariantEmptyValue2(types.variant_t* v) {
         return (types.empty_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.empty_t* eqe(types.variant_t* v) {
+    internal unsafe static types.empty_t* GetVariantEmptyValue3(types.variant_t* v) {
         return (types.empty_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.empty_t** cwu(types.variant_t* v) {
+    internal unsafe static types.empty_t** GetVariantEmptyReference2(types.variant_t* v) {
         return (types.empty_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.empty_t** eqf(types.variant_t* v) {
+    internal unsafe static types.empty_t** GetVariantEmptyReference3(types.variant_t* v) {
         return (types.empty_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.null_t* cwv(types.variant_t* v) {
+    internal unsafe static types.null_t* GetVariantNullValue2(types.variant_t* v) {
         return (types.null_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.null_t* eqg(types.variant_t* v) {
+    internal unsafe static types.null_t* GetVariantNullValue3(types.variant_t* v) {
         return (types.null_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.null_t** cww(types.variant_t* v) {
+    internal unsafe static types.null_t** GetVariantNullReference2(types.variant_t* v) {
         return (types.null_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.null_t** eqh(types.variant_t* v) {
+    internal unsafe static types.null_t** GetVariantNullReference3(types.variant_t* v) {
         return (types.null_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static bool* cwx(types.variant_t* v) {
+    internal unsafe static bool* GetVariantBoolValue2(types.variant_t* v) {
         return (bool*)((void*)((long)v + 8));
     }
 
-    internal unsafe static bool* eqi(types.variant_t* v) {
+    internal unsafe static bool* GetVariantBoolValue3(types.variant_t* v) {
         return (bool*)((void*)((long)v + 8));
     }
 
-    internal unsafe static bool** cwy(types.variant_t* v) {
+    internal unsafe static bool** GetVariantBoolReference2(types.variant_t* v) {
         return (bool**)((void*)((long)v + 8));
     }
 
-    internal unsafe static bool** eqj(types.variant_t* v) {
+    internal unsafe static bool** GetVariantBoolReference3(types.variant_t* v) {
         return (bool**)((void*)((long)v + 8));
     }
 
-    internal unsafe static sbyte* cwz(types.variant_t* v) {
+    internal unsafe static sbyte* GetVariantSByteValue2(types.variant_t* v) {
         return (sbyte*)((void*)((long)v + 8));
     }
 
-    internal unsafe static sbyte* eqk(types.variant_t* v) {
+    internal unsafe static sbyte* GetVariantSByteValue3(types.variant_t* v) {
         return (sbyte*)((void*)((long)v + 8));
     }
 
-    internal unsafe static sbyte** cxa(types.variant_t* v) {
+    internal unsafe static sbyte** GetVariantSByteReference2(types.variant_t* v) {
         return (sbyte**)((void*)((long)v + 8));
     }
 
-    internal unsafe static sbyte** eql(types.variant_t* v) {
+    internal unsafe static sbyte** GetVariantSByteReference3(types.variant_t* v) {
         return (sbyte**)((void*)((long)v + 8));
     }
 
-    internal unsafe static short* cxb(types.variant_t* v) {
+    internal unsafe static short* GetVariantInt16Value2(types.variant_t* v) {
         return (short*)((void*)((long)v + 8));
     }
 
-    internal unsafe static short* eqm(types.variant_t* v) {
+    internal unsafe static short* GetVariantInt16Value3(types.variant_t* v) {
         return (short*)((void*)((long)v + 8));
     }
 
-    internal unsafe static short** cxc(types.variant_t* v) {
+    internal unsafe static short** GetVariantInt16Reference2(types.variant_t* v) {
         return (short**)((void*)((long)v + 8));
     }
 
-    internal unsafe static short** eqn(types.variant_t* v) {
+    internal unsafe static short** GetVariantInt16Reference3(types.variant_t* v) {
         return (short**)((void*)((long)v + 8));
     }
 
-    internal unsafe static int* cxd(types.variant_t* v) {
+    internal unsafe static int* GetVariantInt32Value2(types.variant_t* v) {
         return (int*)((void*)((long)v + 8));
     }
 
-    internal unsafe static int* eqo(types.variant_t* v) {
+    internal unsafe static int* GetVariantInt32Value3(types.variant_t* v) {
         return (int*)((void*)((long)v + 8));
     }
 
-    internal unsafe static int** cxe(types.variant_t* v) {
+    internal unsafe static int** GetVariantInt32Reference2(types.variant_t* v) {
         return (int**)((void*)((long)v + 8));
     }
 
-    internal unsafe static int** eqp(types.variant_t* v) {
+    internal unsafe static int** GetVariantInt32Reference3(types.variant_t* v) {
         return (int**)((void*)((long)v + 8));
     }
 
-    internal unsafe static long* cxf(types.variant_t* v) {
+    internal unsafe static long* GetVariantInt64Value2(types.variant_t* v) {
         return (long*)((void*)((long)v + 8));
     }
 
-    internal unsafe static long* eqq(types.variant_t* v) {
+    internal unsafe static long* GetVariantInt64Value3(types.variant_t* v) {
         return (long*)((void*)((long)v + 8));
     }
 
-    internal unsafe static long** cxg(types.variant_t* v) {
+    internal unsafe static long** GetVariantInt64Reference2(types.variant_t* v) {
         return (long**)((void*)((long)v + 8));
     }
 
-    internal unsafe static long** eqr(types.variant_t* v) {
+    internal unsafe static long** GetVariantInt64Reference3(types.variant_t* v) {
         return (long**)((void*)((long)v + 8));
     }
 
-    internal unsafe static byte* cxh(types.variant_t* v) {
+    internal unsafe static byte* GetVariantByteValue2(types.variant_t* v) {
         return (byte*)((void*)((long)v + 8));
     }
 
-    internal unsafe static byte* eqs(types.variant_t* v) {
+    internal unsafe static byte* GetVariantByteValue3(types.variant_t* v) {
         return (byte*)((void*)((long)v + 8));
     }
 
-    internal unsafe static byte** cxi(types.variant_t* v) {
+    internal unsafe static byte** GetVariantByteReference2(types.variant_t* v) {
         return (byte**)((void*)((long)v + 8));
     }
 
-    internal unsafe static byte** eqt(types.variant_t* v) {
+    internal unsafe static byte** GetVariantByteReference3(types.variant_t* v) {
         return (byte**)((void*)((long)v + 8));
     }
 
-    internal unsafe static ushort* cxj(types.variant_t* v) {
+    internal unsafe static ushort* GetVariantUInt16Value2(types.variant_t* v) {
         return (ushort*)((void*)((long)v + 8));
     }
 
-    internal unsafe static ushort* equ(types.variant_t* v) {
+    internal unsafe static ushort* GetVariantUInt16Value3(types.variant_t* v) {
         return (ushort*)((void*)((long)v + 8));
     }
 
-    internal unsafe static ushort** cxk(types.variant_t* v) {
+    internal unsafe static ushort** GetVariantUInt16Reference2(types.variant_t* v) {
         return (ushort**)((void*)((long)v + 8));
     }
 
-    internal unsafe static ushort** eqv(types.variant_t* v) {
+    internal unsafe static ushort** GetVariantUInt16Reference3(types.variant_t* v) {
         return (ushort**)((void*)((long)v + 8));
     }
 
-    internal unsafe static uint* cxl(types.variant_t* v) {
+    internal unsafe static uint* GetVariantUInt32Value2(types.variant_t* v) {
         return (uint*)((void*)((long)v + 8));
     }
 
-    internal unsafe static uint* eqw(types.variant_t* v) {
+    internal unsafe static uint* GetVariantUInt32Value3(types.variant_t* v) {
         return (uint*)((void*)((long)v + 8));
     }
 
-    internal unsafe static uint** cxm(types.variant_t* v) {
+    internal unsafe static uint** GetVariantUInt32Reference2(types.variant_t* v) {
         return (uint**)((void*)((long)v + 8));
     }
 
-    internal unsafe static uint** eqx(types.variant_t* v) {
+    internal unsafe static uint** GetVariantUInt32Reference3(types.variant_t* v) {
         return (uint**)((void*)((long)v + 8));
     }
 
-    internal unsafe static ulong* cxn(types.variant_t* v) {
+    internal unsafe static ulong* GetVariantUInt64Value2(types.variant_t* v) {
         return (ulong*)((void*)((long)v + 8));
     }
 
-    internal unsafe static ulong* eqy(types.variant_t* v) {
+    internal unsafe static ulong* GetVariantUInt64Value3(types.variant_t* v) {
         return (ulong*)((void*)((long)v + 8));
     }
 
-    internal unsafe static ulong** cxo(types.variant_t* v) {
+    internal unsafe static ulong** GetVariantUInt64Reference2(types.variant_t* v) {
         return (ulong**)((void*)((long)v + 8));
     }
 
-    internal unsafe static ulong** eqz(types.variant_t* v) {
+    internal unsafe static ulong** GetVariantUInt64Reference3(types.variant_t* v) {
         return (ulong**)((void*)((long)v + 8));
     }
 
-    internal unsafe static datetime_t* cxp(types.variant_t* v) {
+    internal unsafe static datetime_t* GetVariantDateTimeValue2(types.variant_t* v) {
         return (datetime_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static datetime_t* era(types.variant_t* v) {
+    internal unsafe static datetime_t* GetVariantDateTimeValue3(types.variant_t* v) {
         return (datetime_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static datetime_t** cxq(types.variant_t* v) {
+    internal unsafe static datetime_t** GetVariantDateTimeReference2(types.variant_t* v) {
         return (datetime_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static datetime_t** erb(types.variant_t* v) {
+    internal unsafe static datetime_t** GetVariantDateTimeReference3(types.variant_t* v) {
         return (datetime_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static double* cxr(types.variant_t* v) {
+    internal unsafe static double* GetVariantDoubleValue2(types.variant_t* v) {
         return (double*)((void*)((long)v + 8));
     }
 
-    internal unsafe static double* erc(types.variant_t* v) {
+    internal unsafe static double* GetVariantDoubleValue3(types.variant_t* v) {
         return (double*)((void*)((long)v + 8));
     }
 
-    internal unsafe static double** cxs(types.variant_t* v) {
+    internal unsafe static double** GetVariantDoubleReference2(types.variant_t* v) {
         return (double**)((void*)((long)v + 8));
     }
 
-    internal unsafe static double** erd(types.variant_t* v) {
+    internal unsafe static double** GetVariantDoubleReference3(types.variant_t* v) {
         return (double**)((void*)((long)v + 8));
     }
 
-    internal unsafe static string_t* cxt(types.variant_t* v) {
+    internal unsafe static string_t* GetVariantStringTValue2(types.variant_t* v) {
         return (string_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static string_t* ere(types.variant_t* v) {
+    internal unsafe static string_t* GetVariantStringTValue3(types.variant_t* v) {
         return (string_t*)((void*)((long)v + 8));
     }
 
-    internal unsafe static string_t** cxu(types.variant_t* v) {
+    internal unsafe static string_t** GetVariantStringTReference2(types.variant_t* v) {
         return (string_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static string_t** erf(types.variant_t* v) {
+    internal unsafe static string_t** GetVariantStringTReference3(types.variant_t* v) {
         return (string_t**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.wstring* cxv(types.variant_t* v) {
+    internal unsafe static types.wstring* GetVariantWStringValue2(types.variant_t* v) {
         return (types.wstring*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.wstring* erg(types.variant_t* v) {
+    internal unsafe static types.wstring* GetVariantWStringValue3(types.variant_t* v) {
         return (types.wstring*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.wstring** cxw(types.variant_t* v) {
+    internal unsafe static types.wstring** GetVariantWStringReference2(types.variant_t* v) {
         return (types.wstring**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.wstring** erh(types.variant_t* v) {
+    internal unsafe static types.wstring** GetVariantWStringReference3(types.variant_t* v) {
         return (types.wstring**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.u16string* cxx(types.variant_t* v) {
+    internal unsafe static types.u16string* GetVariantU16StringValue2(types.variant_t* v) {
         return (types.u16string*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.u16string* eri(types.variant_t* v) {
+    internal unsafe static types.u16string* GetVariantU16StringValue3(types.variant_t* v) {
         return (types.u16string*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.u16string** cxy(types.variant_t* v) {
+    internal unsafe static types.u16string** GetVariantU16StringReference2(types.variant_t* v) {
         return (types.u16string**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.u16string** erj(types.variant_t* v) {
+    internal unsafe static types.u16string** GetVariantU16StringReference3(types.variant_t* v) {
         return (types.u16string**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.unique_object* cxz(types.variant_t* v) {
+    internal unsafe static types.unique_object* GetVariantUniqueObjectValue2(types.variant_t* v) {
         return (types.unique_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.unique_object* erk(types.variant_t* v) {
+    internal unsafe static types.unique_object* GetVariantUniqueObjectValue3(types.variant_t* v) {
         return (types.unique_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.unique_object** cya(types.variant_t* v) {
+    internal unsafe static types.unique_object** GetVariantUniqueObjectReference2(types.variant_t* v) {
         return (types.unique_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.unique_object** erl(types.variant_t* v) {
+    internal unsafe static types.unique_object** GetVariantUniqueObjectReference3(types.variant_t* v) {
         return (types.unique_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.shared_object* cyb(types.variant_t* v) {
+    internal unsafe static types.shared_object* GetVariantSharedObjectValue2(types.variant_t* v) {
         return (types.shared_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.shared_object* erm(types.variant_t* v) {
+    internal unsafe static types.shared_object* GetVariantSharedObjectValue3(types.variant_t* v) {
         return (types.shared_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.shared_object** cyc(types.variant_t* v) {
+    internal unsafe static types.shared_object** GetVariantSharedObjectReference2(types.variant_t* v) {
         return (types.shared_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static types.shared_object** ern(types.variant_t* v) {
+    internal unsafe static types.shared_object** GetVariantSharedObjectReference3(types.variant_t* v) {
         return (types.shared_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static weak_object* cyd(types.variant_t* v) {
+    internal unsafe static weak_object* GetVariantWeakObjectValue2(types.variant_t* v) {
         return (weak_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static weak_object* ero(types.variant_t* v) {
+    internal unsafe static weak_object* GetVariantWeakObjectValue3(types.variant_t* v) {
         return (weak_object*)((void*)((long)v + 8));
     }
 
-    internal unsafe static weak_object** cye(types.variant_t* v) {
+    internal unsafe static weak_object** GetVariantWeakObjectReference2(types.variant_t* v) {
         return (weak_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static weak_object** erp(types.variant_t* v) {
+    internal unsafe static weak_object** GetVariantWeakObjectReference3(types.variant_t* v) {
         return (weak_object**)((void*)((long)v + 8));
     }
 
-    internal unsafe static void cyn(SerObjDescriptor* _) {
-        bcq = _;
+    internal unsafe static void SetUpdateInfoDescriptor(SerObjDescriptor* _) {
+        UpdateInfoDescriptor = _;
     }
 
     /// <summary>
-    /// The item traits take untyped slots. The copy goes from "from" into "to", which is why err
+    /// The item traits take untyped slots. The copy goes from "from" into "to", which is why AssignUpdateInfo
     /// receives (to, from).
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool UpdateInfoArray_copyItem(UpdateInfoItemTraits* _, void* from, void* to) {
-        err((UpdateInfo*)to, (UpdateInfo*)from);
+        AssignUpdateInfo((UpdateInfo*)to, (UpdateInfo*)from);
         return true;
     }
 
-    internal unsafe static void cyp(UpdateInfoItemTraits* _, void* from, void* to) {
-        czs((UpdateInfo*)to, (UpdateInfo*)from);
+    internal unsafe static void CopyConstructUpdateInfoItem(UpdateInfoItemTraits* _, void* from, void* to) {
+        CopyConstructUpdateInfo((UpdateInfo*)to, (UpdateInfo*)from);
     }
 
-    internal unsafe static void cyt(SerObjDescriptor* _) {
-        bcp = _;
+    internal unsafe static void SetFileInfoDescriptor(SerObjDescriptor* _) {
+        FileInfoDescriptor = _;
     }
 
-    internal unsafe static SerObjDescriptor* cyu() {
-        return (bcp);
+    internal unsafe static SerObjDescriptor* GetFileInfoDescriptor() {
+        return (FileInfoDescriptor);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool FileInfoArray_copyItem(FileInfoItemTraits* _, void* from, void* to) {
-        ers((FileInfo*)to, (FileInfo*)from);
+        AssignFileInfo((FileInfo*)to, (FileInfo*)from);
         return true;
     }
 
-    internal unsafe static void cyw(FileInfoItemTraits* _, void* from, void* to) {
-        cyi((FileInfo*)to, (FileInfo*)from);
+    internal unsafe static void CopyConstructFileInfoItem(FileInfoItemTraits* _, void* from, void* to) {
+        FileInfoCopyConstructor((FileInfo*)to, (FileInfo*)from);
     }
 
-    internal unsafe static void cyx(FileInfoItemTraits* _, void* first) {
-        dai((FileInfo*)first);
+    internal unsafe static void DestroyFileInfoItem(FileInfoItemTraits* _, void* first) {
+        FileInfoDestructor((FileInfo*)first);
     }
 
-    internal unsafe static SerVectorHolder* cza(SerVectorHolder* Arg) {
+    internal unsafe static SerVectorHolder* InitSerVectorHolder(SerVectorHolder* Arg) {
         Arg -> _Vector = null;
         return Arg;
     }
@@ -1081,30 +1081,30 @@ internal partial class Module1 {
     /// Any resource compares equal to this one.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool czf(DefaultMemoryResource* a, polymorphic_memory_resource* _) {
+    internal unsafe static bool DefaultMemoryResourceIsEqual(DefaultMemoryResource* a, polymorphic_memory_resource* _) {
         return true;
     }
 
     /// <summary>
-    /// Frees memory through bwx, using the same size and alignment it was allocated with.
+    /// Frees memory through FreeToProcessHeap, using the same size and alignment it was allocated with.
     /// </summary>
-    internal unsafe static void czg(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
-        bwx(ptr, bytes, alignment);
+    internal unsafe static void DefaultMemoryResourceDeallocate(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
+        FreeToProcessHeap(ptr, bytes, alignment);
     }
 
     /// <summary>
-    /// Allocates through bup. Memory obtained here must go back through czg.
+    /// Allocates through AllocateFromProcessHeap. Memory obtained here must go back through DefaultMemoryResourceDeallocate.
     /// </summary>
-    internal unsafe static void* czh(DefaultMemoryResource* a, uint bytes, uint alignment) {
-        return (bup(bytes, alignment));
+    internal unsafe static void* DefaultMemoryResourceAllocate(DefaultMemoryResource* a, uint bytes, uint alignment) {
+        return (AllocateFromProcessHeap(bytes, alignment));
     }
 
     /// <summary>
     /// Destroys the FileInfo. Bit 0 of delete_flag also frees its 152-byte storage. Without that
     /// bit only the destructor runs, which suits in-place or array elements.
     /// </summary>
-    internal unsafe static void* czw(FileInfo* this_ptr, uint delete_flag) {
-        dai(this_ptr);
+    internal unsafe static void* DeleteFileInfo(FileInfo* this_ptr, uint delete_flag) {
+        FileInfoDestructor(this_ptr);
         if ((delete_flag & 1) != 0) {
             delete((void*)this_ptr,
             152 /*sizeof(updater::FileInfo)*/);
@@ -1112,28 +1112,28 @@ internal partial class Module1 {
         return (void*)this_ptr;
     }
 
-    internal unsafe static void dag(std.String_alloc* this_ptr) {
+    internal unsafe static void DestroyStringAlloc(std.String_alloc* this_ptr) {
     }
 
-    internal unsafe static void daj(std.String_val* a) {
+    internal unsafe static void DestroyStringVal(std.String_val* a) {
     }
 
-    internal unsafe static SerObjDescriptor* dan(SerObjHolder* a) {
+    internal unsafe static SerObjDescriptor* GetSerObjHolderDescriptor(SerObjHolder* a) {
         return (a) -> _Descr;
     }
 
-    internal unsafe static void* dao(SerObjHolder* a) {
+    internal unsafe static void* GetSerObjHolderValue(SerObjHolder* a) {
         return (a) -> _Value;
     }
 
-    internal unsafe static IServiceLocator* dap(ServiceStrategy* a) {
+    internal unsafe static IServiceLocator* PeekStrategyServiceLocator(ServiceStrategy* a) {
         return (a) -> _ServiceLocator;
     }
 
-    internal unsafe static std.basic_string_view* das(std.StringViewShort* a) {
+    internal unsafe static std.basic_string_view* AsStringView(std.StringViewShort* a) {
         return (std.basic_string_view*)(a);
     }
 
-    internal unsafe static void dav(std.String_val._Bxty* this_ptr) {
+    internal unsafe static void DestroyStringValBuffer(std.String_val._Bxty* this_ptr) {
     }
 }

@@ -75,19 +75,19 @@ internal partial class Module1
 	/// their registrations set them.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static unsafe eka.SerObjDescriptor* axw;
+	internal static unsafe eka.SerObjDescriptor* CommonStatDescriptor;
 	
 	[FixedAddressValueType]
-	internal static unsafe eka.SerObjDescriptor* axx;
+	internal static unsafe eka.SerObjDescriptor* ResultStatDescriptor;
 	
 	[FixedAddressValueType]
-	internal static unsafe eka.SerObjDescriptor* axy;
+	internal static unsafe eka.SerObjDescriptor* RollbackStatDescriptor;
 	
 	[FixedAddressValueType]
-	internal static unsafe eka.SerObjDescriptor* bcp;
+	internal static unsafe eka.SerObjDescriptor* FileInfoDescriptor;
 	
 	[FixedAddressValueType]
-	internal static unsafe eka.SerObjDescriptor* bcq;
+	internal static unsafe eka.SerObjDescriptor* UpdateInfoDescriptor;
 	
 	#endregion
 	#region Methods

@@ -8,7 +8,7 @@ public class ProductStatisticsHandle : IDisposable
 	private unsafe eka.NativeProductStatistics* m_ptr;
 
 	/// <summary>
-	/// The pointer is kept until disposal, when it goes to Module1.drx.
+	/// The pointer is kept until disposal, when it goes to Module1.ReleaseProductStatistics.
 	/// </summary>
 	public unsafe ProductStatisticsHandle(eka.NativeProductStatistics* ptr)
 	{
@@ -17,19 +17,19 @@ public class ProductStatisticsHandle : IDisposable
 	} // end of ctor
 
  
-    private unsafe void epf()
+    private unsafe void DisposeManaged()
     {
-        Module1.drx(m_ptr);
+        Module1.ReleaseProductStatistics(m_ptr);
         m_ptr = default(eka.NativeProductStatistics*) ;
 
-    } // end of epf()
+    } // end of DisposeManaged()
     
-    private unsafe void epg()
+    private unsafe void DisposeNonManaged()
     {
-        Module1.drx(m_ptr);
+        Module1.ReleaseProductStatistics(m_ptr);
         m_ptr = default(eka.NativeProductStatistics*) ;
 
-    } // end of epg()
+    } // end of DisposeNonManaged()
 
 	public unsafe eka.NativeProductStatistics* Get()
 	{
@@ -49,11 +49,11 @@ public class ProductStatisticsHandle : IDisposable
 	protected virtual unsafe void Dispose(
 		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		// Both paths do the same. A repeated Dispose passes null to Module1.drx because the
+		// Both paths do the same. A repeated Dispose passes null to Module1.ReleaseProductStatistics because the
 		// pointer was cleared.
 		if (disposing)
 		{
-				Module1.drx(m_ptr);
+				Module1.ReleaseProductStatistics(m_ptr);
 				m_ptr = default(eka.NativeProductStatistics*);
 
 
@@ -61,7 +61,7 @@ public class ProductStatisticsHandle : IDisposable
 
 		else
 		{
-			Module1.drx(m_ptr);
+			Module1.ReleaseProductStatistics(m_ptr);
 			m_ptr = default(eka.NativeProductStatistics*);
 
 		} // end of if-else

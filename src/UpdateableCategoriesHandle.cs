@@ -8,7 +8,7 @@ public class UpdateableCategoriesHandle : IDisposable
 	private unsafe eka.NativeUpdateableCategories* m_ptr;
 
 	/// <summary>
-	/// The handle keeps the pointer and hands it to Module1.drw on disposal.
+	/// The handle keeps the pointer and hands it to Module1.ReleaseUpdateableCategories on disposal.
 	/// </summary>
 	public unsafe UpdateableCategoriesHandle(eka.NativeUpdateableCategories* ptr)
 	{
@@ -17,19 +17,19 @@ public class UpdateableCategoriesHandle : IDisposable
 	} // end of ctor
 
  
-    private unsafe void epd()
+    private unsafe void DisposeManaged()
     {
-        Module1.drw(m_ptr);
+        Module1.ReleaseUpdateableCategories(m_ptr);
         m_ptr = default(eka.NativeUpdateableCategories*) ;
 
-    } // end of epd()
+    } // end of DisposeManaged()
     
-    private unsafe void epe()
+    private unsafe void DisposeNonManaged()
     {
-        Module1.drw(m_ptr);
+        Module1.ReleaseUpdateableCategories(m_ptr);
         m_ptr = default(eka.NativeUpdateableCategories*) ;
 
-    } // end of epe()
+    } // end of DisposeNonManaged()
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe eka.NativeUpdateableCategories* op_MemberSelection()
@@ -56,10 +56,10 @@ public class UpdateableCategoriesHandle : IDisposable
 		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
 		// Both paths do the same. Because the pointer is cleared, a second Dispose passes null to
-		// Module1.drw.
+		// Module1.ReleaseUpdateableCategories.
 		if (disposing)
 		{
-				Module1.drw(m_ptr);
+				Module1.ReleaseUpdateableCategories(m_ptr);
 				m_ptr = default(eka.NativeUpdateableCategories*);
 
 
@@ -67,7 +67,7 @@ public class UpdateableCategoriesHandle : IDisposable
 
 		else
 		{
-			Module1.drw(m_ptr);
+			Module1.ReleaseUpdateableCategories(m_ptr);
 			m_ptr = default(eka.NativeUpdateableCategories*);
 
 		} // end of if-else

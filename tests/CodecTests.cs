@@ -7,13 +7,13 @@ public class CodecTests
     public unsafe void HexDigitsDecodeAndANonDigitLeavesTheOutputUntouched()
     {
         byte value = 99;
-        Assert.True(Module1.bsg((sbyte)'F', &value));
+        Assert.True(Module1.TryDecodeHexDigit((sbyte)'F', &value));
         Assert.Equal(15, value);
-        Assert.True(Module1.bsg((sbyte)'a', &value));
+        Assert.True(Module1.TryDecodeHexDigit((sbyte)'a', &value));
         Assert.Equal(10, value);
-        Assert.True(Module1.bsg((sbyte)'7', &value));
+        Assert.True(Module1.TryDecodeHexDigit((sbyte)'7', &value));
         Assert.Equal(7, value);
-        Assert.False(Module1.bsg((sbyte)'g', &value));
+        Assert.False(Module1.TryDecodeHexDigit((sbyte)'g', &value));
         Assert.Equal(7, value);
     }
 
@@ -21,19 +21,19 @@ public class CodecTests
     public unsafe void Utf16EncodesTheBmpAsOneUnitASupplementaryPointAsAPairAndNothingAbove()
     {
         char* units = stackalloc char[2];
-        Assert.Equal(1u, Module1.ccg(0xFFFF));
-        Assert.Equal(2u, Module1.ccg(0x1F600));
-        Assert.Equal(0u, Module1.ccg(0x110000));
-        Assert.Equal(1u, Module1.cch(0x41, units));
+        Assert.Equal(1u, Module1.Utf16UnitCount(0xFFFF));
+        Assert.Equal(2u, Module1.Utf16UnitCount(0x1F600));
+        Assert.Equal(0u, Module1.Utf16UnitCount(0x110000));
+        Assert.Equal(1u, Module1.EncodeUtf16(0x41, units));
         Assert.Equal('A', units[0]);
-        Assert.Equal(2u, Module1.cch(0x1F600, units));
+        Assert.Equal(2u, Module1.EncodeUtf16(0x1F600, units));
         Assert.Equal("\uD83D\uDE00", new string(units, 0, 2));
-        Assert.Equal(0u, Module1.cch(0x110000, units));
+        Assert.Equal(0u, Module1.EncodeUtf16(0x110000, units));
 
         uint point = 0x1F600;
-        Assert.False(Module1.cci(&point, units));
+        Assert.False(Module1.TryEncodeBmpChar(&point, units));
         point = 0x42;
-        Assert.True(Module1.cci(&point, units));
+        Assert.True(Module1.TryEncodeBmpChar(&point, units));
         Assert.Equal('B', units[0]);
     }
 
@@ -43,11 +43,11 @@ public class CodecTests
         uint point;
         fixed (char* text = "\uD83D\uDE00\uDE00\uD83D")
         {
-            Assert.Equal(2u, Module1.cqn(text, text + 4, &point));
+            Assert.Equal(2u, Module1.DecodeUtf16CodePoint(text, text + 4, &point));
             Assert.Equal(0x1F600u, point);
-            Assert.Equal(1u, Module1.cqn(text + 2, text + 4, &point));
+            Assert.Equal(1u, Module1.DecodeUtf16CodePoint(text + 2, text + 4, &point));
             Assert.Equal(0xDE00u, point);
-            Assert.Equal(1u, Module1.cqn(text + 3, text + 4, &point));
+            Assert.Equal(1u, Module1.DecodeUtf16CodePoint(text + 3, text + 4, &point));
             Assert.Equal(0xD83Du, point);
         }
     }
@@ -60,20 +60,20 @@ public class CodecTests
         for (uint length = 1; length <= 4; length++)
         {
             Assert.Equal(length, Module1.utf8_bytes(lastOfEachClass[length - 1]));
-            Assert.Equal(length, Module1.cqp(lastOfEachClass[length - 1]));
+            Assert.Equal(length, Module1.Utf8LengthWithReplacement(lastOfEachClass[length - 1]));
         }
-        Assert.Equal(3u, Module1.cqq(0x20AC, bytes));
+        Assert.Equal(3u, Module1.EncodeUtf8CodePoint(0x20AC, bytes));
         Assert.Equal(new byte[] { 0xE2, 0x82, 0xAC }, new[] { (byte)bytes[0], (byte)bytes[1], (byte)bytes[2] });
-        Assert.Equal(4u, Module1.cqq(0x1F600, bytes));
+        Assert.Equal(4u, Module1.EncodeUtf8CodePoint(0x1F600, bytes));
         Assert.Equal(new byte[] { 0xF0, 0x9F, 0x98, 0x80 }, new[] { (byte)bytes[0], (byte)bytes[1], (byte)bytes[2], (byte)bytes[3] });
-        Assert.Equal(2u, Module1.cqr(0xE9, bytes));
+        Assert.Equal(2u, Module1.EncodeUtf8WithReplacement(0xE9, bytes));
         Assert.Equal(new byte[] { 0xC3, 0xA9 }, new[] { (byte)bytes[0], (byte)bytes[1] });
 
         Assert.Equal(0u, Module1.utf8_bytes(0x110000));
-        Assert.Equal(1u, Module1.cqp(0x110000));
-        Assert.Equal(0u, Module1.cqq(0x110000, bytes));
+        Assert.Equal(1u, Module1.Utf8LengthWithReplacement(0x110000));
+        Assert.Equal(0u, Module1.EncodeUtf8CodePoint(0x110000, bytes));
         Assert.Equal(0xC3, (byte)bytes[0]);
-        Assert.Equal(1u, Module1.cqr(0x110000, bytes));
+        Assert.Equal(1u, Module1.EncodeUtf8WithReplacement(0x110000, bytes));
         Assert.Equal((sbyte)'?', bytes[0]);
     }
 
@@ -83,12 +83,12 @@ public class CodecTests
         fixed (byte* text = Encoding.ASCII.GetBytes("abc\0"))
         {
             var p = (sbyte*)text;
-            Assert.Equal(0u, Module1.cbq(null));
-            Assert.Equal(0u, Module1.cbq(p + 3));
-            Assert.Equal(3u, Module1.cbq(p));
-            Assert.True(Module1.cbr(p, 3, (sbyte)'c') == p + 2);
-            Assert.True(Module1.cbr(p, 2, (sbyte)'c') == null);
-            Assert.True(Module1.cbr(p, 0, (sbyte)'a') == null);
+            Assert.Equal(0u, Module1.NarrowStringLength(null));
+            Assert.Equal(0u, Module1.NarrowStringLength(p + 3));
+            Assert.Equal(3u, Module1.NarrowStringLength(p));
+            Assert.True(Module1.FindNarrowChar(p, 3, (sbyte)'c') == p + 2);
+            Assert.True(Module1.FindNarrowChar(p, 2, (sbyte)'c') == null);
+            Assert.True(Module1.FindNarrowChar(p, 0, (sbyte)'a') == null);
         }
     }
 
@@ -97,12 +97,12 @@ public class CodecTests
     {
         var holder = new eka.detail.TraceBufferHolder();
         var stream = new eka.detail.TraceStream2();
-        Module1.csc(&stream, &holder);
+        Module1.ConstructTraceStream(&stream, &holder);
         fixed (byte* text = Encoding.ASCII.GetBytes("ok"))
         {
-            Module1.csn(&stream, (sbyte*)text, 2);
+            Module1.TraceStreamWriteChars(&stream, (sbyte*)text, 2);
         }
-        Module1.csq(&stream);
+        Module1.FlushTraceStream(&stream);
         Assert.Equal("ok", new string((sbyte*)&holder));
     }
 }

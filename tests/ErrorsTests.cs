@@ -38,7 +38,7 @@ public class ErrorsTests
     [Fact]
     public unsafe void CheckSucceededEkaThrowsTheMessageAndTheCodeBitForBitForANegativeCodeOnly()
     {
-        var message = (IntPtr)Module1.brq("open failed");
+        var message = (IntPtr)Module1.AllocHGlobalAnsiString("open failed");
         Module1.check_succeeded_eka(0, (sbyte*)message);
         Module1.check_succeeded_eka(1, (sbyte*)message);
         var e = Assert.Throws<EkaException>(() => Module1.check_succeeded_eka(-1, (sbyte*)message));
@@ -61,7 +61,7 @@ public class ErrorsTests
     [Fact]
     public unsafe void RequireParametersThrowsArgumentExceptionWithTheMessageForNullOnly()
     {
-        var message = (IntPtr)Module1.brq("parameters missing");
+        var message = (IntPtr)Module1.AllocHGlobalAnsiString("parameters missing");
         Module1.RequireUpdateParameters(new UpdateParameters(), (sbyte*)message);
         Module1.RequireBasesParameters(new BasesParameters(), (sbyte*)message);
         Assert.Equal("parameters missing", Assert.Throws<ArgumentException>(() => Module1.RequireUpdateParameters(null, (sbyte*)message)).Message);

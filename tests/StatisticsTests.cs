@@ -10,7 +10,7 @@ public class StatisticsTests
         guid[0] = 0x7777777712345678;
         guid[1] = 0x00000000000FFFFF;
 
-        Assert.Equal((0x12345678u ^ 0x000FFFFFu) & 0x3FFFFu, Module1.btp((eka.guid_t*)guid));
+        Assert.Equal((0x12345678u ^ 0x000FFFFFu) & 0x3FFFFu, Module1.GetInstallBucket((eka.guid_t*)guid));
     }
 
     [Fact]
@@ -24,7 +24,7 @@ public class StatisticsTests
         Assert.Equal(1, Module1.CollectUntrustedUpdateResult(collector, (ksn.stat.UntrustedUpdateResultStat*)record));
         Assert.Equal(0, *((byte*)collector + 4));
         Assert.False(Module1.ToStat(collector, (ksn.stat.UntrustedUpdateResultStat*)copy));
-        Module1.drx((eka.NativeProductStatistics*)collector);
+        Module1.ReleaseProductStatistics((eka.NativeProductStatistics*)collector);
     }
 
     [Fact]

@@ -75,7 +75,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
 				while (item != end);
@@ -103,10 +103,10 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				ownAllocator = null;
 			}
-			// The allocators are exchanged through crr before the three pointers are swapped, so
+			// The allocators are exchanged through SwapAllocatorRefs before the three pointers are swapped, so
 			// each buffer stays with the allocator that owns it. Both vectors are dereferenced
 			// afterwards, so neither may be null despite the checks above.
-			Module1.crr(ownAllocator, otherAllocator);
+			Module1.SwapAllocatorRefs(ownAllocator, otherAllocator);
 			int first = *(int*)vector;
 			*(int*)vector = *(int*)other;
 			*(int*)other = first;
@@ -193,7 +193,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		internal static unsafe eka.types.xw* ConstructFileInfoStorage(eka.types.xw* storage, eka.abi_v1_allocator* allocator)
 		{
 			eka.abi_v1_allocator* ownAllocator = (eka.abi_v1_allocator*)((byte*)storage + 12);
-			Module1.bvw((eka.gq*)ownAllocator, (eka.gq*)allocator);
+			Module1.ConstructAllocatorRef((eka.gq*)ownAllocator, (eka.gq*)allocator);
 			return storage;
 		}
 
@@ -233,11 +233,11 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 			uint byteCount = _Count * 2u;
 			void* memory;
-			// Requests of 4096 bytes or more go through cfq and smaller ones through new. A count
+			// Requests of 4096 bytes or more go through AllocateBigBlockAligned and smaller ones through new. A count
 			// of 0 returns null without allocating anything.
 			if (byteCount >= 4096u)
 			{
-				memory = Module1.cfq(byteCount);
+				memory = Module1.AllocateBigBlockAligned(byteCount);
 			}
 			else if (byteCount != 0u)
 			{
@@ -268,7 +268,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void InitVariant(eka.types.variant_t* variant, eka.types.variant_t.init_variant_visitor* visitor)
 		{
-			Module1.ddc(visitor, variant);
+			Module1.DispatchInitVariantVisitor(visitor, variant);
 		}
 
 		/// <summary>
@@ -276,9 +276,9 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// plain values of at most 8 bytes, so the tag and the payload are copied as they are; Array
 		/// has no overload here either and gets the same plain copy.
 		/// </summary>
-		internal static unsafe void ddc(eka.types.variant_t.init_variant_visitor* visitor, eka.types.variant_t* variant)
+		internal static unsafe void DispatchInitVariantVisitor(eka.types.variant_t.init_variant_visitor* visitor, eka.types.variant_t* variant)
 		{
-			switch (Module1.cwo(variant))
+			switch (Module1.GetVariantType(variant))
 			{
 			case eka.types.variant_t.valtype_t.String:
 				Module1.VisitInitVariant(visitor, Module1.GetVariantStringValue(variant));
@@ -318,23 +318,23 @@ using Enterprise.UpdaterPDK.Interfaces;
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static unsafe bool CopyUpdateInfo(updater.UpdateInfo* from, updater.UpdateInfo* to, void* __unnamed002)
 		{
-			// The copy is done by err with the target first, so from and to are in reverse order
+			// The copy is done by AssignUpdateInfo with the target first, so from and to are in reverse order
 			// at this call. The result is always true.
-			Module1.err(to, from);
+			Module1.AssignUpdateInfo(to, from);
 			return true;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static unsafe bool CopyFileInfo(updater.FileInfo* from, updater.FileInfo* to, void* __unnamed002)
 		{
-			Module1.ers(to, from);
+			Module1.AssignFileInfo(to, from);
 			return true;
 		}
 
 		/// <summary>
 		/// UpdateInfo assignment: the string at 0, then the FileInfo vector at 32.
 		/// </summary>
-		internal static unsafe void err(updater.UpdateInfo* to, updater.UpdateInfo* from)
+		internal static unsafe void AssignUpdateInfo(updater.UpdateInfo* to, updater.UpdateInfo* from)
 		{
 			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
 			Module1.CopyAssignFileInfoVector((eka.types.lq*)((byte*)to + 32), (eka.types.lq*)((byte*)from + 32));
@@ -344,7 +344,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// UpdateInfo copy construction into raw storage: the vector is built empty with the
 		/// allocator of from's vector and then assigned.
 		/// </summary>
-		internal static unsafe void czs(updater.UpdateInfo* to, updater.UpdateInfo* from)
+		internal static unsafe void CopyConstructUpdateInfo(updater.UpdateInfo* to, updater.UpdateInfo* from)
 		{
 			Module1.CopyConstructString((eka.types.cr*)to, (eka.types.cr*)from);
 			eka.types.lq* vector = (eka.types.lq*)((byte*)to + 32);
@@ -357,7 +357,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// FileInfo assignment: the four strings, the binary vector at 128 and the 64-bit value at
 		/// 144.
 		/// </summary>
-		internal static unsafe void ers(updater.FileInfo* to, updater.FileInfo* from)
+		internal static unsafe void AssignFileInfo(updater.FileInfo* to, updater.FileInfo* from)
 		{
 			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
 			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 32), (eka.types.cr*)((byte*)from + 32));
@@ -388,7 +388,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
 				while (item != end);
@@ -450,7 +450,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 				{
 					do
 					{
-						Module1.cyi(target, item);
+						Module1.FileInfoCopyConstructor(target, item);
 						item = (updater.FileInfo*)((byte*)item + 152);
 						target = (updater.FileInfo*)((byte*)target + 152);
 					}
@@ -487,57 +487,57 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.da* t)
 		{
-			Module1.dhs((eka.types.variant_t*)(*(int*)visitor), t);
+			Module1.InitVariantString((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.cr* t)
 		{
-			Module1.dhu((eka.types.variant_t*)(*(int*)visitor), t);
+			Module1.InitVariantWideString((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.jt* t)
 		{
-			Module1.dhw((eka.types.variant_t*)(*(int*)visitor), t);
+			Module1.InitVariantObject((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.go* t)
 		{
-			Module1.dhy((eka.types.variant_t*)(*(int*)visitor), t);
+			Module1.InitVariantBinary((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.hj* t)
 		{
-			Module1.dic((eka.types.variant_t*)(*(int*)visitor), t);
+			Module1.InitVariantDescriptor((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		/// <summary>
 		/// The dh* functions set the type tag of v and copy-construct t into the payload at +8.
 		/// </summary>
-		internal static unsafe void dhs(eka.types.variant_t* v, eka.types.da* t)
+		internal static unsafe void InitVariantString(eka.types.variant_t* v, eka.types.da* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.String;
-			Module1.epj((eka.types.da*)((byte*)v + 8), t);
+			Module1.CopyConstructNarrowString((eka.types.da*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void dhu(eka.types.variant_t* v, eka.types.cr* t)
+		internal static unsafe void InitVariantWideString(eka.types.variant_t* v, eka.types.cr* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.WideString;
 			Module1.CopyConstructString((eka.types.cr*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void dhw(eka.types.variant_t* v, eka.jt* t)
+		internal static unsafe void InitVariantObject(eka.types.variant_t* v, eka.jt* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Object;
-			Module1.dpq((eka.jt*)((byte*)v + 8), t);
+			Module1.CopyConstructObject((eka.jt*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void dhy(eka.types.variant_t* v, eka.types.go* t)
+		internal static unsafe void InitVariantBinary(eka.types.variant_t* v, eka.types.go* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Binary;
-			Module1.bua((eka.types.go*)((byte*)v + 8), t);
+			Module1.CopyConstructBinary((eka.types.go*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void dic(eka.types.variant_t* v, eka.hj* t)
+		internal static unsafe void InitVariantDescriptor(eka.types.variant_t* v, eka.hj* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Descriptor;
 			Module1.InitBlock((eka.jp*)((byte*)v + 8), (eka.jp*)t);
@@ -580,7 +580,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
 				while (item != end);
@@ -794,7 +794,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
 				while (item != end);
@@ -875,16 +875,16 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe int GetItemDescriptor(eka.zj* helper, eka.SerObjDescriptor** descr)
 		{
-			return Module1.dix(descr);
+			return Module1.QueryFileInfoDescriptor(descr);
 		}
 
-		internal static unsafe int dix(eka.SerObjDescriptor** descr)
+		internal static unsafe int QueryFileInfoDescriptor(eka.SerObjDescriptor** descr)
 		{
 			if (descr == null)
 			{
 				return -2147483578;
 			}
-			*(int*)descr = (int)Module1.cyu();
+			*(int*)descr = (int)Module1.GetFileInfoDescriptor();
 			return 0;
 		}
 
@@ -921,7 +921,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 			else
 			{
-				result = Module1.dkt((eka.types.lq*)vecPtr, size);
+				result = Module1.ResizeFileInfos((eka.types.lq*)vecPtr, size);
 			}
 			return result;
 		}
@@ -978,14 +978,14 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				return -2147483578;
 			}
-			return Module1.dkt((eka.types.lq*)vec, size);
+			return Module1.ResizeFileInfos((eka.types.lq*)vec, size);
 		}
 
 		/// <summary>
 		/// Shrinking destroys the elements from size on; growing appends default-constructed
 		/// elements through AppendDefaultFileInfos.
 		/// </summary>
-		internal static unsafe int dkt(eka.types.lq* vector, uint size)
+		internal static unsafe int ResizeFileInfos(eka.types.lq* vector, uint size)
 		{
 			uint count = Module1.GetFileInfoCount(vector);
 			if (size < count)
@@ -1004,7 +1004,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyString(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.epj(@out, @in);
+			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
 		internal static unsafe void CopyWideString(eka.types.cr* @out, eka.types.cr* @in)
@@ -1014,18 +1014,18 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyObject(eka.jt* @out, eka.jt* @in)
 		{
-			Module1.dpq(@out, @in);
+			Module1.CopyConstructObject(@out, @in);
 		}
 
 		internal static unsafe void CopyBinary(eka.types.go* @out, eka.types.go* @in)
 		{
-			Module1.bua(@out, @in);
+			Module1.CopyConstructBinary(@out, @in);
 		}
 
 		/// <summary>
 		/// The copy shares the pointer; eka.jt holds one IObject* at offset 0.
 		/// </summary>
-		internal static unsafe void dpq(eka.jt* @out, eka.jt* @in)
+		internal static unsafe void CopyConstructObject(eka.jt* @out, eka.jt* @in)
 		{
 			*(int*)@out = *(int*)@in;
 		}
@@ -1033,10 +1033,10 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// <summary>
 		/// The copy starts empty with the allocator of in and then takes in's bytes.
 		/// </summary>
-		internal static unsafe void bua(eka.types.go* @out, eka.types.go* @in)
+		internal static unsafe void CopyConstructBinary(eka.types.go* @out, eka.types.go* @in)
 		{
-			Module1.bvf((eka.types.gz*)@out, Module1.btt(@in));
-			Module1.bvi((eka.types.gn*)@out);
+			Module1.ConstructBinaryStorage((eka.types.gz*)@out, Module1.GetBinaryVectorAllocator(@in));
+			Module1.ResetBinaryStorage((eka.types.gn*)@out);
 			Module1.CopyAssignBinary(@out, @in);
 		}
 
@@ -1048,15 +1048,15 @@ using Enterprise.UpdaterPDK.Interfaces;
 		{
 			if (vector != other)
 			{
-				uint size = Module1.bts(other);
+				uint size = Module1.GetBinaryVectorSize(other);
 				byte* begin = (byte*)(*(int*)vector);
 				if ((uint)(*(int*)((byte*)vector + 8) - (int)begin) < size)
 				{
 					Module1.DeallocateBinaryStorage(vector);
-					begin = Module1.AllocateBytes(Module1.btt(vector), size);
-					Module1.bvh(Module1.btu(vector), begin, size);
+					begin = Module1.AllocateBytes(Module1.GetBinaryVectorAllocator(vector), size);
+					Module1.InitBinaryRange(Module1.AsBinaryRange(vector), begin, size);
 				}
-				byte* end = Module1.btw((byte*)(*(int*)other), (byte*)(*(int*)((byte*)other + 4)), begin);
+				byte* end = Module1.CopyBytes((byte*)(*(int*)other), (byte*)(*(int*)((byte*)other + 4)), begin);
 				*(int*)((byte*)vector + 4) = (int)end;
 			}
 		}
@@ -1076,30 +1076,30 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
-			Module1.cyi(@out, @in);
+			Module1.FileInfoCopyConstructor(@out, @in);
 		}
 
-		internal static unsafe void cyi(updater.FileInfo* @out, updater.FileInfo* @in)
+		internal static unsafe void FileInfoCopyConstructor(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
 			Module1.CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
 			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 32), (eka.types.cr*)((byte*)@in + 32));
 			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 64), (eka.types.cr*)((byte*)@in + 64));
 			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 96), (eka.types.cr*)((byte*)@in + 96));
-			Module1.bua((eka.types.go*)((byte*)@out + 128), (eka.types.go*)((byte*)@in + 128));
+			Module1.CopyConstructBinary((eka.types.go*)((byte*)@out + 128), (eka.types.go*)((byte*)@in + 128));
 			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
 		}
 
 		internal static unsafe void DestroyFileInfo(updater.FileInfo* p)
 		{
-			Module1.dai(p);
+			Module1.FileInfoDestructor(p);
 		}
 
-		internal static unsafe void dai(updater.FileInfo* p)
+		internal static unsafe void FileInfoDestructor(updater.FileInfo* p)
 		{
-			Module1.ckl((eka.types.cr*)p);
-			Module1.ckl((eka.types.cr*)((byte*)p + 32));
-			Module1.ckl((eka.types.cr*)((byte*)p + 64));
-			Module1.ckl((eka.types.cr*)((byte*)p + 96));
+			Module1.DestroyWideString((eka.types.cr*)p);
+			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 32));
+			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 64));
+			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 96));
 			Module1.DeallocateBinaryStorage((eka.types.go*)((byte*)p + 128));
 		}
 
@@ -1113,7 +1113,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 					// The pointer steps back before each destroy, so elements are destroyed from
 					// last to first and end itself is never touched.
 					item = (updater.FileInfo*)((byte*)item - 152);
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 				}
 				while (item != begin);
 			}
@@ -1142,7 +1142,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyStringValue(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.epj(@out, @in);
+			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
 		internal static unsafe void CopyWideStringValue(eka.types.cr* @out, eka.types.cr* @in)
@@ -1152,12 +1152,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyObjectValue(eka.jt* @out, eka.jt* @in)
 		{
-			Module1.dpq(@out, @in);
+			Module1.CopyConstructObject(@out, @in);
 		}
 
 		internal static unsafe void CopyBinaryValue(eka.types.go* @out, eka.types.go* @in)
 		{
-			Module1.bua(@out, @in);
+			Module1.CopyConstructBinary(@out, @in);
 		}
 
 		internal static unsafe updater.FileInfo* ForwardFileInfoValue(updater.FileInfo* _Arg)
@@ -1173,7 +1173,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 				do
 				{
 					item = (updater.FileInfo*)((byte*)item - 152);
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 				}
 				while (item != begin);
 			}
@@ -1189,21 +1189,21 @@ using Enterprise.UpdaterPDK.Interfaces;
 				uint byteCount = n * 152u;
 				// Free room is capacity end minus last, in bytes. For example, with 3 free slots
 				// (456 bytes) and n = 2 (304 bytes), the elements are built in place; otherwise
-				// dpi takes over to grow the storage.
+				// GrowAndAppendDefaultFileInfos takes over to grow the storage.
 				if ((uint)(*(int*)((byte*)vector + 8) - (int)last) >= byteCount)
 				{
 					updater.FileInfo* position = (updater.FileInfo*)last;
 					if (n != 0u)
 					{
-						Module1.dqc(position, (updater.FileInfo*)((byte*)position + (int)byteCount));
+						Module1.ConstructEmptyFileInfos(position, (updater.FileInfo*)((byte*)position + (int)byteCount));
 					}
 					*(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + (int)byteCount;
 					return;
 				}
 			}
-			// This path is taken when n is over the limit or the room is too small; dpi gets the
+			// This path is taken when n is over the limit or the room is too small; GrowAndAppendDefaultFileInfos gets the
 			// same inserter and count.
-			Module1.dpi(vector, inserter, n);
+			Module1.GrowAndAppendDefaultFileInfos(vector, inserter, n);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -1228,7 +1228,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// moved elements and then the n new ones. The old block is swapped into the temporary
 		/// storage, which frees it.
 		/// </summary>
-		internal static unsafe void dpi(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
+		internal static unsafe void GrowAndAppendDefaultFileInfos(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
 		{
 			uint count = Module1.GetFileInfoCount(vector);
 			uint maxSize = Module1.GetFileInfoVectorMaxSize(vector);
@@ -1253,7 +1253,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyStringItem(eka.types.da* @out, eka.types.da* @in)
 		{
-			Module1.epj(@out, @in);
+			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
 		internal static unsafe void CopyWideStringItem(eka.types.cr* @out, eka.types.cr* @in)
@@ -1263,19 +1263,19 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void CopyObjectItem(eka.jt* @out, eka.jt* @in)
 		{
-			Module1.dpq(@out, @in);
+			Module1.CopyConstructObject(@out, @in);
 		}
 
 		internal static unsafe void CopyBinaryItem(eka.types.go* @out, eka.types.go* @in)
 		{
-			Module1.bua(@out, @in);
+			Module1.CopyConstructBinary(@out, @in);
 		}
 
 		internal static unsafe void InsertDefaultFileInfos(eka.vector_detail.inserter_default_1_t* inserter, updater.FileInfo* ptr, uint n)
 		{
 			if (n != 0u)
 			{
-				Module1.dqc(ptr, (updater.FileInfo*)((byte*)ptr + (int)(n * 152u)));
+				Module1.ConstructEmptyFileInfos(ptr, (updater.FileInfo*)((byte*)ptr + (int)(n * 152u)));
 			}
 		}
 
@@ -1283,19 +1283,19 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// Each FileInfo starts with four empty strings, an empty binary vector with no allocator
 		/// and 0 at offset 144.
 		/// </summary>
-		internal static unsafe void dqc(updater.FileInfo* begin, updater.FileInfo* end)
+		internal static unsafe void ConstructEmptyFileInfos(updater.FileInfo* begin, updater.FileInfo* end)
 		{
 			updater.FileInfo* item = begin;
 			if (begin != end)
 			{
 				do
 				{
-					Module1.bve((eka.types.cr*)item);
-					Module1.bve((eka.types.cr*)((byte*)item + 32));
-					Module1.bve((eka.types.cr*)((byte*)item + 64));
-					Module1.bve((eka.types.cr*)((byte*)item + 96));
-					Module1.bvw((eka.gq*)((byte*)item + 140));
-					Module1.bvi((eka.types.gn*)((byte*)item + 128));
+					Module1.DefaultConstructWideString((eka.types.cr*)item);
+					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 32));
+					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 64));
+					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 96));
+					Module1.ConstructAllocatorRef((eka.gq*)((byte*)item + 140));
+					Module1.ResetBinaryStorage((eka.types.gn*)((byte*)item + 128));
 					*(long*)((byte*)item + 144) = 0L;
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
@@ -1324,7 +1324,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 					do
 					{
 						item = (updater.FileInfo*)((byte*)item - 152);
-						Module1.dai(item);
+						Module1.FileInfoDestructor(item);
 					}
 					while (item != first);
 				}
@@ -1388,7 +1388,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void DefaultConstructFileInfos(updater.FileInfo* begin, updater.FileInfo* end)
 		{
-			Module1.dqc(begin, end);
+			Module1.ConstructEmptyFileInfos(begin, end);
 		}
 
 		internal static unsafe updater.FileInfo* MoveFileInfosAndDestroy(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
@@ -1404,7 +1404,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 				do
 				{
 					item = (updater.FileInfo*)((byte*)item - 152);
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 				}
 				while (item != begin);
 			}
@@ -1417,7 +1417,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void DefaultConstructFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end)
 		{
-			Module1.dqc(begin, end);
+			Module1.ConstructEmptyFileInfos(begin, end);
 		}
 
 		internal static unsafe updater.FileInfo* MoveFileInfoRangeAndDestroy(updater.FileInfo* begin, updater.FileInfo* end, updater.FileInfo* @out)
@@ -1433,22 +1433,22 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					// ert move-constructs each element into uninitialised memory at target; the
+					// FileInfoMoveConstructor move-constructs each element into uninitialised memory at target; the
 					// sources stay alive until the second loop.
-					Module1.ert(target, source);
+					Module1.FileInfoMoveConstructor(target, source);
 					source = (updater.FileInfo*)((byte*)source + 152);
 					target = (updater.FileInfo*)((byte*)target + 152);
 				}
 				while (source != end);
 			}
-			// All elements are moved by ert before any source is destroyed; the returned pointer
+			// All elements are moved by FileInfoMoveConstructor before any source is destroyed; the returned pointer
 			// is one past the last element written.
 			updater.FileInfo* item = begin;
 			if (begin != end)
 			{
 				do
 				{
-					Module1.dai(item);
+					Module1.FileInfoDestructor(item);
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
 				while (item != end);
@@ -1464,7 +1464,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.ert(target, source);
+					Module1.FileInfoMoveConstructor(target, source);
 					source = (updater.FileInfo*)((byte*)source + 152);
 					target = (updater.FileInfo*)((byte*)target + 152);
 				}
@@ -1481,7 +1481,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.ert(target, source);
+					Module1.FileInfoMoveConstructor(target, source);
 					source = (updater.FileInfo*)((byte*)source + 152);
 					target = (updater.FileInfo*)((byte*)target + 152);
 				}
@@ -1492,29 +1492,29 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void MoveConstructFileInfo(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
-			Module1.ert(@out, @in);
+			Module1.FileInfoMoveConstructor(@out, @in);
 		}
 
 		/// <summary>
-		/// Each string is built empty and swapped with in's through crw, so a heap buffer changes
+		/// Each string is built empty and swapped with in's through SwapU16Strings, so a heap buffer changes
 		/// hands and inline characters are copied. The binary vector takes over in's block and in's
 		/// is left empty; in keeps its allocator. in stays destroyable.
 		/// </summary>
-		internal static unsafe void ert(updater.FileInfo* @out, updater.FileInfo* @in)
+		internal static unsafe void FileInfoMoveConstructor(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
-			Module1.bve((eka.types.cr*)@out);
-			Module1.crw((eka.types.u16string*)@out, (eka.types.u16string*)@in);
-			Module1.bve((eka.types.cr*)((byte*)@out + 32));
-			Module1.crw((eka.types.u16string*)((byte*)@out + 32), (eka.types.u16string*)((byte*)@in + 32));
-			Module1.bve((eka.types.cr*)((byte*)@out + 64));
-			Module1.crw((eka.types.u16string*)((byte*)@out + 64), (eka.types.u16string*)((byte*)@in + 64));
-			Module1.bve((eka.types.cr*)((byte*)@out + 96));
-			Module1.crw((eka.types.u16string*)((byte*)@out + 96), (eka.types.u16string*)((byte*)@in + 96));
-			Module1.bvf((eka.types.gz*)((byte*)@out + 128), Module1.btt((eka.types.go*)((byte*)@in + 128)));
+			Module1.DefaultConstructWideString((eka.types.cr*)@out);
+			Module1.SwapU16Strings((eka.types.u16string*)@out, (eka.types.u16string*)@in);
+			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 32));
+			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 32), (eka.types.u16string*)((byte*)@in + 32));
+			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 64));
+			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 64), (eka.types.u16string*)((byte*)@in + 64));
+			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 96));
+			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 96), (eka.types.u16string*)((byte*)@in + 96));
+			Module1.ConstructBinaryStorage((eka.types.gz*)((byte*)@out + 128), Module1.GetBinaryVectorAllocator((eka.types.go*)((byte*)@in + 128)));
 			*(int*)((byte*)@out + 128) = *(int*)((byte*)@in + 128);
 			*(int*)((byte*)@out + 132) = *(int*)((byte*)@in + 132);
 			*(int*)((byte*)@out + 136) = *(int*)((byte*)@in + 136);
-			Module1.bvi((eka.types.gn*)((byte*)@in + 128));
+			Module1.ResetBinaryStorage((eka.types.gn*)((byte*)@in + 128));
 			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
 		}
 
@@ -1643,7 +1643,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		{
 			if (ptr != null)
 			{
-				Module1.dsj(ptr, 1u);
+				Module1.ScalarDeletingDestructor(ptr, 1u);
 			}
 		}
 
@@ -1663,7 +1663,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The scalar deleting destructors: the object is destroyed, then its block goes back to
 		/// Marshal.FreeHGlobal when bit 0 of flags is set.
 		/// </summary>
-		internal static unsafe void* dsj(eka.aed* instance, uint flags)
+		internal static unsafe void* ScalarDeletingDestructor(eka.aed* instance, uint flags)
 		{
 			Module1.Destruct(instance);
 			if ((flags & 1u) != 0u)
@@ -1673,7 +1673,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return instance;
 		}
 
-		internal static unsafe void* dsj(eka.NativeClientIdentity* instance, uint flags)
+		internal static unsafe void* ScalarDeletingDestructor(eka.NativeClientIdentity* instance, uint flags)
 		{
 			// The client identity provider holds only its build number, so nothing else is destroyed.
 			if ((flags & 1u) != 0u)
@@ -1687,15 +1687,15 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The release functions of the handles: a null pointer, as a second Dispose passes, is
 		/// ignored.
 		/// </summary>
-		internal static unsafe void drv(eka.NativeClientIdentity* ptr)
+		internal static unsafe void ReleaseClientIdentity(eka.NativeClientIdentity* ptr)
 		{
 			if (ptr != null)
 			{
-				Module1.dsj(ptr, 1u);
+				Module1.ScalarDeletingDestructor(ptr, 1u);
 			}
 		}
 
-		internal static unsafe void drw(eka.NativeUpdateableCategories* ptr)
+		internal static unsafe void ReleaseUpdateableCategories(eka.NativeUpdateableCategories* ptr)
 		{
 			if (ptr != null)
 			{
@@ -1703,20 +1703,20 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe void drx(eka.NativeProductStatistics* ptr)
+		internal static unsafe void ReleaseProductStatistics(eka.NativeProductStatistics* ptr)
 		{
 			if (ptr != null)
 			{
 				// A collected record (flag at offset 4) owns the strings of the copy at offset 8.
 				if (*((byte*)ptr + 4) != 0)
 				{
-					Module1.cny((ksn.stat.UntrustedUpdateResultStat*)((byte*)ptr + 8), 0u);
+					Module1.DeleteResultStat((ksn.stat.UntrustedUpdateResultStat*)((byte*)ptr + 8), 0u);
 				}
 				Marshal.FreeHGlobal((IntPtr)ptr);
 			}
 		}
 
-		internal static unsafe void efm(Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider* provider, [MarshalAs(UnmanagedType.U1)] bool enabled)
+		internal static unsafe void SetCategoriesStorageEnabled(Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider* provider, [MarshalAs(UnmanagedType.U1)] bool enabled)
 		{
 			*((byte*)provider + 4) = (byte)(enabled ? 1 : 0);
 		}

@@ -30,7 +30,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         /// </summary>
         public unsafe void SetStorageEnabledState([MarshalAs(UnmanagedType.U1)] bool enabled)
         {
-            Module1.efm((Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider*)m_updateableCategoriesProvider.op_MemberSelection(), enabled);
+            Module1.SetCategoriesStorageEnabled((Enterprise.Eka.Common.Storage.AntivirusUpdateableCategoriesInfoProvider*)m_updateableCategoriesProvider.op_MemberSelection(), enabled);
         } // end of SetStorageEnabledState(bool)
 
         /// <summary>
