@@ -48,8 +48,8 @@ internal static class Program
             fixed (char* downloading = "Downloading", file = "bases.dat", size = "42 KB", finished = "Update finished")
             {
                 char* message = downloading, param1 = file, param2 = size, result = finished;
-                Module1.PublishMessage(part, 1, (eka.types.cr*)&param1, (eka.types.cr*)&param2, (eka.types.cr*)&message);
-                Module1.PublishResult(part, 0, (eka.types.cr*)&result);
+                Module1.PublishMessage(part, 1, (eka.types.wide_string*)&param1, (eka.types.wide_string*)&param2, (eka.types.wide_string*)&message);
+                Module1.PublishResult(part, 0, (eka.types.wide_string*)&result);
             }
         }
     }

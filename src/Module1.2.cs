@@ -25,7 +25,7 @@ internal partial class Module1
             throw new ArgumentException(new string(message));
         }
     }
-    internal static unsafe void MarshalNarrowString(string @string, eka.types.da* outputString)
+    internal static unsafe void MarshalNarrowString(string @string, eka.types.narrow_string* outputString)
     {
         string text;
         // A null input is stored as an empty string, not rejected.
@@ -47,7 +47,7 @@ internal partial class Module1
         // If NarrowStringAssignChars throws, this free never runs and the unmanaged buffer leaks.
         Marshal.FreeHGlobal(new System.IntPtr(ptr));
     }
-    internal static unsafe eka.types.da* NarrowStringAssign(eka.types.da* self, sbyte* s, uint n)
+    internal static unsafe eka.types.narrow_string* NarrowStringAssign(eka.types.narrow_string* self, sbyte* s, uint n)
     {
         NarrowStringAssignChars(self, s, n);
         return self;
@@ -57,12 +57,12 @@ internal partial class Module1
     /// from AllocateNarrowStringBuffer and the old heap block goes back through ReleaseNarrowStringStorage; the copy is followed by the
     /// terminator. The wide twin is WideStringAssignChars.
     /// </summary>
-    internal static unsafe void NarrowStringAssignChars(eka.types.da* self, sbyte* s, uint n)
+    internal static unsafe void NarrowStringAssignChars(eka.types.narrow_string* self, sbyte* s, uint n)
     {
         if (n > (uint)(*(int*)((byte*)self + 8)))
         {
             sbyte* ptr = AllocateNarrowStringBuffer(self, n);
-            ReleaseNarrowStringStorage((eka.types.gb*)self, null);
+            ReleaseNarrowStringStorage((eka.types.narrow_string_base*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)n;
         }
@@ -70,29 +70,29 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)n;
         AssignNarrowChar(*(sbyte**)self + n, 0);
     }
-    internal static unsafe sbyte* NarrowStringRangeBegin(eka.types.da* r)
+    internal static unsafe sbyte* NarrowStringRangeBegin(eka.types.narrow_string* r)
     {
         return *(sbyte**)r;
     }
-    internal static unsafe sbyte* NarrowStringRangeEnd(eka.types.da* r)
+    internal static unsafe sbyte* NarrowStringRangeEnd(eka.types.narrow_string* r)
     {
         // End pointer: the buffer start at offset 0 plus the length held at offset 4. A length of
         // 5 from start p gives p + 5, one past the last character.
         return *(sbyte**)r + *(int*)((byte*)r + 4);
     }
-    internal static unsafe sbyte* NarrowStringContainerBegin(eka.types.da* c)
+    internal static unsafe sbyte* NarrowStringContainerBegin(eka.types.narrow_string* c)
     {
         return *(sbyte**)c;
     }
-    internal static unsafe sbyte* NarrowStringContainerEnd(eka.types.da* c)
+    internal static unsafe sbyte* NarrowStringContainerEnd(eka.types.narrow_string* c)
     {
         return *(sbyte**)c + *(int*)((byte*)c + 4);
     }
-    internal static unsafe sbyte* NarrowStringEnd(eka.types.da* self)
+    internal static unsafe sbyte* NarrowStringEnd(eka.types.narrow_string* self)
     {
         return *(sbyte**)self + *(int*)((byte*)self + 4);
     }
-    internal static unsafe sbyte* NarrowStringBegin(eka.types.da* self)
+    internal static unsafe sbyte* NarrowStringBegin(eka.types.narrow_string* self)
     {
         return *(sbyte**)self;
     }
@@ -138,16 +138,16 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe uint NarrowStringMaxSize(eka.types.da* self)
+    internal static unsafe uint NarrowStringMaxSize(eka.types.narrow_string* self)
     {
         // A fixed maximum-size value of 0xFFFFFFFE.
         return 4294967294u;
     }
-    internal static unsafe eka.abi_v1_allocator* NarrowStringStorageAllocator(eka.types.da* self)
+    internal static unsafe eka.abi_v1_allocator* NarrowStringStorageAllocator(eka.types.narrow_string* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe sbyte* AllocateNarrowStringBuffer(eka.types.da* self, uint capacity)
+    internal static unsafe sbyte* AllocateNarrowStringBuffer(eka.types.narrow_string* self, uint capacity)
     {
         // One extra element is requested for the terminator, so a capacity of 10 asks for 11.
         return AllocateSBytes(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
@@ -157,7 +157,7 @@ internal partial class Module1
     /// + count when needed (old text copied, old heap block freed), the tail from pos moves up by
     /// count and the gap is filled. The tag argument is not read. The wide twin is WideStringInsertFill.
     /// </summary>
-    internal static unsafe void NarrowStringInsertFill(eka.types.da* self, uint tag, uint count, uint ch, uint pos)
+    internal static unsafe void NarrowStringInsertFill(eka.types.narrow_string* self, uint tag, uint count, uint ch, uint pos)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         uint num2 = num + count;
@@ -165,7 +165,7 @@ internal partial class Module1
         {
             sbyte* ptr = AllocateNarrowStringBuffer(self, num2);
             MoveNarrowChars(ptr, *(sbyte**)self, num);
-            ReleaseNarrowStringStorage((eka.types.gb*)self, null);
+            ReleaseNarrowStringStorage((eka.types.narrow_string_base*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)num2;
         }
@@ -178,7 +178,7 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)num2;
         AssignNarrowChar(data + num2, 0);
     }
-    internal static unsafe void ResizeNarrowString(eka.types.da* self, uint new_size)
+    internal static unsafe void ResizeNarrowString(eka.types.narrow_string* self, uint new_size)
     {
         // The current size is held at offset 4. Growing goes through NarrowStringInsertFill to make room for new_size
         // - num more elements; shrinking only writes the new size and leaves the contents and
@@ -250,37 +250,37 @@ internal partial class Module1
     /// Copy construction: shares other's allocator, starts from the empty inline state and copies
     /// the text through NarrowStringAssignChars. The wide twin is CopyConstructWideStringBase.
     /// </summary>
-    internal static unsafe void CopyConstructNarrowStringBase(eka.types.gb* self, eka.types.gb* other)
+    internal static unsafe void CopyConstructNarrowStringBase(eka.types.narrow_string_base* self, eka.types.narrow_string_base* other)
     {
-        ConstructAllocatorRef((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        ConstructAllocatorRef((eka.AllocatorBase*)((byte*)self + 12), (eka.AllocatorBase*)((byte*)other + 12));
         ResetNarrowStringToInline(self);
-        NarrowStringAssignChars((eka.types.da*)self, *(sbyte**)other, (uint)(*(int*)((byte*)other + 4)));
+        NarrowStringAssignChars((eka.types.narrow_string*)self, *(sbyte**)other, (uint)(*(int*)((byte*)other + 4)));
     }
-    internal static unsafe eka.types.gb* ForwardNarrowStringBase(eka.types.gb* _Arg)
+    internal static unsafe eka.types.narrow_string_base* ForwardNarrowStringBase(eka.types.narrow_string_base* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe eka.types.da* CopyConstructNarrowString(eka.types.da* self, eka.types.da* other)
+    internal static unsafe eka.types.narrow_string* CopyConstructNarrowString(eka.types.narrow_string* self, eka.types.narrow_string* other)
     {
-        CopyConstructNarrowStringBase((eka.types.gb*)self, (eka.types.gb*)other);
+        CopyConstructNarrowStringBase((eka.types.narrow_string_base*)self, (eka.types.narrow_string_base*)other);
         return self;
     }
-    internal static unsafe eka.types.gc* ConstructNarrowStringStorage(eka.types.gc* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.narrow_string_allocator_holder* ConstructNarrowStringStorage(eka.types.narrow_string_allocator_holder* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.AllocatorBase*)ptr, (eka.AllocatorBase*)allocator);
         return self;
     }
     /// <summary>
     /// Empty view over caller storage: data first, size 0, capacity n.
     /// </summary>
-    internal static unsafe void InitNarrowStringRange(eka.types.gd* self, sbyte* first, uint n)
+    internal static unsafe void InitNarrowStringRange(eka.types.narrow_string_rep* self, sbyte* first, uint n)
     {
         *(int*)self = (int)first;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = (int)n;
     }
-    internal static unsafe sbyte* NarrowStringInlineBuffer(eka.types.gb* self)
+    internal static unsafe sbyte* NarrowStringInlineBuffer(eka.types.narrow_string_base* self)
     {
         return (sbyte*)(void*)((int)self + 16);
     }
@@ -288,7 +288,7 @@ internal partial class Module1
     /// Resets to the empty inline state: data points to the inline buffer at offset 16 with size 0.
     /// The recorded capacity of 15 is what ReleaseNarrowStringStorage and IsNarrowStringOnHeap treat as inline, not heap.
     /// </summary>
-    internal static unsafe void ResetNarrowStringToInline(eka.types.gb* self)
+    internal static unsafe void ResetNarrowStringToInline(eka.types.narrow_string_base* self)
     {
         *(int*)self = (int)((int)self + 16);
         *(int*)((byte*)self + 4) = 0;
@@ -297,20 +297,20 @@ internal partial class Module1
     internal static void bth()
     {
     }
-    internal static unsafe void NarrowStringNoOp(eka.types.da* self)
+    internal static unsafe void NarrowStringNoOp(eka.types.narrow_string* self)
     {
     }
-    internal static unsafe eka.types.gd* AsNarrowStringRange(eka.types.da* self)
+    internal static unsafe eka.types.narrow_string_rep* AsNarrowStringRange(eka.types.narrow_string* self)
     {
-        return (eka.types.gd*)(void*)self;
+        return (eka.types.narrow_string_rep*)(void*)self;
     }
     internal static unsafe void AssignNarrowChar(sbyte* c, sbyte d)
     {
         *c = d;
     }
-    internal static unsafe eka.types.gd* GetNarrowStringRange(eka.types.da* self)
+    internal static unsafe eka.types.narrow_string_rep* GetNarrowStringRange(eka.types.narrow_string* self)
     {
-        return (eka.types.gd*)(void*)self;
+        return (eka.types.narrow_string_rep*)(void*)self;
     }
     internal static unsafe byte* GuidBegin(eka.guid_t* self)
     {
@@ -322,21 +322,21 @@ internal partial class Module1
         // bits (mask 262143 = 0x3FFFF), so the result is always in 0..262143.
         return ((uint)(*(long*)((byte*)updateTarget + 8)) ^ (uint)(*(long*)updateTarget)) & 262143u;
     }
-    internal static unsafe uint GetBinaryStorageMaxSize(eka.types.gn* self)
+    internal static unsafe uint GetBinaryStorageMaxSize(eka.types.binary_vector_storage* self)
     {
         return uint.MaxValue;
     }
-    internal static unsafe uint GetBinaryVectorSize(eka.types.go* self)
+    internal static unsafe uint GetBinaryVectorSize(eka.types.binary_vector* self)
     {
         return (uint)(*(int*)((byte*)self + 4) - *(int*)self);
     }
-    internal static unsafe eka.abi_v1_allocator* GetBinaryVectorAllocator(eka.types.go* self)
+    internal static unsafe eka.abi_v1_allocator* GetBinaryVectorAllocator(eka.types.binary_vector* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe eka.types.cy* AsBinaryRange(eka.types.go* self)
+    internal static unsafe eka.types.binary_vector_range* AsBinaryRange(eka.types.binary_vector* self)
     {
-        return (eka.types.cy*)(void*)self;
+        return (eka.types.binary_vector_range*)(void*)self;
     }
     internal static unsafe uint ByteDistance(byte* begin, byte* end)
     {
@@ -378,18 +378,18 @@ internal partial class Module1
         }
         return @out + num;
     }
-    internal static unsafe eka.abi_v1_allocator* WideStringAllocator(eka.types.cr* self)
+    internal static unsafe eka.abi_v1_allocator* WideStringAllocator(eka.types.wide_string* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe eka.types.gr* InitWideBuffer(eka.types.gr* self)
+    internal static unsafe eka.types.wide_string_deleter* InitWideBuffer(eka.types.wide_string_deleter* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 0;
         return self;
     }
-    internal static unsafe void DestroyWideBuffer(eka.types.gr* self)
+    internal static unsafe void DestroyWideBuffer(eka.types.wide_string_deleter* self)
     {
         // Frees only when both the data pointer and its allocator are non-null.
         uint num = (uint)(*(int*)self);
@@ -402,7 +402,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe uint WideStringMaxSize(eka.types.cr* self)
+    internal static unsafe uint WideStringMaxSize(eka.types.wide_string* self)
     {
         // A fixed maximum of int.MaxValue.
         return 2147483647u;
@@ -439,11 +439,11 @@ internal partial class Module1
         // HeapAlloc gives.
         return HeapAlloc(processHeap, flags, bytes);
     }
-    internal static unsafe eka.abi_v1_allocator* WideStringStorageAllocator(eka.types.cr* self)
+    internal static unsafe eka.abi_v1_allocator* WideStringStorageAllocator(eka.types.wide_string* self)
     {
         return self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null;
     }
-    internal static unsafe char* AllocateWideStringBuffer(eka.types.cr* self, uint capacity)
+    internal static unsafe char* AllocateWideStringBuffer(eka.types.wide_string* self, uint capacity)
     {
         // One extra char for the terminator, the same as the sbyte variant.
         return AllocateChars(self != null ? (eka.abi_v1_allocator*)((byte*)self + 12) : null, capacity + 1u);
@@ -452,7 +452,7 @@ internal partial class Module1
     /// Makes room for n more chars after the current size (ReserveWideString keeps the text). The tag argument
     /// is not read.
     /// </summary>
-    internal static unsafe void WideStringReserveAdditional(eka.types.cr* self, uint tag, uint n)
+    internal static unsafe void WideStringReserveAdditional(eka.types.wide_string* self, uint tag, uint n)
     {
         ReserveWideString(self, (uint)(*(int*)((byte*)self + 4)) + n);
     }
@@ -462,63 +462,63 @@ internal partial class Module1
         memmove((void*)s, (void*)p, n << 1);
         return s;
     }
-    internal static unsafe uint WideStringSize(eka.types.cr* self)
+    internal static unsafe uint WideStringSize(eka.types.wide_string* self)
     {
         return (uint)(*(int*)((byte*)self + 4));
     }
-    internal static unsafe char* WideStringData(eka.types.cr* self)
+    internal static unsafe char* WideStringData(eka.types.wide_string* self)
     {
         return *(char**)self;
     }
     /// <summary>
     /// Default construction: no allocator, the empty inline state of ResetWideStringToInline and a terminated buffer.
     /// </summary>
-    internal static unsafe eka.types.cr* DefaultConstructWideString(eka.types.cr* self)
+    internal static unsafe eka.types.wide_string* DefaultConstructWideString(eka.types.wide_string* self)
     {
-        ConstructAllocatorRef((eka.gq*)((byte*)self + 12));
-        ResetWideStringToInline((eka.types.gp*)self);
+        ConstructAllocatorRef((eka.AllocatorBase*)((byte*)self + 12));
+        ResetWideStringToInline((eka.types.wide_string_base*)self);
         AssignWideChar(*(char**)self, '\0');
         return self;
     }
-    internal static unsafe eka.types.cy* GetBinaryRange(eka.types.go* self)
+    internal static unsafe eka.types.binary_vector_range* GetBinaryRange(eka.types.binary_vector* self)
     {
-        return (eka.types.cy*)(void*)self;
+        return (eka.types.binary_vector_range*)(void*)self;
     }
-    internal static unsafe eka.types.gz* ConstructBinaryStorage(eka.types.gz* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.binary_vector_allocator_holder* ConstructBinaryStorage(eka.types.binary_vector_allocator_holder* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.AllocatorBase*)ptr, (eka.AllocatorBase*)allocator);
         return self;
     }
     /// <summary>
     /// The three pointers are begin, end (storage + size) and capacity end (storage + capacity).
     /// </summary>
-    internal static unsafe void InitBinaryRangeWithSize(eka.types.cy* self, byte* storage, uint size, uint capacity)
+    internal static unsafe void InitBinaryRangeWithSize(eka.types.binary_vector_range* self, byte* storage, uint size, uint capacity)
     {
         *(int*)self = (int)storage;
         *(int*)((byte*)self + 4) = (int)(storage + size);
         *(int*)((byte*)self + 8) = (int)(storage + capacity);
     }
-    internal static unsafe void InitBinaryRange(eka.types.cy* self, byte* storage, uint n)
+    internal static unsafe void InitBinaryRange(eka.types.binary_vector_range* self, byte* storage, uint n)
     {
         *(int*)self = (int)storage;
         *(int*)((byte*)self + 4) = (int)storage;
         *(int*)((byte*)self + 8) = (int)(storage + n);
     }
-    internal static unsafe void ResetBinaryStorage(eka.types.gn* self)
+    internal static unsafe void ResetBinaryStorage(eka.types.binary_vector_storage* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 0;
     }
-    internal static unsafe void BinaryVectorNoOp(eka.types.go* self)
+    internal static unsafe void BinaryVectorNoOp(eka.types.binary_vector* self)
     {
     }
     internal static void IgnoreExpressionResult([MarshalAs(UnmanagedType.U1)] bool expressionResult)
     {
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsWideStringOnHeap(eka.types.gp* self)
+    internal static unsafe bool IsWideStringOnHeap(eka.types.wide_string_base* self)
     {
         byte b;
         if ((uint)(*(int*)((byte*)self + 8)) > 0u)
@@ -533,7 +533,7 @@ internal partial class Module1
         }
         return b != 0;
     }
-    internal static unsafe void ReleaseWideBuffer(eka.types.gr* self)
+    internal static unsafe void ReleaseWideBuffer(eka.types.wide_string_deleter* self)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -545,7 +545,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void ResetWideBuffer(eka.types.gr* self, char* data, eka.abi_v1_allocator* alloc, uint size)
+    internal static unsafe void ResetWideBuffer(eka.types.wide_string_deleter* self, char* data, eka.abi_v1_allocator* alloc, uint size)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -562,11 +562,11 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)alloc;
         *(int*)((byte*)self + 8) = (int)size;
     }
-    internal static unsafe uint GetWideStringRangeCapacity(eka.types.ha* self)
+    internal static unsafe uint GetWideStringRangeCapacity(eka.types.wide_string_rep* self)
     {
         return (uint)(*(int*)((byte*)self + 8));
     }
-    internal static unsafe void ReleaseWideStringStorage(eka.types.gp* self, eka.types.gr* deleter)
+    internal static unsafe void ReleaseWideStringStorage(eka.types.wide_string_base* self, eka.types.wide_string_deleter* deleter)
     {
         uint num = (uint)(*(int*)((byte*)self + 8));
         // Frees only heap storage, not the inline buffer. The byte count passed is capacity + 1 so
@@ -586,7 +586,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe eka.IAllocator* CastToAllocator(std.ay _EK_UNUSED_arg_0, eka.IAllocator* @object, eka.mpl_v2.ce _EK_UNUSED_ctx)
+    internal static unsafe eka.IAllocator* CastToAllocator(std.ay _EK_UNUSED_arg_0, eka.IAllocator* @object, eka.mpl_v2.AllocatorTag _EK_UNUSED_ctx)
     {
         return @object;
     }
@@ -597,16 +597,16 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal unsafe static eka.abi_v1_allocator* CopyAbiAllocator(eka.abi_v1_allocator* self, eka.abi_v1_allocator* other)
     {
-        ConstructAllocatorRef((eka.gq*)self, (eka.gq*)other);
+        ConstructAllocatorRef((eka.AllocatorBase*)self, (eka.AllocatorBase*)other);
         return self;
     }
-    internal static unsafe eka.types.hb* ConstructWideStringStorage(eka.types.hb* self, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.wide_string_allocator_holder* ConstructWideStringStorage(eka.types.wide_string_allocator_holder* self, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* ptr = (eka.abi_v1_allocator*)((byte*)self + 12);
-        ConstructAllocatorRef((eka.gq*)ptr, (eka.gq*)allocator);
+        ConstructAllocatorRef((eka.AllocatorBase*)ptr, (eka.AllocatorBase*)allocator);
         return self;
     }
-    internal static unsafe void InitWideStringRange(eka.types.ha* self, char* first, uint n)
+    internal static unsafe void InitWideStringRange(eka.types.wide_string_rep* self, char* first, uint n)
     {
         *(int*)self = (int)first;
         *(int*)((byte*)self + 4) = 0;
@@ -616,14 +616,14 @@ internal partial class Module1
     {
         return (void*)self;
     }
-    internal static unsafe char* WideStringInlineBuffer(eka.types.gp* self)
+    internal static unsafe char* WideStringInlineBuffer(eka.types.wide_string_base* self)
     {
         return (char*)(void*)((int)self + 16);
     }
     /// <summary>
     /// Inline reset for the char variant, with a recorded capacity of 7.
     /// </summary>
-    internal static unsafe void ResetWideStringToInline(eka.types.gp* self)
+    internal static unsafe void ResetWideStringToInline(eka.types.wide_string_base* self)
     {
         *(int*)self = (int)((int)self + 16);
         *(int*)((byte*)self + 4) = 0;
@@ -633,25 +633,25 @@ internal partial class Module1
     /// Copy construction: shares other's allocator, starts from the empty inline state and copies
     /// the text through WideStringAssignChars. The narrow twin is CopyConstructNarrowStringBase.
     /// </summary>
-    internal static unsafe void CopyConstructWideStringBase(eka.types.gp* self, eka.types.gp* other)
+    internal static unsafe void CopyConstructWideStringBase(eka.types.wide_string_base* self, eka.types.wide_string_base* other)
     {
-        ConstructAllocatorRef((eka.gq*)((byte*)self + 12), (eka.gq*)((byte*)other + 12));
+        ConstructAllocatorRef((eka.AllocatorBase*)((byte*)self + 12), (eka.AllocatorBase*)((byte*)other + 12));
         ResetWideStringToInline(self);
-        WideStringAssignChars((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+        WideStringAssignChars((eka.types.wide_string*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
     }
     /// <summary>
     /// Assignment from other: its text replaces this one's; the allocator stays.
     /// </summary>
-    internal static unsafe void CopyAssignWideStringBase(eka.types.gp* self, eka.types.gp* other)
+    internal static unsafe void CopyAssignWideStringBase(eka.types.wide_string_base* self, eka.types.wide_string_base* other)
     {
-        WideStringAssignChars((eka.types.cr*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
+        WideStringAssignChars((eka.types.wide_string*)self, *(char**)other, (uint)(*(int*)((byte*)other + 4)));
     }
     /// <summary>
     /// Grows the length by count chars at position pos, filled with ch: ReserveWideString makes room for size +
     /// count, the tail from pos moves up by count and the gap is filled. The tag argument is not
     /// read. The narrow twin is NarrowStringInsertFill.
     /// </summary>
-    internal static unsafe void WideStringInsertFill(eka.types.cr* self, uint tag, uint count, uint ch, uint pos)
+    internal static unsafe void WideStringInsertFill(eka.types.wide_string* self, uint tag, uint count, uint ch, uint pos)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         uint num2 = num + count;
@@ -667,12 +667,12 @@ internal partial class Module1
     /// from AllocateWideStringBuffer and the old heap block goes back through ReleaseWideStringStorage; the copy is followed by the
     /// terminator. The narrow twin is NarrowStringAssignChars.
     /// </summary>
-    internal static unsafe void WideStringAssignChars(eka.types.cr* self, char* s, uint n)
+    internal static unsafe void WideStringAssignChars(eka.types.wide_string* self, char* s, uint n)
     {
         if (n > (uint)(*(int*)((byte*)self + 8)))
         {
             char* ptr = AllocateWideStringBuffer(self, n);
-            ReleaseWideStringStorage((eka.types.gp*)self, null);
+            ReleaseWideStringStorage((eka.types.wide_string_base*)self, null);
             *(int*)self = (int)ptr;
             *(int*)((byte*)self + 8) = (int)n;
         }
@@ -683,22 +683,22 @@ internal partial class Module1
     /// <summary>
     /// Destructor: frees heap storage; the inline buffer needs nothing.
     /// </summary>
-    internal static unsafe void DestroyWideString(eka.types.cr* self)
+    internal static unsafe void DestroyWideString(eka.types.wide_string* self)
     {
-        ReleaseWideStringStorage((eka.types.gp*)self, null);
+        ReleaseWideStringStorage((eka.types.wide_string_base*)self, null);
     }
-    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self)
+    internal static unsafe eka.AllocatorBase* ConstructAllocatorRef(eka.AllocatorBase* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self, eka.gq* other)
+    internal static unsafe eka.AllocatorBase* ConstructAllocatorRef(eka.AllocatorBase* self, eka.AllocatorBase* other)
     {
         // The copy refers to the same allocator as other.
         *(int*)self = *(int*)other;
         return self;
     }
-    internal static unsafe eka.gq* ConstructAllocatorRef(eka.gq* self, eka.IAllocator* allocator)
+    internal static unsafe eka.AllocatorBase* ConstructAllocatorRef(eka.AllocatorBase* self, eka.IAllocator* allocator)
     {
         *(int*)self = (int)allocator;
         return self;
@@ -706,27 +706,27 @@ internal partial class Module1
     internal static void bwg()
     {
     }
-    internal static unsafe void WideStringNoOp(eka.types.cr* self)
+    internal static unsafe void WideStringNoOp(eka.types.wide_string* self)
     {
     }
-    internal static unsafe eka.types.ha* AsWideStringRange(eka.types.cr* self)
+    internal static unsafe eka.types.wide_string_rep* AsWideStringRange(eka.types.wide_string* self)
     {
-        return (eka.types.ha*)(void*)self;
+        return (eka.types.wide_string_rep*)(void*)self;
     }
     internal static unsafe void AssignWideChar(char* c, char d)
     {
         *c = d;
     }
-    internal static unsafe eka.types.ha* GetWideStringRange(eka.types.cr* self)
+    internal static unsafe eka.types.wide_string_rep* GetWideStringRange(eka.types.wide_string* self)
     {
-        return (eka.types.ha*)(void*)self;
+        return (eka.types.wide_string_rep*)(void*)self;
     }
     internal static unsafe void* epo(eka.types.hc* self)
     {
         return (void*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNarrowStringOnHeap(eka.types.gb* self)
+    internal static unsafe bool IsNarrowStringOnHeap(eka.types.narrow_string_base* self)
     {
         byte b;
         if ((uint)(*(int*)((byte*)self + 8)) > 0u)
@@ -739,7 +739,7 @@ internal partial class Module1
         }
         return b != 0;
     }
-    internal static unsafe void DestroyBuffer(eka.types.fv* self)
+    internal static unsafe void DestroyBuffer(eka.types.narrow_string_deleter* self)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -751,7 +751,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void ResetBuffer(eka.types.fv* self, sbyte* data, eka.abi_v1_allocator* alloc, uint size)
+    internal static unsafe void ResetBuffer(eka.types.narrow_string_deleter* self, sbyte* data, eka.abi_v1_allocator* alloc, uint size)
     {
         uint num = (uint)(*(int*)self);
         if (num != 0u)
@@ -767,15 +767,15 @@ internal partial class Module1
         *(int*)((byte*)self + 4) = (int)alloc;
         *(int*)((byte*)self + 8) = (int)size;
     }
-    internal static unsafe eka.IAllocator* GetReferencedAllocator(eka.gq* self)
+    internal static unsafe eka.IAllocator* GetReferencedAllocator(eka.AllocatorBase* self)
     {
         return *(eka.IAllocator**)self;
     }
-    internal static unsafe eka.IAllocator* ReferencedAllocatorValue(eka.gq* self)
+    internal static unsafe eka.IAllocator* ReferencedAllocatorValue(eka.AllocatorBase* self)
     {
         return *(eka.IAllocator**)self;
     }
-    internal static unsafe eka.IAllocator* PeekReferencedAllocator(eka.gq* self)
+    internal static unsafe eka.IAllocator* PeekReferencedAllocator(eka.AllocatorBase* self)
     {
         return *(eka.IAllocator**)self;
     }
@@ -813,11 +813,11 @@ internal partial class Module1
         // The result of HeapFree is thrown away, and bytes and alignment are unused.
         HeapFree(GetProcessHeap(), 0u, ptr);
     }
-    internal static unsafe uint GetNarrowStringRangeCapacity(eka.types.gd* self)
+    internal static unsafe uint GetNarrowStringRangeCapacity(eka.types.narrow_string_rep* self)
     {
         return (uint)(*(int*)((byte*)self + 8));
     }
-    internal static unsafe void ReleaseNarrowStringStorage(eka.types.gb* self, eka.types.fv* deleter)
+    internal static unsafe void ReleaseNarrowStringStorage(eka.types.narrow_string_base* self, eka.types.narrow_string_deleter* deleter)
     {
         uint num = (uint)(*(int*)((byte*)self + 8));
         // The same rule as the char variant: free only heap storage, capacity + 1 elements.
@@ -843,7 +843,7 @@ internal partial class Module1
             throw new Enterprise.Eka.Interfaces.EkaException(new string(message), (uint)ekaErrorCode);
         }
     }
-    internal static unsafe void check_succeeded_eka(int ekaErrorCode, std.hi* message)
+    internal static unsafe void check_succeeded_eka(int ekaErrorCode, std.basic_string_char* message)
     {
         bool flag = ekaErrorCode < 0;
         if (flag)
@@ -870,25 +870,25 @@ internal partial class Module1
     }
     internal static unsafe void DestructUpdaterTask(Enterprise.UpdaterPDK.AI.Interop.UpdaterTask* self)
     {
-        FreeGcHandle((msclr.hm*)((byte*)self + 12));
-        FreeGcHandle((msclr.hn*)((byte*)self + 8));
-        FreeGcHandle((msclr.ho*)((byte*)self + 4));
+        FreeGcHandle((msclr.updater_config_gcroot*)((byte*)self + 12));
+        FreeGcHandle((msclr.settings_editor_gcroot*)((byte*)self + 8));
+        FreeGcHandle((msclr.infrastructure_gcroot*)((byte*)self + 4));
     }
     internal static unsafe updater.BlackListsInfo* ConstructBlackListsInfo(updater.BlackListsInfo* self)
     {
-        InitWideStringVector((eka.types.hq*)((byte*)self + 12));
+        InitWideStringVector((eka.types.wide_string_vector*)((byte*)self + 12));
         return self;
     }
     internal static unsafe void DestroyBlackListsInfo(updater.BlackListsInfo* self)
     {
-        DestroyWideStringVector((eka.types.hq*)((byte*)self + 12));
+        DestroyWideStringVector((eka.types.wide_string_vector*)((byte*)self + 12));
     }
-    internal static unsafe updater.ILicensingTrustedState* GetTrustedState(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* GetTrustedState(eka.LicensingTrustedStateHolder* self)
     {
         return *(updater.ILicensingTrustedState**)self;
     }
     [SecuritySafeCritical]
-    internal static unsafe Enterprise.UpdaterPDK.Interfaces.UpdaterConfig GetUpdaterConfig(msclr.hm* self)
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.UpdaterConfig GetUpdaterConfig(msclr.updater_config_gcroot* self)
     {
         // The slot holds a GCHandle's IntPtr, and a null slot would make the conversion fail.
         // Target returns null if the object is gone.
@@ -896,7 +896,7 @@ internal partial class Module1
         return (Enterprise.UpdaterPDK.Interfaces.UpdaterConfig)gchandle.Target;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void FreeGcHandle(msclr.hm* self)
+    internal static unsafe void FreeGcHandle(msclr.updater_config_gcroot* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         // Free must run only once per handle. The slot is set to zero afterwards so a later read
@@ -905,34 +905,34 @@ internal partial class Module1
         *(int*)self = 0;
     }
     [SecuritySafeCritical]
-    internal static unsafe Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor GetSettingsEditor(msclr.hn* self)
+    internal static unsafe Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor GetSettingsEditor(msclr.settings_editor_gcroot* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         return (Enterprise.UpdaterPDK.Interfaces.IEnviromentSettingsEditor)gchandle.Target;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void FreeGcHandle(msclr.hn* self)
+    internal static unsafe void FreeGcHandle(msclr.settings_editor_gcroot* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         gchandle.Free();
         *(int*)self = 0;
     }
     [DebuggerStepThrough, SecurityCritical()]
-    internal static unsafe void FreeGcHandle(msclr.ho* self)
+    internal static unsafe void FreeGcHandle(msclr.infrastructure_gcroot* self)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
         gchandle.Free();
         *(int*)self = 0;
     }
-    internal static unsafe eka.types.cr* WideStringVectorEnd(eka.types.hq* self)
+    internal static unsafe eka.types.wide_string* WideStringVectorEnd(eka.types.wide_string_vector* self)
     {
-        return *(eka.types.cr**)((byte*)self + 4);
+        return *(eka.types.wide_string**)((byte*)self + 4);
     }
-    internal static unsafe eka.types.cr* WideStringVectorBegin(eka.types.hq* self)
+    internal static unsafe eka.types.wide_string* WideStringVectorBegin(eka.types.wide_string_vector* self)
     {
-        return *(eka.types.cr**)self;
+        return *(eka.types.wide_string**)self;
     }
-    internal static unsafe updater.ILicensingTrustedState* TrustedStateValue(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* TrustedStateValue(eka.LicensingTrustedStateHolder* self)
     {
         return *(updater.ILicensingTrustedState**)self;
     }
@@ -947,7 +947,7 @@ internal partial class Module1
     {
         return ptr;
     }
-    internal static unsafe eka.hk* ConstructTrustedStatePtr(eka.hk* self, eka.hk* p)
+    internal static unsafe eka.LicensingTrustedStateHolder* ConstructTrustedStatePtr(eka.LicensingTrustedStateHolder* self, eka.LicensingTrustedStateHolder* p)
     {
         // Ownership moves from p to self: p is set to null so only self still holds the interface
         // pointer. No reference count changes here.
@@ -956,7 +956,7 @@ internal partial class Module1
         *(updater.ILicensingTrustedState**)self = ptr;
         return self;
     }
-    internal static unsafe string MarshalWideString(eka.types.cr* str)
+    internal static unsafe string MarshalWideString(eka.types.wide_string* str)
     {
         return InteropConvert(*(char**)str);
     }
@@ -965,27 +965,27 @@ internal partial class Module1
         // Reads up to the terminating NUL; a null pointer gives an empty string.
         return new string(str);
     }
-    internal static unsafe app_core.facade.IServiceManager* GetServiceManager(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* GetServiceManager(eka.ServiceManagerHolder* self)
     {
         return *(app_core.facade.IServiceManager**)self;
     }
-    internal static unsafe updater.ILicensingTrustedState* DetachTrustedState(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState* DetachTrustedState(eka.LicensingTrustedStateHolder* self)
     {
         // Detaches the pointer. The caller becomes its owner, and self is left null.
         updater.ILicensingTrustedState* result = *(updater.ILicensingTrustedState**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe updater.ILicensingTrustedState** GetTrustedStateAddress(eka.hk* self)
+    internal static unsafe updater.ILicensingTrustedState** GetTrustedStateAddress(eka.LicensingTrustedStateHolder* self)
     {
         return (updater.ILicensingTrustedState**)self;
     }
-    internal static unsafe eka.hk* InitTrustedStatePtr(eka.hk* self)
+    internal static unsafe eka.LicensingTrustedStateHolder* InitTrustedStatePtr(eka.LicensingTrustedStateHolder* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe app_core.facade.IServiceManager* ServiceManagerValue(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* ServiceManagerValue(eka.ServiceManagerHolder* self)
     {
         return *(app_core.facade.IServiceManager**)self;
     }
@@ -997,33 +997,33 @@ internal partial class Module1
         *val = newVal;
         return result;
     }
-    internal static unsafe eka.hu* ConstructServiceManagerPtr(eka.hu* self, eka.hu* p)
+    internal static unsafe eka.ServiceManagerHolder* ConstructServiceManagerPtr(eka.ServiceManagerHolder* self, eka.ServiceManagerHolder* p)
     {
         app_core.facade.IServiceManager* ptr = *(app_core.facade.IServiceManager**)p;
         *(int*)p = 0;
         *(app_core.facade.IServiceManager**)self = ptr;
         return self;
     }
-    internal static unsafe eka.hv* ConstructMetaInfoRegistryPtr(eka.hv* self, eka.hv* p)
+    internal static unsafe eka.StructMetaInfoRegistryHolder* ConstructMetaInfoRegistryPtr(eka.StructMetaInfoRegistryHolder* self, eka.StructMetaInfoRegistryHolder* p)
     {
         eka.IStructMetaInfoRegistry* ptr = *(eka.IStructMetaInfoRegistry**)p;
         *(int*)p = 0;
         *(eka.IStructMetaInfoRegistry**)self = ptr;
         return self;
     }
-    internal static unsafe eka.ht* ConstructTrustedSettingsHolder(eka.ht* self, updater.TrustedStateSettings* objectPtr, eka.SerObjDescriptor* descr, eka.IAllocator* allocator)
+    internal static unsafe eka.TrustedStateSettingsSerObjHolder* ConstructTrustedSettingsHolder(eka.TrustedStateSettingsSerObjHolder* self, updater.TrustedStateSettings* objectPtr, eka.SerObjDescriptor* descr, eka.IAllocator* allocator)
     {
         *(int*)self = (int)objectPtr;
         *(int*)((byte*)self + 4) = (int)descr;
-        ConstructAllocatorRef((eka.gq*)((byte*)self + 8), allocator);
+        ConstructAllocatorRef((eka.AllocatorBase*)((byte*)self + 8), allocator);
         return self;
     }
-    internal unsafe static eka.hk* ConstructTrustedStatePtr(eka.hk* self, eka.attach_ref_t attach, updater.ILicensingTrustedState* p)
+    internal unsafe static eka.LicensingTrustedStateHolder* ConstructTrustedStatePtr(eka.LicensingTrustedStateHolder* self, eka.attach_ref_t attach, updater.ILicensingTrustedState* p)
     {
         *(int*)self = (int)p;
         return self;
     }
-    internal static unsafe void MarshalWideString(string @string, eka.types.cr* outputString)
+    internal static unsafe void MarshalWideString(string @string, eka.types.wide_string* outputString)
     {
         string text;
         if (@string == null)
@@ -1043,28 +1043,28 @@ internal partial class Module1
         WideStringAssignChars(outputString, ptr, size);
         Marshal.FreeHGlobal(new System.IntPtr((void*)ptr));
     }
-    internal static unsafe app_core.facade.IServiceManager* DetachServiceManager(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager* DetachServiceManager(eka.ServiceManagerHolder* self)
     {
         app_core.facade.IServiceManager* result = *(app_core.facade.IServiceManager**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe app_core.facade.IServiceManager** GetServiceManagerAddress(eka.hu* self)
+    internal static unsafe app_core.facade.IServiceManager** GetServiceManagerAddress(eka.ServiceManagerHolder* self)
     {
         return (app_core.facade.IServiceManager**)self;
     }
-    internal static unsafe eka.hu* InitServiceManagerPtr(eka.hu* self)
+    internal static unsafe eka.ServiceManagerHolder* InitServiceManagerPtr(eka.ServiceManagerHolder* self)
     {
         *(int*)self = 0;
         return self;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* DetachMetaInfoRegistry(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* DetachMetaInfoRegistry(eka.StructMetaInfoRegistryHolder* self)
     {
         eka.IStructMetaInfoRegistry* result = *(eka.IStructMetaInfoRegistry**)self;
         *(int*)self = 0;
         return result;
     }
-    internal static unsafe eka.types.cr* WideStringAssign(eka.types.cr* self, char* s, uint n)
+    internal static unsafe eka.types.wide_string* WideStringAssign(eka.types.wide_string* self, char* s, uint n)
     {
         WideStringAssignChars(self, s, n);
         return self;
@@ -1081,12 +1081,12 @@ internal partial class Module1
         *val = newVal;
         return result;
     }
-    internal unsafe static eka.hu* ConstructServiceManagerPtr(eka.hu* self, eka.attach_ref_t attach, app_core.facade.IServiceManager* p)
+    internal unsafe static eka.ServiceManagerHolder* ConstructServiceManagerPtr(eka.ServiceManagerHolder* self, eka.attach_ref_t attach, app_core.facade.IServiceManager* p)
     {
         *(int*)self = (int)p;
         return self;
     }
-    internal unsafe static eka.hv* ConstructMetaInfoRegistryPtr(eka.hv* self, eka.attach_ref_t attach, eka.IStructMetaInfoRegistry* p)
+    internal unsafe static eka.StructMetaInfoRegistryHolder* ConstructMetaInfoRegistryPtr(eka.StructMetaInfoRegistryHolder* self, eka.attach_ref_t attach, eka.IStructMetaInfoRegistry* p)
     {
         *(int*)self = (int)p;
         return self;
@@ -1102,20 +1102,20 @@ internal partial class Module1
         return (char*)Marshal.StringToHGlobalUni(@string).ToPointer();
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsTrustedSettingsHolderBound(eka.ht* self)
+    internal static unsafe bool IsTrustedSettingsHolderBound(eka.TrustedStateSettingsSerObjHolder* self)
     {
         // A non-null object pointer at offset 0 means the descriptor is bound.
         return *(int*)self != 0;
     }
-    internal static unsafe eka.gq* GetTrustedSettingsHolderAllocator(eka.ht* self)
+    internal static unsafe eka.AllocatorBase* GetTrustedSettingsHolderAllocator(eka.TrustedStateSettingsSerObjHolder* self)
     {
-        return (eka.gq*)((byte*)self + 8);
+        return (eka.AllocatorBase*)((byte*)self + 8);
     }
-    internal static unsafe eka.SerObjDescriptor* GetTrustedSettingsHolderDescriptor(eka.ht* self)
+    internal static unsafe eka.SerObjDescriptor* GetTrustedSettingsHolderDescriptor(eka.TrustedStateSettingsSerObjHolder* self)
     {
         return *(eka.SerObjDescriptor**)((byte*)self + 4);
     }
-    internal static unsafe updater.TrustedStateSettings* GetTrustedSettings(eka.ht* self)
+    internal static unsafe updater.TrustedStateSettings* GetTrustedSettings(eka.TrustedStateSettingsSerObjHolder* self)
     {
         return *(updater.TrustedStateSettings**)self;
     }
@@ -1127,7 +1127,7 @@ internal partial class Module1
     {
         return @object;
     }
-    internal static unsafe updater.ILicensingTrustedState* CastToTrustedState(std.ay _EK_UNUSED_arg_0, updater.ILicensingTrustedState* @object, eka.mpl_v2.hf _EK_UNUSED_ctx)
+    internal static unsafe updater.ILicensingTrustedState* CastToTrustedState(std.ay _EK_UNUSED_arg_0, updater.ILicensingTrustedState* @object, eka.mpl_v2.LicensingTrustedStateTag _EK_UNUSED_ctx)
     {
         return (updater.ILicensingTrustedState*)(void*)@object;
     }
@@ -1135,15 +1135,15 @@ internal partial class Module1
     {
         return (char*)intPtr.ToPointer();
     }
-    internal static unsafe app_core.facade.IServiceManager* CastToServiceManager(std.ay _EK_UNUSED_arg_0, app_core.facade.IServiceManager* @object, eka.mpl_v2.hg _EK_UNUSED_ctx)
+    internal static unsafe app_core.facade.IServiceManager* CastToServiceManager(std.ay _EK_UNUSED_arg_0, app_core.facade.IServiceManager* @object, eka.mpl_v2.ServiceManagerTag _EK_UNUSED_ctx)
     {
         return @object;
     }
-    internal static unsafe eka.IStructMetaInfoRegistry* CastToMetaInfoRegistry(std.ay _EK_UNUSED_arg_0, eka.IStructMetaInfoRegistry* @object, eka.mpl_v2.hh _EK_UNUSED_ctx)
+    internal static unsafe eka.IStructMetaInfoRegistry* CastToMetaInfoRegistry(std.ay _EK_UNUSED_arg_0, eka.IStructMetaInfoRegistry* @object, eka.mpl_v2.StructMetaInfoRegistryTag _EK_UNUSED_ctx)
     {
         return @object;
     }
-    internal static unsafe uint WriteUInt32(eka.types.cr* os, eka.stream.format_options_t* options, uint value)
+    internal static unsafe uint WriteUInt32(eka.types.wide_string* os, eka.stream.format_options_t* options, uint value)
     {
         // The value at offset 4 of options is passed on as the explicit width-style argument.
         return WriteUInt32(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
@@ -1153,7 +1153,7 @@ internal partial class Module1
     /// (32 chars hold any uint, even in radix 2). WritePaddedWideChars then adds the prefix, given as a 32-bit
     /// pointer with its length (null and 0 from the overload above), and the padding.
     /// </summary>
-    internal static unsafe uint WriteUInt32(eka.types.cr* os, eka.stream.format_options_t* options, uint value, uint radix, int prefix, uint prefix_len)
+    internal static unsafe uint WriteUInt32(eka.types.wide_string* os, eka.stream.format_options_t* options, uint value, uint radix, int prefix, uint prefix_len)
     {
         char* ptr = stackalloc char[32];
         char* ptr2 = ptr + 32;
@@ -1167,16 +1167,16 @@ internal partial class Module1
         while (value != 0u);
         return WritePaddedWideChars(os, options, ptr2, (uint)(ptr + 32 - ptr2), (char*)prefix, prefix_len);
     }
-    internal static unsafe eka.stream.format_options_t* GetValueFormatOptions(eka.stream.ih* self)
+    internal static unsafe eka.stream.format_options_t* GetValueFormatOptions(eka.stream.formatted_uint* self)
     {
         return (eka.stream.format_options_t*)((byte*)self + 4);
     }
-    internal static unsafe eka.stream.detail.ci* InitStreamDetailValue(eka.stream.detail.ci* self, uint value_)
+    internal static unsafe eka.stream.detail.uint_value_holder* InitStreamDetailValue(eka.stream.detail.uint_value_holder* self, uint value_)
     {
         *(int*)self = (int)value_;
         return self;
     }
-    internal static unsafe eka.stream.ih* InitDecimalFormat(eka.stream.ih* self, uint value)
+    internal static unsafe eka.stream.formatted_uint* InitDecimalFormat(eka.stream.formatted_uint* self, uint value)
     {
         *(int*)self = (int)value;
         *(int*)((byte*)self + 4) = 0;

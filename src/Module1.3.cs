@@ -4,29 +4,29 @@ using System.Runtime.InteropServices;
 partial class Module1
 {
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* FormattedUIntOptions(eka.stream.ih* self)
+    internal static unsafe eka.stream.format_options_t* FormattedUIntOptions(eka.stream.formatted_uint* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* GetWideStreamOptions(eka.stream.ii* self)
+    internal static unsafe eka.stream.format_options_t* GetWideStreamOptions(eka.stream.wide_string_ostream* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* GetWideStreamString(eka.stream.ii* self)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* GetWideStreamString(eka.stream.wide_string_ostream* self)
     {
-        return ((eka.types.cr*)(*((int*)(self))));
+        return ((eka.types.wide_string*)(*((int*)(self))));
     }
     
-    /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* WriteNarrowLiteral(eka.stream.ii* os, g.df* arg)
+    /// Return type: eka.stream.wide_string_ostream*
+    internal static unsafe eka.stream.wide_string_ostream* WriteNarrowLiteral(eka.stream.wide_string_ostream* os, CppImplementationDetails.CharArray* arg)
     {
         // The stream's first word is its output buffer and the options follow at +4, matching the
         // layout set by InitWideStream.
-        Module1.WritePaddedNarrowCString(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((sbyte*)(arg)));
+        Module1.WritePaddedNarrowCString(((eka.types.wide_string*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((sbyte*)(arg)));
         return os;
     }
     
@@ -34,22 +34,22 @@ partial class Module1
     /// Writes the interface id in hexadecimal through WriteUInt32, with the stream's width, fill and
     /// adjustment, and no prefix.
     /// </summary>
-    internal static unsafe eka.stream.ii* WriteInterfaceId(eka.stream.ii* os, eka.format_iid* value)
+    internal static unsafe eka.stream.wide_string_ostream* WriteInterfaceId(eka.stream.wide_string_ostream* os, eka.format_iid* value)
     {
-        Module1.WriteUInt32(((eka.types.cr*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((uint)(*((int*)(value)))), 16, 0, 0);
+        Module1.WriteUInt32(((eka.types.wide_string*)(*((int*)(os)))), ((eka.stream.format_options_t*)(((int)(os) + 4))), ((uint)(*((int*)(value)))), 16, 0, 0);
         return os;
     }
     
-    /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* AsWideStream(eka.stream.detail.ij* self)
+    /// Return type: eka.stream.wide_string_ostream*
+    internal static unsafe eka.stream.wide_string_ostream* AsWideStream(eka.stream.detail.wide_string_ostream_proxy* self)
     {
-        return ((eka.stream.ii*)(self));
+        return ((eka.stream.wide_string_ostream*)(self));
     }
     
-    /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* WriteInterfaceId(eka.stream.detail.ij* os, eka.format_iid* value)
+    /// Return type: eka.stream.wide_string_ostream*
+    internal static unsafe eka.stream.wide_string_ostream* WriteInterfaceId(eka.stream.detail.wide_string_ostream_proxy* os, eka.format_iid* value)
     {
-        return Module1.WriteInterfaceId(((eka.stream.ii*)(os)), value);
+        return Module1.WriteInterfaceId(((eka.stream.wide_string_ostream*)(os)), value);
     }
     
     /// Return type: eka.format_iid*
@@ -59,8 +59,8 @@ partial class Module1
         return self;
     }
     
-    /// Return type: eka.stream.ii*
-    internal static unsafe eka.stream.ii* InitWideStream(eka.stream.ii* self, eka.types.cr* buffer)
+    /// Return type: eka.stream.wide_string_ostream*
+    internal static unsafe eka.stream.wide_string_ostream* InitWideStream(eka.stream.wide_string_ostream* self, eka.types.wide_string* buffer)
     {
         *((int*)(self)) = ((int)(buffer));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -97,7 +97,7 @@ partial class Module1
     /// and text, positive pads before everything. Returns the total characters written, padding
     /// included.
     /// </summary>
-    internal static unsafe uint WritePaddedWideChars(eka.types.cr* os, eka.stream.format_options_t* options, char* str, uint n, char* prefix, uint prefix_len)
+    internal static unsafe uint WritePaddedWideChars(eka.types.wide_string* os, eka.stream.format_options_t* options, char* str, uint n, char* prefix, uint prefix_len)
     {
         uint result;
         uint missing_width;
@@ -129,7 +129,7 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         if ((!((prefix_len == 0))))
@@ -142,7 +142,7 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         Module1.AppendWideCharsForward(os, str, (str + n), default(std.forward_iterator_tag));
@@ -152,26 +152,26 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         return result;
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* GetFormattedIntOptions(eka.stream.iq* self)
+    internal static unsafe eka.stream.format_options_t* GetFormattedIntOptions(eka.stream.formatted_int* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    internal static unsafe eka.stream.detail.br* InitStreamIntValue(eka.stream.detail.br* self, int value_)
+    internal static unsafe eka.stream.detail.int_value_holder* InitStreamIntValue(eka.stream.detail.int_value_holder* self, int value_)
     {
         *((int*)(self)) = ((int)(value_));
         return self;
     }
     
-    /// Return type: eka.stream.iq*
-    internal static unsafe eka.stream.iq* InitFormattedInt(eka.stream.iq* self, int value)
+    /// Return type: eka.stream.formatted_int*
+    internal static unsafe eka.stream.formatted_int* InitFormattedInt(eka.stream.formatted_int* self, int value)
     {
         *((int*)(self)) = ((int)(value));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -202,7 +202,7 @@ partial class Module1
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* FormattedIntOptions(eka.stream.iq* self)
+    internal static unsafe eka.stream.format_options_t* FormattedIntOptions(eka.stream.formatted_int* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
@@ -221,8 +221,8 @@ partial class Module1
         return self;
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* WideStringAsStream(eka.types.cr* stream)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* WideStringAsStream(eka.types.wide_string* stream)
     {
         return stream;
     }
@@ -236,7 +236,7 @@ partial class Module1
     /// <summary>
     /// Same count as NarrowStringLength but without the null check, so p must not be null.
     /// </summary>
-    internal static unsafe uint CountNarrowChars(eka.mpl_v2.at tag, sbyte* p)
+    internal static unsafe uint CountNarrowChars(eka.mpl_v2.NarrowCharTag tag, sbyte* p)
     {
         uint size;
         size = 0;
@@ -314,7 +314,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void AppendWideCharsForward(eka.types.cr* self, char* first, char* last, std.forward_iterator_tag tag)
+    internal static unsafe void AppendWideCharsForward(eka.types.wide_string* self, char* first, char* last, std.forward_iterator_tag tag)
     {
         uint inserted_len;
         inserted_len = ((uint)(last - first));
@@ -341,20 +341,20 @@ partial class Module1
         }
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* WideStringAppendRange(eka.types.cr* self, char* first, char* last)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* WideStringAppendRange(eka.types.wide_string* self, char* first, char* last)
     {
         Module1.AppendWideCharsForward(self, first, last, default(std.forward_iterator_tag));
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void AppendToWideString(eka.types.cr* cont, char* str, uint n)
+    internal static unsafe void AppendToWideString(eka.types.wide_string* cont, char* str, uint n)
     {
         Module1.AppendWideCharsForward(cont, str, (str + n), default(std.forward_iterator_tag));
     }
     
-    internal static unsafe uint WriteWideChars(eka.types.cr* stream, char* str, uint n)
+    internal static unsafe uint WriteWideChars(eka.types.wide_string* stream, char* str, uint n)
     {
         Module1.AppendWideCharsForward(stream, str, (str + n), default(std.forward_iterator_tag));
         return n;
@@ -365,7 +365,7 @@ partial class Module1
     /// units appended. A lead byte takes the continuation bytes it announces as far as they are
     /// there; any other byte stands for itself. A value EncodeUtf16 cannot encode adds nothing.
     /// </summary>
-    internal static unsafe uint AppendUtf8AsUtf16(eka.types.cr* stream, sbyte* str, uint n, eka.mpl_v2.cg tag)
+    internal static unsafe uint AppendUtf8AsUtf16(eka.types.wide_string* stream, sbyte* str, uint n, eka.mpl_v2.Utf16TranscodeTag tag)
     {
         uint written;
         uint wc;
@@ -397,9 +397,9 @@ partial class Module1
         return written;
     }
     
-    internal static unsafe uint WriteUtf8Chars(eka.types.cr* stream, sbyte* str, uint n)
+    internal static unsafe uint WriteUtf8Chars(eka.types.wide_string* stream, sbyte* str, uint n)
     {
-        return Module1.AppendUtf8AsUtf16(stream, str, n, default(eka.mpl_v2.cg));
+        return Module1.AppendUtf8AsUtf16(stream, str, n, default(eka.mpl_v2.Utf16TranscodeTag));
     }
     
     /// <summary>
@@ -472,7 +472,7 @@ partial class Module1
         return true;
     }
     
-    internal static unsafe uint WideStringCapacity(eka.types.cr* self)
+    internal static unsafe uint WideStringCapacity(eka.types.wide_string* self)
     {
         return ((uint)(*((int*)(((int)(self) + 8)))));
     }
@@ -481,20 +481,20 @@ partial class Module1
     /// Reserves room for n chars: a larger block of n + 1 from AllocateWideStringBuffer takes the text with its
     /// terminator, and the old heap block is freed through ReleaseWideStringStorage. A big enough buffer stays as is.
     /// </summary>
-    internal static unsafe void ReserveWideString(eka.types.cr* self, uint n)
+    internal static unsafe void ReserveWideString(eka.types.wide_string* self, uint n)
     {
         if (n > ((uint)(*((int*)(((int)(self) + 8))))))
         {
             char* buffer;
             buffer = Module1.AllocateWideStringBuffer(self, n);
             Module1.MoveWideChars(buffer, ((char*)(*((int*)(self)))), (((uint)(*((int*)(((int)(self) + 4))))) + 1));
-            Module1.ReleaseWideStringStorage(((eka.types.gp*)(self)), null);
+            Module1.ReleaseWideStringStorage(((eka.types.wide_string_base*)(self)), null);
             *((int*)(self)) = ((int)(buffer));
             *((int*)(((int)(self) + 8))) = ((int)(n));
         }
     }
     
-    internal static unsafe void FillWideChars(eka.mpl_v2.ar tag, char* s, uint n, char c)
+    internal static unsafe void FillWideChars(eka.mpl_v2.WideCharTag tag, char* s, uint n, char c)
     {
         if ((!((n == 0))))
         {
@@ -532,7 +532,7 @@ partial class Module1
     /// moves the terminator. ReserveWideString is called first, so the data pointer is read only after any
     /// reallocation.
     /// </summary>
-    internal static unsafe void ResizeWideStringWithFill(eka.types.cr* self, uint n, char c)
+    internal static unsafe void ResizeWideStringWithFill(eka.types.wide_string* self, uint n, char c)
     {
         Module1.ReserveWideString(self, n);
         char* finish;
@@ -565,7 +565,7 @@ partial class Module1
     /// <summary>
     /// Appends n copies of ch by resizing to size + n; a count of 0 leaves the buffer alone.
     /// </summary>
-    internal static unsafe uint WriteWideChars(eka.types.cr* stream, uint n, char ch)
+    internal static unsafe uint WriteWideChars(eka.types.wide_string* stream, uint n, char ch)
     {
         if (n > 0)
         {
@@ -578,7 +578,7 @@ partial class Module1
     /// Appends n copies of the code point ch, encoded once by EncodeUtf16 (one or two units); returns the
     /// units appended.
     /// </summary>
-    internal static unsafe uint AppendCodePointRepeated(eka.types.cr* os, uint n, uint ch, eka.mpl_v2.cg tag)
+    internal static unsafe uint AppendCodePointRepeated(eka.types.wide_string* os, uint n, uint ch, eka.mpl_v2.Utf16TranscodeTag tag)
     {
         uint len;
         uint remaining;
@@ -597,9 +597,9 @@ partial class Module1
         return (n * len);
     }
     
-    internal static unsafe uint WriteCodePointRepeated(eka.types.cr* stream, uint n, uint ch)
+    internal static unsafe uint WriteCodePointRepeated(eka.types.wide_string* stream, uint n, uint ch)
     {
-        return Module1.AppendCodePointRepeated(stream, n, ch, default(eka.mpl_v2.cg));
+        return Module1.AppendCodePointRepeated(stream, n, ch, default(eka.mpl_v2.Utf16TranscodeTag));
     }
     
     internal static unsafe uint FormatOptionsFill(eka.stream.format_options_t* self)
@@ -611,7 +611,7 @@ partial class Module1
     /// Same layout as WritePaddedWideChars but for a narrow source string, which goes through AppendUtf8AsUtf16; only the
     /// text-writing step differs, so keep the padding order of both methods in step.
     /// </summary>
-    internal static unsafe uint WritePaddedNarrowChars(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str, uint n, char* prefix, uint prefix_len)
+    internal static unsafe uint WritePaddedNarrowChars(eka.types.wide_string* os, eka.stream.format_options_t* options, sbyte* str, uint n, char* prefix, uint prefix_len)
     {
         uint result;
         uint missing_width;
@@ -636,7 +636,7 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         if ((!((prefix_len == 0))))
@@ -649,18 +649,18 @@ partial class Module1
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         // AppendUtf8AsUtf16 returns its own written count, which is added here so the total matches what WritePaddedWideChars
         // reports for wide text.
-        result = (Module1.AppendUtf8AsUtf16(os, str, n, default(eka.mpl_v2.cg)) + result);
+        result = (Module1.AppendUtf8AsUtf16(os, str, n, default(eka.mpl_v2.Utf16TranscodeTag)) + result);
         if (pad_after && missing_width != 0)
         {
             uint fill;
             fill = ((uint)(*((int*)(((int)(options) + 16)))));
             uint pad_len;
-            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.cg));
+            pad_len = Module1.AppendCodePointRepeated(os, missing_width, fill, default(eka.mpl_v2.Utf16TranscodeTag));
             result = (result + pad_len);
         }
         return result;
@@ -670,7 +670,7 @@ partial class Module1
     /// Precision at options+8 caps how many bytes of str are written; a negative value (the default
     /// -1) means the whole NUL-terminated string.
     /// </summary>
-    internal static unsafe uint WritePaddedNarrowCString(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    internal static unsafe uint WritePaddedNarrowCString(eka.types.wide_string* os, eka.stream.format_options_t* options, sbyte* str)
     {
         uint size;
         int precision;
@@ -707,24 +707,24 @@ partial class Module1
         return Module1.WritePaddedNarrowChars(os, options, str, size, null, 0);
     }
     
-    internal static unsafe uint FormatNarrowCString(eka.types.cr* os, eka.stream.format_options_t* options, sbyte* str)
+    internal static unsafe uint FormatNarrowCString(eka.types.wide_string* os, eka.stream.format_options_t* options, sbyte* str)
     {
         return Module1.WritePaddedNarrowCString(os, options, str);
     }
     
-    internal static unsafe sbyte* GetFormattedNarrowStringValue(eka.stream.jb* self)
+    internal static unsafe sbyte* GetFormattedNarrowStringValue(eka.stream.formatted_cstring* self)
     {
         return ((sbyte*)(*((int*)(self))));
     }
     
     /// Return type: eka.stream.format_options_t*
-    internal static unsafe eka.stream.format_options_t* GetFormattedNarrowStringOptions(eka.stream.jb* self)
+    internal static unsafe eka.stream.format_options_t* GetFormattedNarrowStringOptions(eka.stream.formatted_cstring* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* WriteFormattedNarrowString(eka.types.cr* output, eka.stream.jb* fmt)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* WriteFormattedNarrowString(eka.types.wide_string* output, eka.stream.formatted_cstring* fmt)
     {
         Module1.WritePaddedNarrowCString(output, ((eka.stream.format_options_t*)(((int)(fmt) + 4))), ((sbyte*)(*((int*)(fmt)))));
         return output;
@@ -742,7 +742,7 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.stream.jb* InitFormattedNarrowValue(eka.stream.jb* self, sbyte* value)
+    internal static unsafe eka.stream.formatted_cstring* InitFormattedNarrowValue(eka.stream.formatted_cstring* self, sbyte* value)
     {
         *((int*)(self)) = ((int)(value));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -754,7 +754,7 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.stream.jb* InitFormattedNarrowString(eka.stream.jb* self, sbyte* str)
+    internal static unsafe eka.stream.formatted_cstring* InitFormattedNarrowString(eka.stream.formatted_cstring* self, sbyte* str)
     {
         *((int*)(self)) = ((int)(str));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -766,8 +766,8 @@ partial class Module1
         return self;
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* AssignWideString(eka.types.cr* self, eka.types.cr* str)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* AssignWideString(eka.types.wide_string* self, eka.types.wide_string* str)
     {
         Module1.WideStringAssignChars(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
         return self;
@@ -787,17 +787,17 @@ partial class Module1
         return ((int)(*((int*)(((int)(self) + 60)))));
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* AssignWideString(eka.types.cr* self, char* s)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* AssignWideString(eka.types.wide_string* self, char* s)
     {
         Module1.WideStringAssignChars(self, s, ((uint)(Module1.StringLength(s))));
         return self;
     }
     
-    /// Return type: eka.types.cr*
-    internal static unsafe eka.types.cr* GetExceptionMessage(eka.Exception* self)
+    /// Return type: eka.types.wide_string*
+    internal static unsafe eka.types.wide_string* GetExceptionMessage(eka.Exception* self)
     {
-        return ((eka.types.cr*)(((int)(self) + 24)));
+        return ((eka.types.wide_string*)(((int)(self) + 24)));
     }
     
     /// Return type: void
@@ -825,19 +825,19 @@ partial class Module1
     }
     
     /// Return type: eka.IAllocator**
-    internal static unsafe eka.IAllocator** GetAllocatorAddress(eka.gq* self)
+    internal static unsafe eka.IAllocator** GetAllocatorAddress(eka.AllocatorBase* self)
     {
         return ((eka.IAllocator**)(self));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry**
-    internal static unsafe eka.IStructMetaInfoRegistry** GetMetaInfoRegistryAddress(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry** GetMetaInfoRegistryAddress(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry**)(self));
     }
     
-    /// Return type: eka.hv*
-    internal static unsafe eka.hv* InitMetaInfoRegistryPtr(eka.hv* self)
+    /// Return type: eka.StructMetaInfoRegistryHolder*
+    internal static unsafe eka.StructMetaInfoRegistryHolder* InitMetaInfoRegistryPtr(eka.StructMetaInfoRegistryHolder* self)
     {
         *((int*)(self)) = ((int)(0));
         return self;
@@ -848,23 +848,23 @@ partial class Module1
     {
     }
     
-    internal static unsafe std.jk* DefaultConstructCharAllocator(std.jk* self)
+    internal static unsafe std.allocator_char* DefaultConstructCharAllocator(std.allocator_char* self)
     {
         return self;
     }
     
-    internal static unsafe std.jl._Bxty* ConstructStdStringBuffer(std.jl._Bxty* self)
+    internal static unsafe std.String_val_char._Bxty* ConstructStdStringBuffer(std.String_val_char._Bxty* self)
     {
         return self;
     }
     
     /// Return type: void
-    internal static unsafe void DestroyStdStringBuffer(std.jl._Bxty* self)
+    internal static unsafe void DestroyStdStringBuffer(std.String_val_char._Bxty* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void DestroyStdStringVal(std.jl* self)
+    internal static unsafe void DestroyStdStringVal(std.String_val_char* self)
     {
     }
     
@@ -883,14 +883,14 @@ partial class Module1
     /// Resets to the empty inline state: length 0, capacity 15 (16 bytes with the terminator),
     /// first byte NUL.
     /// </summary>
-    internal static unsafe void ResetStdString(std.hi* self)
+    internal static unsafe void ResetStdString(std.basic_string_char* self)
     {
         *((int*)(((int)(self) + 16))) = ((int)(0));
         *((int*)(((int)(self) + 20))) = ((int)(15));
         *((sbyte*)(self)) = ((sbyte)(0));
     }
     
-    internal static unsafe std.hi* AssignStdString(std.hi* self, sbyte* _Ptr)
+    internal static unsafe std.basic_string_char* AssignStdString(std.basic_string_char* self, sbyte* _Ptr)
     {
         sbyte* p;
         p = _Ptr;
@@ -910,7 +910,7 @@ partial class Module1
     /// bytes from AllocateNarrowChars, and the old block is freed when it was on the heap (capacity 16 or more).
     /// The copy is followed by the terminator.
     /// </summary>
-    internal static unsafe std.hi* AssignStdString(std.hi* self, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.basic_string_char* AssignStdString(std.basic_string_char* self, sbyte* _Ptr, uint _Count)
     {
         uint _Myres;
         sbyte* _Data;
@@ -941,7 +941,7 @@ partial class Module1
     /// Short-string layout: when the capacity at +20 is below 16 the characters are held inline at
     /// the object itself, otherwise the first word points to heap storage.
     /// </summary>
-    internal static unsafe sbyte* StdStringValData(std.jl* self)
+    internal static unsafe sbyte* StdStringValData(std.String_val_char* self)
     {
         sbyte* result;
         result = ((sbyte*)(self));
@@ -958,34 +958,34 @@ partial class Module1
         return ((sbyte*)(memmove(((void*)(_First1)), ((void*)(_First2)), _Count)));
     }
     
-    internal static unsafe uint GetCharMaxSize(std.jk* traits)
+    internal static unsafe uint GetCharMaxSize(std.allocator_char* traits)
     {
         return uint.MaxValue;
     }
     
-    internal static unsafe std.jk* GetCharAllocator(std.jm* self)
+    internal static unsafe std.allocator_char* GetCharAllocator(std.jm* self)
     {
-        return ((std.jk*)(self));
+        return ((std.allocator_char*)(self));
     }
     
-    internal static unsafe std.jk* GetCharAllocator(std.hi* self)
+    internal static unsafe std.allocator_char* GetCharAllocator(std.basic_string_char* self)
     {
-        return ((std.jk*)(self));
+        return ((std.allocator_char*)(self));
     }
     
-    internal static unsafe uint StdStringMaxSize(std.hi* self)
+    internal static unsafe uint StdStringMaxSize(std.basic_string_char* self)
     {
         return ((uint)(2147483647));
     }
     
-    internal static unsafe std.jk* AsCharAllocator(std.jm* self)
+    internal static unsafe std.allocator_char* AsCharAllocator(std.jm* self)
     {
-        return ((std.jk*)(self));
+        return ((std.allocator_char*)(self));
     }
     
-    internal static unsafe std.jk* AsCharAllocator(std.hi* self)
+    internal static unsafe std.allocator_char* AsCharAllocator(std.basic_string_char* self)
     {
-        return ((std.jk*)(self));
+        return ((std.allocator_char*)(self));
     }
     
     internal static uint GetCharByteCount(uint _Count)
@@ -997,7 +997,7 @@ partial class Module1
     /// Requests of 4096 bytes or more go through AllocateBigBlockAligned for aligned storage; zero bytes return null
     /// without allocating.
     /// </summary>
-    internal static unsafe sbyte* AllocateNarrowChars(std.jk* self, uint _Count)
+    internal static unsafe sbyte* AllocateNarrowChars(std.allocator_char* self, uint _Count)
     {
         void* _Ptr;
         // The 4096 threshold must stay the same as in AllocateStdBlock, because blocks of that size carry the
@@ -1062,7 +1062,7 @@ partial class Module1
         return ((uint)((_Next - _First)));
     }
 
-    internal static unsafe std.hi* AssignCStringToStdString(std.hi* self, sbyte* _Ptr)
+    internal static unsafe std.basic_string_char* AssignCStringToStdString(std.basic_string_char* self, sbyte* _Ptr)
     {
         sbyte* p;
         p = _Ptr;
@@ -1078,13 +1078,13 @@ partial class Module1
     }
     
     /// Return type: eka.IStructMetaInfoRegistry*
-    internal static unsafe eka.IStructMetaInfoRegistry* GetMetaInfoRegistry(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* GetMetaInfoRegistry(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
     }
     
     /// Return type: eka.IStructMetaInfoRegistry*
-    internal static unsafe eka.IStructMetaInfoRegistry* MetaInfoRegistryValue(eka.hv* self)
+    internal static unsafe eka.IStructMetaInfoRegistry* MetaInfoRegistryValue(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
     }
@@ -1171,19 +1171,19 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool IsAllocatorNull(eka.gq* self)
+    internal static unsafe bool IsAllocatorNull(eka.AllocatorBase* self)
     {
         return (*((eka.IAllocator**)(self))) == null;
     }
     
-    /// Return type: eka.types.jq*
-    internal static unsafe eka.types.jq* AsWideStringVectorRange(eka.types.hq* self)
+    /// Return type: eka.types.wide_string_vector_range*
+    internal static unsafe eka.types.wide_string_vector_range* AsWideStringVectorRange(eka.types.wide_string_vector* self)
     {
-        return ((eka.types.jq*)(self));
+        return ((eka.types.wide_string_vector_range*)(self));
     }
     
     /// Return type: void*
-    internal static unsafe void* DeleteWideString(eka.types.cr* self, uint flags)
+    internal static unsafe void* DeleteWideString(eka.types.wide_string* self, uint flags)
     {
         Module1.DestroyWideString(self);
         if ((flags & 1) != 0)
@@ -1194,72 +1194,72 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void DestroyWideStringInPlace(eka.types.cr* p)
+    internal static unsafe void DestroyWideStringInPlace(eka.types.wide_string* p)
     {
         Module1.DestroyWideString(p);
     }
     
     /// Return type: void
-    internal static unsafe void DestroyWideStringRange(eka.types.cr* begin, eka.types.cr* end)
+    internal static unsafe void DestroyWideStringRange(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
-        eka.types.cr* _Cur;
+        eka.types.wide_string* _Cur;
         _Cur = begin;
         if ((!((begin == end))))
         {
             do
             {
                 Module1.DestroyWideString(_Cur);
-                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+                _Cur = ((eka.types.wide_string*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == end))));
         }
     }
     
     /// Return type: void
-    internal static unsafe void DestroyWideStringElements(eka.types.cr* begin, eka.types.cr* end)
+    internal static unsafe void DestroyWideStringElements(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
-        eka.types.cr* _Cur;
+        eka.types.wide_string* _Cur;
         _Cur = begin;
         if ((!((begin == end))))
         {
             do
             {
                 Module1.DestroyWideString(_Cur);
-                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+                _Cur = ((eka.types.wide_string*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == end))));
         }
     }
     
     /// Return type: void
-    internal static unsafe void DestroyWideStrings(eka.types.cr* begin, eka.types.cr* end)
+    internal static unsafe void DestroyWideStrings(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
-        eka.types.cr* _Cur;
+        eka.types.wide_string* _Cur;
         _Cur = begin;
         if ((!((begin == end))))
         {
             do
             {
                 Module1.DestroyWideString(_Cur);
-                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+                _Cur = ((eka.types.wide_string*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == end))));
         }
     }
     
     /// Return type: void
-    internal static unsafe void ClearWideStringVector(eka.types.hq* self)
+    internal static unsafe void ClearWideStringVector(eka.types.wide_string_vector* self)
     {
-        eka.types.cr* _Cur;
-        eka.types.cr* _Last;
-        _Last = ((eka.types.cr*)(*((int*)(((int)(self) + 4)))));
-        _Cur = ((eka.types.cr*)(*((int*)(self))));
+        eka.types.wide_string* _Cur;
+        eka.types.wide_string* _Last;
+        _Last = ((eka.types.wide_string*)(*((int*)(((int)(self) + 4)))));
+        _Cur = ((eka.types.wide_string*)(*((int*)(self))));
         if ((!((_Cur == _Last))))
         {
             do
             {
                 Module1.DestroyWideString(_Cur);
-                _Cur = ((eka.types.cr*)(((byte*)(_Cur)) + 32));
+                _Cur = ((eka.types.wide_string*)(((byte*)(_Cur)) + 32));
             } 
             while ((!((_Cur == _Last))));
         }
@@ -1268,7 +1268,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool HasWideStringVectorStorage(eka.types.jr* self)
+    internal static unsafe bool HasWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
         int subscript;
         if (*((int*)(self)) == 0)
@@ -1282,14 +1282,14 @@ partial class Module1
         return subscript != 0;
     }
     
-    internal static unsafe uint GetWideStringVectorCapacity(eka.types.jq* self)
+    internal static unsafe uint GetWideStringVectorCapacity(eka.types.wide_string_vector_range* self)
     {
         // Capacity in elements: byte span from begin to capacity end divided by 32 (shift by 5).
         return ((uint)(((*((int*)(((int)(self) + 8)))) - *((int*)(self))) >> 5));
     }
     
     /// Return type: void
-    internal static unsafe void DeallocateWideStringVectorStorage(eka.types.jr* self)
+    internal static unsafe void DeallocateWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
         uint storage;
         storage = ((uint)(*((int*)(self))));
@@ -1300,22 +1300,22 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void DestroyWideStringVector(eka.types.hq* self)
+    internal static unsafe void DestroyWideStringVector(eka.types.wide_string_vector* self)
     {
         Module1.ClearWideStringVector(self);
-        Module1.DeallocateWideStringVectorStorage(((eka.types.jr*)(self)));
+        Module1.DeallocateWideStringVectorStorage(((eka.types.wide_string_vector_storage*)(self)));
     }
     
-    internal static unsafe eka.types.js* ConstructWideStringVectorStorage(eka.types.js* vector, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.wide_string_vector_allocator_holder* ConstructWideStringVectorStorage(eka.types.wide_string_vector_allocator_holder* vector, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* _0;
         _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
-        Module1.ConstructAllocatorRef(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        Module1.ConstructAllocatorRef(((eka.AllocatorBase*)(_0)), ((eka.AllocatorBase*)(allocator)));
         return vector;
     }
     
     /// Return type: void
-    internal static unsafe void InitWideStringVectorRangeWithSize(eka.types.jq* self, eka.types.cr* storage, uint size, uint capacity)
+    internal static unsafe void InitWideStringVectorRangeWithSize(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 32)) + (int)(storage))));
@@ -1323,7 +1323,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void InitWideStringVectorRange(eka.types.jq* self, eka.types.cr* storage, uint n)
+    internal static unsafe void InitWideStringVectorRange(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
@@ -1331,7 +1331,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void ResetWideStringVectorStorage(eka.types.jr* self)
+    internal static unsafe void ResetWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
         *((int*)(self)) = ((int)(0));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -1339,19 +1339,19 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void WideStringVectorNoOp(eka.types.hq* self)
+    internal static unsafe void WideStringVectorNoOp(eka.types.wide_string_vector* self)
     {
     }
     
     /// Return type: void
-    internal static unsafe void InitWideStringVector(eka.types.hq* self)
+    internal static unsafe void InitWideStringVector(eka.types.wide_string_vector* self)
     {
-        Module1.ConstructAllocatorRef(((eka.gq*)(((int)(self) + 12))));
-        Module1.ResetWideStringVectorStorage(((eka.types.jr*)(self)));
+        Module1.ConstructAllocatorRef(((eka.AllocatorBase*)(((int)(self) + 12))));
+        Module1.ResetWideStringVectorStorage(((eka.types.wide_string_vector_storage*)(self)));
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* CastToIObjectWithTag(std.ay tag, eka.IObject* @object, eka.mpl_v2.cn unused)
+    internal static unsafe eka.IObject* CastToIObjectWithTag(std.ay tag, eka.IObject* @object, eka.mpl_v2.ObjectTag unused)
     {
         return @object;
     }
@@ -1362,8 +1362,8 @@ partial class Module1
         return @object;
     }
     
-    /// Return type: eka.jt*
-    internal static unsafe eka.jt* ConstructObjectPtr(eka.jt* self, eka.attach_ref_t attach, eka.IObject* p)
+    /// Return type: eka.ObjectHolder*
+    internal static unsafe eka.ObjectHolder* ConstructObjectPtr(eka.ObjectHolder* self, eka.attach_ref_t attach, eka.IObject* p)
     {
         *((int*)(self)) = ((int)(p));
         return self;
@@ -1379,7 +1379,7 @@ partial class Module1
     }
     
     /// Return type: eka.IObject*
-    internal static unsafe eka.IObject* DetachObject(eka.jt* self)
+    internal static unsafe eka.IObject* DetachObject(eka.ObjectHolder* self)
     {
         eka.IObject* result;
         result = ((eka.IObject*)(*((int*)(self))));
@@ -1387,8 +1387,8 @@ partial class Module1
         return result;
     }
     
-    /// Return type: eka.jt*
-    internal static unsafe eka.jt* ConstructObjectPtr(eka.jt* self, eka.jt* p)
+    /// Return type: eka.ObjectHolder*
+    internal static unsafe eka.ObjectHolder* ConstructObjectPtr(eka.ObjectHolder* self, eka.ObjectHolder* p)
     {
         eka.IObject* tmp;
         tmp = ((eka.IObject*)(*((int*)(p))));
@@ -1397,16 +1397,16 @@ partial class Module1
         return self;
     }
     
-    internal static unsafe eka.types.ju* ConstructSourceVectorStorage(eka.types.ju* vector, eka.abi_v1_allocator* allocator)
+    internal static unsafe eka.types.source_vector_allocator_holder* ConstructSourceVectorStorage(eka.types.source_vector_allocator_holder* vector, eka.abi_v1_allocator* allocator)
     {
         eka.abi_v1_allocator* _0;
         _0 = ((eka.abi_v1_allocator*)(((int)(vector) + 12)));
-        Module1.ConstructAllocatorRef(((eka.gq*)(_0)), ((eka.gq*)(allocator)));
+        Module1.ConstructAllocatorRef(((eka.AllocatorBase*)(_0)), ((eka.AllocatorBase*)(allocator)));
         return vector;
     }
     
     /// Return type: void
-    internal static unsafe void InitSourceVectorRangeWithSize(eka.types.jv* self, updater.Source* storage, uint size, uint capacity)
+    internal static unsafe void InitSourceVectorRangeWithSize(eka.types.source_vector_range* self, updater.Source* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 72)) + (int)(storage))));
@@ -1414,7 +1414,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void InitSourceVectorRange(eka.types.jv* self, updater.Source* storage, uint n)
+    internal static unsafe void InitSourceVectorRange(eka.types.source_vector_range* self, updater.Source* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
@@ -1422,7 +1422,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void ResetSourceVectorStorage(eka.types.jw* self)
+    internal static unsafe void ResetSourceVectorStorage(eka.types.source_vector_storage* self)
     {
         *((int*)(self)) = ((int)(0));
         *((int*)(((int)(self) + 4))) = ((int)(0));
@@ -1430,7 +1430,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void SourceVectorNoOp(eka.types.jx* self)
+    internal static unsafe void SourceVectorNoOp(eka.types.source_vector* self)
     {
     }
     
@@ -1451,7 +1451,7 @@ partial class Module1
     }
     
     /// Return type: void
-    internal static unsafe void ClearSourceVector(eka.types.jx* self)
+    internal static unsafe void ClearSourceVector(eka.types.source_vector* self)
     {
         updater.Source* _Cur;
         updater.Source* _Last;
@@ -1471,7 +1471,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool HasSourceVectorStorage(eka.types.jw* self)
+    internal static unsafe bool HasSourceVectorStorage(eka.types.source_vector_storage* self)
     {
         int subscript;
         if (*((int*)(self)) == 0)
@@ -1485,13 +1485,13 @@ partial class Module1
         return subscript != 0;
     }
     
-    internal static unsafe uint GetSourceCapacity(eka.types.jv* self)
+    internal static unsafe uint GetSourceCapacity(eka.types.source_vector_range* self)
     {
         return ((uint)((((*((int*)(((int)(self) + 8)))) - *((int*)(self))) / 72)));
     }
     
     /// Return type: void
-    internal static unsafe void DeallocateSourceVectorStorage(eka.types.jw* self)
+    internal static unsafe void DeallocateSourceVectorStorage(eka.types.source_vector_storage* self)
     {
         uint storage;
         storage = ((uint)(*((int*)(self))));
@@ -1507,24 +1507,24 @@ partial class Module1
     {
         *((sbyte*)(self)) = ((sbyte)(1));
         *((sbyte*)(((int)(self) + 1))) = ((sbyte)(1));
-        Module1.DefaultConstructWideString(((eka.types.cr*)(((int)(self) + 4))));
+        Module1.DefaultConstructWideString(((eka.types.wide_string*)(((int)(self) + 4))));
         return self;
     }
     
     /// Return type: void
     internal static unsafe void DestroyHttpsSettings(updater.HttpsSettings* self)
     {
-        Module1.DestroyWideString(((eka.types.cr*)(((int)(self) + 4))));
+        Module1.DestroyWideString(((eka.types.wide_string*)(((int)(self) + 4))));
     }
     
-    /// Return type: eka.jy*
-    internal static unsafe eka.jy* InitBasesSignatureType(eka.jy* self, updater.bases_signature_type.Enum value)
+    /// Return type: eka.BasesSignatureTypeValue*
+    internal static unsafe eka.BasesSignatureTypeValue* InitBasesSignatureType(eka.BasesSignatureTypeValue* self, updater.bases_signature_type.Enum value)
     {
         *((int*)(self)) = ((int)(value));
         return self;
     }
     
-    internal static unsafe eka.vector_detail.jz* InitSourceInserter(eka.vector_detail.jz* self, updater.Source* element)
+    internal static unsafe eka.vector_detail.inserter_copy_t* InitSourceInserter(eka.vector_detail.inserter_copy_t* self, updater.Source* element)
     {
         *((int*)(self)) = ((int)(element));
         return self;
@@ -1532,7 +1532,7 @@ partial class Module1
     
     /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    internal static unsafe bool CanAppendSourcesInPlace(eka.types.jx* self, uint n)
+    internal static unsafe bool CanAppendSourcesInPlace(eka.types.source_vector* self, uint n)
     {
         if (n <= 59652323)
         {
@@ -1553,17 +1553,17 @@ partial class Module1
         }
     }
     
-    /// Return type: eka.types.jv*
-    internal static unsafe eka.types.jv* AsSourceRange(eka.types.jx* self)
+    /// Return type: eka.types.source_vector_range*
+    internal static unsafe eka.types.source_vector_range* AsSourceRange(eka.types.source_vector* self)
     {
-        return ((eka.types.jv*)(self));
+        return ((eka.types.source_vector_range*)(self));
     }
     
     /// <summary>
     /// Allocates room for n Source elements and records begin, end of the storage and the owning
     /// allocator, so the block can be handed back to that same allocator.
     /// </summary>
-    internal static unsafe eka.ka* AllocateSourceStorage(eka.ka* self, eka.abi_v1_allocator* allocator, uint n)
+    internal static unsafe eka.SourceTempStorage* AllocateSourceStorage(eka.SourceTempStorage* self, eka.abi_v1_allocator* allocator, uint n)
     {
         updater.Source* ptr;
         ptr = Module1.AllocateSource(allocator, n);
@@ -1588,16 +1588,16 @@ partial class Module1
         return subscript;
     }
     
-    /// Return type: eka.types.jv*
-    internal static unsafe eka.types.jv* GetSourceRange(eka.types.jx* self)
+    /// Return type: eka.types.source_vector_range*
+    internal static unsafe eka.types.source_vector_range* GetSourceRange(eka.types.source_vector* self)
     {
-        return ((eka.types.jv*)(self));
+        return ((eka.types.source_vector_range*)(self));
     }
     
     /// <summary>
     /// Element count (end minus begin, divided by 72), as opposed to GetSourceCapacity, which measures capacity.
     /// </summary>
-    internal static unsafe uint GetSourceCount(eka.types.jx* self)
+    internal static unsafe uint GetSourceCount(eka.types.source_vector* self)
     {
         return ((uint)((((*((int*)(((int)(self) + 4)))) - *((int*)(self))) / 72)));
     }

@@ -12,12 +12,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same limit as in AppendSources; at 72 bytes per Source it keeps the byte size inside a uint.
     /// </summary>
-    internal static uint MaxSourceCount(eka.types.jx* a)
+    internal static uint MaxSourceCount(eka.types.source_vector* a)
     {
         return 59652323u;
     }
 
-    internal static void DeallocateSourceStorage(eka.ka* a)
+    internal static void DeallocateSourceStorage(eka.SourceTempStorage* a)
     {
         // The storage holds begin at offset 0, end at offset 4 and the allocator at offset 8.
         byte* begin = *(byte**)a;
@@ -31,7 +31,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasSourceStorage(eka.ka* a)
+    internal static bool HasSourceStorage(eka.SourceTempStorage* a)
     {
         return *(void**)a != null;
     }
@@ -57,11 +57,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SourceCopyConstructor(updater.Source* @out, updater.Source* @in)
     {
-        CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
+        CopyConstructString((eka.types.wide_string*)@out, (eka.types.wide_string*)@in);
         *(int*)((byte*)@out + 32) = *(int*)((byte*)@in + 32);
         *((byte*)@out + 36) = *((byte*)@in + 36);
         *((byte*)@out + 37) = *((byte*)@in + 37);
-        CopyConstructString((eka.types.cr*)((byte*)@out + 40), (eka.types.cr*)((byte*)@in + 40));
+        CopyConstructString((eka.types.wide_string*)((byte*)@out + 40), (eka.types.wide_string*)((byte*)@in + 40));
     }
 
     /// <summary>
@@ -69,11 +69,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DestroySource(updater.Source* a)
     {
-        DestroyWideString((eka.types.cr*)a);
+        DestroyWideString((eka.types.wide_string*)a);
         DestroyHttpsSettings((updater.HttpsSettings*)((byte*)a + 36));
     }
 
-    internal static void FillSources(eka.vector_detail.jz* a, updater.Source* ptr, uint n)
+    internal static void FillSources(eka.vector_detail.inserter_copy_t* a, updater.Source* ptr, uint n)
     {
         byte* target = (byte*)ptr;
         for (uint i = 0u; i < n; i++)
@@ -83,7 +83,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static eka.kb* InitSourceRange(eka.kb* a, updater.Source* begin, updater.Source* end)
+    internal static eka.SourceDestroyGuard* InitSourceRange(eka.SourceDestroyGuard* a, updater.Source* begin, updater.Source* end)
     {
         *(updater.Source**)a = begin;
         *(updater.Source**)((byte*)a + 4) = end;
@@ -124,7 +124,7 @@ internal unsafe partial class Module1
     /// Destroys the constructed range only while the guard still owns it; ReleaseSourceGuard nulls
     /// begin so a committed range is kept.
     /// </summary>
-    internal static void DestroySourceGuard(eka.kb* a)
+    internal static void DestroySourceGuard(eka.SourceDestroyGuard* a)
     {
         updater.Source* begin = *(updater.Source**)a;
         if (begin != null)
@@ -138,9 +138,9 @@ internal unsafe partial class Module1
         return _Where;
     }
 
-    internal static eka.types.cr* CopyConstructString(eka.types.cr* a, eka.types.cr* other)
+    internal static eka.types.wide_string* CopyConstructString(eka.types.wide_string* a, eka.types.wide_string* other)
     {
-        CopyConstructWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
+        CopyConstructWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
         return a;
     }
 
@@ -228,12 +228,12 @@ internal unsafe partial class Module1
         *_Right = tmp;
     }
 
-    internal static void ReleaseSourceGuard(eka.kb* a)
+    internal static void ReleaseSourceGuard(eka.SourceDestroyGuard* a)
     {
         *(void**)a = null;
     }
 
-    internal static void AppendSources(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
+    internal static void AppendSources(eka.types.source_vector* a, eka.vector_detail.inserter_copy_t* inserter, uint n)
     {
         // 59652323 is the largest count for which n * 72 still fits in a uint (59652323 * 72 =
         // 4294967256), so the byte size below cannot overflow. Larger counts take the slow path.
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
     /// elements and then n copies of the inserter's source. The old block is swapped into the
     /// temporary storage, which frees it.
     /// </summary>
-    internal static void GrowAndAppendSources(eka.types.jx* a, eka.vector_detail.jz* inserter, uint n)
+    internal static void GrowAndAppendSources(eka.types.source_vector* a, eka.vector_detail.inserter_copy_t* inserter, uint n)
     {
         uint count = GetSourceCount(a);
         uint maxSize = MaxSourceCount(a);
@@ -275,7 +275,7 @@ internal unsafe partial class Module1
         {
             capacity = maxSize;
         }
-        eka.ka storage;
+        eka.SourceTempStorage storage;
         AllocateSourceStorage(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
         byte* end = (byte*)RelocateSources(*(updater.Source**)a, *(updater.Source**)((byte*)a + 4), *(updater.Source**)&storage);
         FillSources(inserter, (updater.Source*)end, n);
@@ -286,7 +286,7 @@ internal unsafe partial class Module1
         DeallocateSourceStorage(&storage);
     }
 
-    internal static eka.kc* InitSourceType(eka.kc* a, updater.source_type.Enum value)
+    internal static eka.SourceTypeValue* InitSourceType(eka.SourceTypeValue* a, updater.source_type.Enum value)
     {
         *(int*)a = (int)value;
         return a;
@@ -299,7 +299,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Counts chars up to the terminating zero. The pointer must not be null, unlike StringLength.
     /// </summary>
-    internal static uint CountChars(eka.mpl_v2.ar tag, char* p)
+    internal static uint CountChars(eka.mpl_v2.WideCharTag tag, char* p)
     {
         uint count = 0u;
         while (*p != '\0')
@@ -329,33 +329,33 @@ internal unsafe partial class Module1
         return count;
     }
 
-    internal static eka.types.cr* AssignString(eka.types.cr* a, char* s)
+    internal static eka.types.wide_string* AssignString(eka.types.wide_string* a, char* s)
     {
         WideStringAssignChars(a, s, StringLength(s));
         return a;
     }
 
-    internal static eka.types.cr* AssignString(eka.types.cr* a, eka.types.cr* other)
+    internal static eka.types.wide_string* AssignString(eka.types.wide_string* a, eka.types.wide_string* other)
     {
         // Self-assignment is skipped so the string is not overwritten while being read from.
         if (a != other)
         {
-            CopyAssignWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
+            CopyAssignWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
         }
         return a;
     }
 
-    internal static eka.types.cr* CopyAssignString(eka.types.cr* a, eka.types.cr* other)
+    internal static eka.types.wide_string* CopyAssignString(eka.types.wide_string* a, eka.types.wide_string* other)
     {
         if (a != other)
         {
-            CopyAssignWideStringBase((eka.types.gp*)a, (eka.types.gp*)other);
+            CopyAssignWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
         }
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsStringEmpty(eka.types.cr* a)
+    internal static bool IsStringEmpty(eka.types.wide_string* a)
     {
         return *(int*)((byte*)a + 4) == 0;
     }
@@ -402,7 +402,7 @@ internal unsafe partial class Module1
         return (char*)((byte*)@out + size);
     }
 
-    internal static eka.types.gp* ForwardStringBase(eka.types.gp* _Arg)
+    internal static eka.types.wide_string_base* ForwardStringBase(eka.types.wide_string_base* _Arg)
     {
         return _Arg;
     }
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
     /// Growing fills the new positions through WideStringInsertFill; shrinking only lowers the stored length at
     /// offset 4 and keeps the buffer.
     /// </summary>
-    internal static void ResizeString(eka.types.cr* a, uint new_size)
+    internal static void ResizeString(eka.types.wide_string* a, uint new_size)
     {
         uint size = *(uint*)((byte*)a + 4);
         if (new_size > size)
@@ -425,7 +425,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool UsesHeapBuffer(std.jl* a)
+    internal static bool UsesHeapBuffer(std.String_val_char* a)
     {
         // A capacity at offset 20 of 16 or more means the text lives in a heap buffer whose
         // pointer is at offset 0; below that the chars sit inline in the object.
@@ -437,7 +437,7 @@ internal unsafe partial class Module1
         return _Ptr;
     }
 
-    internal static sbyte* StringData(std.jl* a)
+    internal static sbyte* StringData(std.String_val_char* a)
     {
         if (*(uint*)((byte*)a + 20) >= 16u)
         {
@@ -446,7 +446,7 @@ internal unsafe partial class Module1
         return (sbyte*)a;
     }
 
-    internal static sbyte* ConstStringData(std.hi* a)
+    internal static sbyte* ConstStringData(std.basic_string_char* a)
     {
         if (*(uint*)((byte*)a + 20) >= 16u)
         {
@@ -463,13 +463,13 @@ internal unsafe partial class Module1
 
     #region Allocator references
 
-    internal static eka.gq* InitAllocatorRefNull(eka.gq* a, void* other)
+    internal static eka.AllocatorBase* InitAllocatorRefNull(eka.AllocatorBase* a, void* other)
     {
         *(void**)a = null;
         return a;
     }
 
-    internal static eka.jp* InitBlock(eka.jp* a)
+    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -481,16 +481,16 @@ internal unsafe partial class Module1
     /// Copies the first two fields but leaves the allocator reference null instead of sharing it,
     /// so the copy does not take over the original's allocator.
     /// </summary>
-    internal static eka.jp* InitBlock(eka.jp* a, eka.jp* other)
+    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* a, eka.AllocatedBlock* other)
     {
         *(int*)a = *(int*)other;
         *(int*)((byte*)a + 4) = *(int*)((byte*)other + 4);
-        InitAllocatorRefNull((eka.gq*)((byte*)a + 8), (eka.gq*)((byte*)other + 8));
+        InitAllocatorRefNull((eka.AllocatorBase*)((byte*)a + 8), (eka.AllocatorBase*)((byte*)other + 8));
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsBlockSet(eka.jp* a)
+    internal static bool IsBlockSet(eka.AllocatedBlock* a)
     {
         return *(int*)a != 0;
     }
@@ -498,18 +498,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// ReleaseHeldBlock is called only when the first field is nonzero, so an empty block is left untouched.
     /// </summary>
-    internal static void ReleaseBlockIfSet(eka.hj* a)
+    internal static void ReleaseBlockIfSet(eka.DescriptorBlock* a)
     {
         if (*(int*)a != 0)
         {
-            ReleaseHeldBlock((eka.jp*)a);
+            ReleaseHeldBlock((eka.AllocatedBlock*)a);
         }
     }
 
     /// <summary>
     /// Gives the block at offset 0, of the size at offset 4, back to the allocator at offset 8.
     /// </summary>
-    internal static void ReleaseHeldBlock(eka.jp* a)
+    internal static void ReleaseHeldBlock(eka.AllocatedBlock* a)
     {
         DeallocateBlock((eka.abi_v1_allocator*)GetAllocator(a), *(void**)a, *(uint*)((byte*)a + 4));
         *(void**)a = null;
@@ -527,7 +527,7 @@ internal unsafe partial class Module1
         *_Right = tmp;
     }
 
-    internal static void SwapAllocatorRefs(eka.gq* a, eka.gq* other)
+    internal static void SwapAllocatorRefs(eka.AllocatorBase* a, eka.AllocatorBase* other)
     {
         eka.IAllocator* tmp = *(eka.IAllocator**)a;
         *(eka.IAllocator**)a = *(eka.IAllocator**)other;
@@ -536,10 +536,10 @@ internal unsafe partial class Module1
 
     internal static void SwapAllocatorRefs(eka.abi_v1_allocator* a, eka.abi_v1_allocator* other)
     {
-        SwapAllocatorRefs((eka.gq*)a, (eka.gq*)other);
+        SwapAllocatorRefs((eka.AllocatorBase*)a, (eka.AllocatorBase*)other);
     }
 
-    internal static eka.gq* AttachAllocator(eka.gq* a, eka.attach_ref_t attach, eka.IAllocator* p)
+    internal static eka.AllocatorBase* AttachAllocator(eka.AllocatorBase* a, eka.attach_ref_t attach, eka.IAllocator* p)
     {
         *(eka.IAllocator**)a = p;
         return a;
@@ -556,7 +556,7 @@ internal unsafe partial class Module1
     /// Hands the pointer to the caller and clears the holder, so the holder will not release it
     /// again.
     /// </summary>
-    internal static eka.IAllocator* DetachAllocator(eka.gq* a)
+    internal static eka.IAllocator* DetachAllocator(eka.AllocatorBase* a)
     {
         eka.IAllocator* p = *(eka.IAllocator**)a;
         *(eka.IAllocator**)a = null;
@@ -566,7 +566,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves ownership: the source reference becomes null, so only one holder keeps the allocator.
     /// </summary>
-    internal static eka.gq* MoveAllocatorRef(eka.gq* a, eka.gq* p)
+    internal static eka.AllocatorBase* MoveAllocatorRef(eka.AllocatorBase* a, eka.AllocatorBase* p)
     {
         eka.IAllocator* allocator = *(eka.IAllocator**)p;
         *(eka.IAllocator**)p = null;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static eka.gq* ForwardAllocatorRef(eka.gq* _Arg)
+    internal static eka.AllocatorBase* ForwardAllocatorRef(eka.AllocatorBase* _Arg)
     {
         return _Arg;
     }
@@ -591,7 +591,7 @@ internal unsafe partial class Module1
 
     internal static void SetManagedObserver(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, IUpdateProgressManagedObserver managedObserver)
     {
-        SetManagedObserverTarget((msclr.lo*)((byte*)a + 36), managedObserver);
+        SetManagedObserverTarget((msclr.progress_observer_gcroot*)((byte*)a + 36), managedObserver);
     }
 
     /// <summary>
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
     internal static NativeHandleStruct* CreateProgressObserver(IUpdateProgressManagedObserver managedObserver)
     {
         Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* observer = (Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)AllocateNativeBlock(sizeof(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver));
-        AllocManagedObserverHandle((msclr.lo*)((byte*)observer + 36));
+        AllocManagedObserverHandle((msclr.progress_observer_gcroot*)((byte*)observer + 36));
         SetManagedObserver(observer, managedObserver);
         return (NativeHandleStruct*)observer;
     }
@@ -610,27 +610,27 @@ internal unsafe partial class Module1
     /// Only records the code at offset 16; the localization text is ignored and the call always
     /// succeeds.
     /// </summary>
-    internal static int OnLegacyCode(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint legacyResultCode, eka.types.cr* defaultLocalization)
+    internal static int OnLegacyCode(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint legacyResultCode, eka.types.wide_string* defaultLocalization)
     {
         *(int*)((byte*)a + 16) = (int)legacyResultCode;
         return 0;
     }
 
-    internal static int PublishMessage(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.cr* param1, eka.types.cr* param2, eka.types.cr* defaultLocalization)
+    internal static int PublishMessage(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.wide_string* param1, eka.types.wide_string* param2, eka.types.wide_string* defaultLocalization)
     {
         // Converts each native string to managed before calling the observer. The managed call
         // gets the localization first and then the two parameters.
         string second = InteropConvert(*(char**)param2);
         string first = InteropConvert(*(char**)param1);
         string localization = InteropConvert(*(char**)defaultLocalization);
-        GetManagedObserver((msclr.lo*)((byte*)a + 24)).PublishMessage((int)coreCode, localization, first, second);
+        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)a + 24)).PublishMessage((int)coreCode, localization, first, second);
         return 0;
     }
 
-    internal static int PublishResult(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.cr* defaultLocalization)
+    internal static int PublishResult(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.wide_string* defaultLocalization)
     {
         string localization = InteropConvert(*(char**)defaultLocalization);
-        GetManagedObserver((msclr.lo*)((byte*)a + 24)).PublishResult((int)coreCode, localization);
+        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)a + 24)).PublishResult((int)coreCode, localization);
         return 0;
     }
 
@@ -659,7 +659,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static int ObserverQueryInterface(eka.lg* a, uint iid, void** obj)
+    internal static int ObserverQueryInterface(eka.UpdateProgressObserverObject* a, uint iid, void** obj)
     {
         return ProgressObserverQueryInterface((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)a, iid, obj);
     }
@@ -683,12 +683,12 @@ internal unsafe partial class Module1
     /// Reference counting is a no-op and always returns 0, so the observer's lifetime is not
     /// governed by these calls.
     /// </summary>
-    internal static uint ObserverAddRef(eka.lg* a)
+    internal static uint ObserverAddRef(eka.UpdateProgressObserverObject* a)
     {
         return 0u;
     }
 
-    internal static uint ObserverRelease(eka.lg* a)
+    internal static uint ObserverRelease(eka.UpdateProgressObserverObject* a)
     {
         return 0u;
     }
@@ -751,9 +751,9 @@ internal unsafe partial class Module1
 
     private static void* DestroyStat(void* a, uint flags, uint size)
     {
-        DestroyWideString((eka.types.cr*)a);
-        DestroyWideString((eka.types.cr*)((byte*)a + 32));
-        DestroyWideString((eka.types.cr*)((byte*)a + 64));
+        DestroyWideString((eka.types.wide_string*)a);
+        DestroyWideString((eka.types.wide_string*)((byte*)a + 32));
+        DestroyWideString((eka.types.wide_string*)((byte*)a + 64));
         if ((flags & 1u) != 0u)
         {
             delete(a, size);
@@ -778,9 +778,9 @@ internal unsafe partial class Module1
     internal static ksn.stat.UnstrustedCommonStat* CopyConstructCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
     {
         // The common part is three strings of 32 bytes each, at offsets 0, 32 and 64.
-        CopyConstructString((eka.types.cr*)a, (eka.types.cr*)other);
-        CopyConstructString((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
-        CopyConstructString((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
+        CopyConstructString((eka.types.wide_string*)a, (eka.types.wide_string*)other);
+        CopyConstructString((eka.types.wide_string*)((byte*)a + 32), (eka.types.wide_string*)((byte*)other + 32));
+        CopyConstructString((eka.types.wide_string*)((byte*)a + 64), (eka.types.wide_string*)((byte*)other + 64));
         return a;
     }
 
@@ -789,9 +789,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ksn.stat.UnstrustedCommonStat* AssignCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
     {
-        CopyAssignString((eka.types.cr*)a, (eka.types.cr*)other);
-        CopyAssignString((eka.types.cr*)((byte*)a + 32), (eka.types.cr*)((byte*)other + 32));
-        CopyAssignString((eka.types.cr*)((byte*)a + 64), (eka.types.cr*)((byte*)other + 64));
+        CopyAssignString((eka.types.wide_string*)a, (eka.types.wide_string*)other);
+        CopyAssignString((eka.types.wide_string*)((byte*)a + 32), (eka.types.wide_string*)((byte*)other + 32));
+        CopyAssignString((eka.types.wide_string*)((byte*)a + 64), (eka.types.wide_string*)((byte*)other + 64));
         return a;
     }
 
@@ -835,20 +835,20 @@ internal unsafe partial class Module1
     /// Serializer hooks take the source before the target as well.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool RollbackStatSerializerAssign(eka.lh* a, void* from, void* to)
+    internal static bool RollbackStatSerializerAssign(eka.RollbackStatTraits* a, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyRollbackFields(from, to);
         return true;
     }
 
-    internal static void RollbackStatSerializerCopy(eka.lh* a, void* from, void* to)
+    internal static void RollbackStatSerializerCopy(eka.RollbackStatTraits* a, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyRollbackFields(from, to);
     }
 
-    internal static void RollbackStatSerializerDestroy(eka.lh* a, void* obj)
+    internal static void RollbackStatSerializerDestroy(eka.RollbackStatTraits* a, void* obj)
     {
         DeleteRollbackStat((ksn.stat.UntrustedUpdateRollbackStat*)obj, 0u);
     }
@@ -864,20 +864,20 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ResultStatSerializerAssign(eka.li* a, void* from, void* to)
+    internal static bool ResultStatSerializerAssign(eka.ResultStatTraits* a, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyResultFields(from, to);
         return true;
     }
 
-    internal static void ResultStatSerializerCopy(eka.li* a, void* from, void* to)
+    internal static void ResultStatSerializerCopy(eka.ResultStatTraits* a, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyResultFields(from, to);
     }
 
-    internal static void ResultStatSerializerDestroy(eka.li* a, void* obj)
+    internal static void ResultStatSerializerDestroy(eka.ResultStatTraits* a, void* obj)
     {
         DeleteResultStat((ksn.stat.UntrustedUpdateResultStat*)obj, 0u);
     }
@@ -888,18 +888,18 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool CommonStatSerializerAssign(eka.lj* a, void* from, void* to)
+    internal static bool CommonStatSerializerAssign(eka.CommonStatTraits* a, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         return true;
     }
 
-    internal static void CommonStatSerializerCopy(eka.lj* a, void* from, void* to)
+    internal static void CommonStatSerializerCopy(eka.CommonStatTraits* a, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
     }
 
-    internal static void CommonStatSerializerDestroy(eka.lj* a, void* obj)
+    internal static void CommonStatSerializerDestroy(eka.CommonStatTraits* a, void* obj)
     {
         DeleteCommonStat((ksn.stat.UnstrustedCommonStat*)obj, 0u);
     }
@@ -927,86 +927,86 @@ internal unsafe partial class Module1
 
     #region Service pointers
 
-    internal static ksn.IKsnStatSender* GetStatSender(eka.lk* a)
+    internal static ksn.IKsnStatSender* GetStatSender(eka.StatSenderHolder* a)
     {
         return *(ksn.IKsnStatSender**)a;
     }
 
-    internal static ksn.IKsnStatSender** GetStatSenderAddress(eka.lk* a)
+    internal static ksn.IKsnStatSender** GetStatSenderAddress(eka.StatSenderHolder* a)
     {
         return (ksn.IKsnStatSender**)a;
     }
 
-    internal static eka.lk* InitStatSenderPtr(eka.lk* a)
+    internal static eka.StatSenderHolder* InitStatSenderPtr(eka.StatSenderHolder* a)
     {
         *(void**)a = null;
         return a;
     }
 
-    internal static ksn.IKsnSendInfoUpdater* GetSendInfoUpdater(eka.ll* a)
+    internal static ksn.IKsnSendInfoUpdater* GetSendInfoUpdater(eka.SendInfoUpdaterHolder* a)
     {
         return *(ksn.IKsnSendInfoUpdater**)a;
     }
 
-    internal static ksn.IKsnSendInfoUpdater** GetSendInfoUpdaterAddress(eka.ll* a)
+    internal static ksn.IKsnSendInfoUpdater** GetSendInfoUpdaterAddress(eka.SendInfoUpdaterHolder* a)
     {
         return (ksn.IKsnSendInfoUpdater**)a;
     }
 
-    internal static eka.ll* InitSendInfoUpdaterPtr(eka.ll* a)
+    internal static eka.SendInfoUpdaterHolder* InitSendInfoUpdaterPtr(eka.SendInfoUpdaterHolder* a)
     {
         *(void**)a = null;
         return a;
     }
 
-    internal static ksn.IKsnStatSenderEx* GetStatSenderEx(eka.lm* a)
+    internal static ksn.IKsnStatSenderEx* GetStatSenderEx(eka.StatSenderExHolder* a)
     {
         return *(ksn.IKsnStatSenderEx**)a;
     }
 
-    internal static ksn.IKsnStatSenderEx** GetStatSenderExAddress(eka.lm* a)
+    internal static ksn.IKsnStatSenderEx** GetStatSenderExAddress(eka.StatSenderExHolder* a)
     {
         return (ksn.IKsnStatSenderEx**)a;
     }
 
-    internal static ksn.IKsnStatSenderEx* PeekStatSenderEx(eka.lm* a)
+    internal static ksn.IKsnStatSenderEx* PeekStatSenderEx(eka.StatSenderExHolder* a)
     {
         return *(ksn.IKsnStatSenderEx**)a;
     }
 
-    internal static eka.lm* InitStatSenderExPtr(eka.lm* a)
+    internal static eka.StatSenderExHolder* InitStatSenderExPtr(eka.StatSenderExHolder* a)
     {
         *(void**)a = null;
         return a;
     }
 
-    internal static ksn.IKsnStatSender* StatSenderValue(eka.lk* a)
+    internal static ksn.IKsnStatSender* StatSenderValue(eka.StatSenderHolder* a)
     {
         return *(ksn.IKsnStatSender**)a;
     }
 
-    internal static ksn.IKsnSendInfoUpdater* SendInfoUpdaterValue(eka.ll* a)
+    internal static ksn.IKsnSendInfoUpdater* SendInfoUpdaterValue(eka.SendInfoUpdaterHolder* a)
     {
         return *(ksn.IKsnSendInfoUpdater**)a;
     }
 
-    internal static ksn.IKsnStatSenderEx* StatSenderExValue(eka.lm* a)
+    internal static ksn.IKsnStatSenderEx* StatSenderExValue(eka.StatSenderExHolder* a)
     {
         return *(ksn.IKsnStatSenderEx**)a;
     }
 
-    internal static eka.lf* InitServiceLocatorHolder(eka.lf* a, eka.IServiceLocator* sl)
+    internal static eka.ServiceLocatorHolder* InitServiceLocatorHolder(eka.ServiceLocatorHolder* a, eka.IServiceLocator* sl)
     {
-        SetStrategyServiceLocator((eka.mx*)a, sl);
+        SetStrategyServiceLocator((eka.ServiceStrategy*)a, sl);
         return a;
     }
 
-    internal static int ServiceHolderStatus(eka.lf* a)
+    internal static int ServiceHolderStatus(eka.ServiceLocatorHolder* a)
     {
         return 0;
     }
 
-    internal static void ServiceHolderCleanup(eka.lf* a)
+    internal static void ServiceHolderCleanup(eka.ServiceLocatorHolder* a)
     {
     }
 
@@ -1019,7 +1019,7 @@ internal unsafe partial class Module1
     /// called.
     /// </summary>
     [SecuritySafeCritical]
-    internal static IUpdateProgressManagedObserver GetManagedObserver(msclr.lo* a)
+    internal static IUpdateProgressManagedObserver GetManagedObserver(msclr.progress_observer_gcroot* a)
     {
         GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
         return (IUpdateProgressManagedObserver)gch.Target;
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static msclr.lo* SetManagedObserverTarget(msclr.lo* a, IUpdateProgressManagedObserver t)
+    internal static msclr.progress_observer_gcroot* SetManagedObserverTarget(msclr.progress_observer_gcroot* a, IUpdateProgressManagedObserver t)
     {
         // Retargets the existing handle instead of allocating a new one, so the slot keeps the
         // same pointer.
@@ -1038,7 +1038,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void FreeManagedObserverHandle(msclr.lo* a)
+    internal static void FreeManagedObserverHandle(msclr.progress_observer_gcroot* a)
     {
         // Frees the handle and clears the slot so it cannot be freed or read twice.
         GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
@@ -1048,7 +1048,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static msclr.lo* AllocManagedObserverHandle(msclr.lo* a)
+    internal static msclr.progress_observer_gcroot* AllocManagedObserverHandle(msclr.progress_observer_gcroot* a)
     {
         // Allocates a handle with no target yet; SetManagedObserverTarget fills it in later.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
@@ -1057,7 +1057,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static List<string> GetStringList(msclr.lp* a)
+    internal static List<string> GetStringList(msclr.string_list_gcroot* a)
     {
         GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
         return (List<string>)gch.Target;
@@ -1065,14 +1065,14 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void FreeStringListHandle(msclr.lp* a)
+    internal static void FreeStringListHandle(msclr.string_list_gcroot* a)
     {
         GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
         gch.Free();
         *(void**)a = null;
     }
 
-    internal static msclr.lp* AllocStringListHandle(msclr.lp* a, List<string> t)
+    internal static msclr.string_list_gcroot* AllocStringListHandle(msclr.string_list_gcroot* a, List<string> t)
     {
         // Keeps the list reachable by the GC until FreeStringListHandle releases it.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(t));
@@ -1084,12 +1084,12 @@ internal unsafe partial class Module1
 
     #region File info range
 
-    internal static updater.FileInfo* FileInfoEnd(eka.types.lq* a)
+    internal static updater.FileInfo* FileInfoEnd(eka.types.file_info_vector* a)
     {
         return *(updater.FileInfo**)((byte*)a + 4);
     }
 
-    internal static updater.FileInfo* FileInfoBegin(eka.types.lq* a)
+    internal static updater.FileInfo* FileInfoBegin(eka.types.file_info_vector* a)
     {
         return *(updater.FileInfo**)a;
     }
@@ -1116,7 +1116,7 @@ internal unsafe partial class Module1
     /// Null is accepted and ignored. The object is 40 bytes and is destroyed by DestroyInstance before its
     /// memory is released.
     /// </summary>
-    internal static void DeleteInstance(eka.kv* ptr)
+    internal static void DeleteInstance(eka.RefCountedStringObject* ptr)
     {
         if (ptr != null)
         {
@@ -1128,12 +1128,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// The object owns the wide string at offset 8.
     /// </summary>
-    internal static void DestroyInstance(eka.kv* a)
+    internal static void DestroyInstance(eka.RefCountedStringObject* a)
     {
-        DestroyWideString((eka.types.cr*)((byte*)a + 8));
+        DestroyWideString((eka.types.wide_string*)((byte*)a + 8));
     }
 
-    internal static void InstanceNoOp(eka.kv* a)
+    internal static void InstanceNoOp(eka.RefCountedStringObject* a)
     {
     }
 
@@ -1141,7 +1141,7 @@ internal unsafe partial class Module1
     /// Always runs DestroyInstance; memory is released only when bit 0 of flags is set, so 0 destroys in place
     /// and 1 also deletes.
     /// </summary>
-    internal static void* ScalarDeletingDestructor(eka.kv* a, uint flags)
+    internal static void* ScalarDeletingDestructor(eka.RefCountedStringObject* a, uint flags)
     {
         DestroyInstance(a);
         if ((flags & 1u) != 0u)
@@ -1161,7 +1161,7 @@ internal unsafe partial class Module1
         return value;
     }
 
-    internal static eka.detail.TraceStream2* WriteString(eka.detail.TraceStream2* os, eka.types.cr* str)
+    internal static eka.detail.TraceStream2* WriteString(eka.detail.TraceStream2* os, eka.types.wide_string* str)
     {
         // Writes the chars with the length stored at offset 4, so no terminating zero is needed.
         TraceStreamWriteUtf16(os, 0, 0u, *(char**)str, *(uint*)((byte*)str + 4));
@@ -1172,7 +1172,7 @@ internal unsafe partial class Module1
     /// The base at offset 8 is first set to 10 and then to 16, so the value is formatted as
     /// hexadecimal.
     /// </summary>
-    internal static eka.stream.ih* InitHexFormat(eka.stream.ih* a, uint value)
+    internal static eka.stream.formatted_uint* InitHexFormat(eka.stream.formatted_uint* a, uint value)
     {
         *(int*)a = (int)value;
         *(int*)((byte*)a + 4) = 0;

@@ -9,8 +9,6 @@ using detail = eka.detail;
 using types = eka.types;
 using mpl_v2 = eka.mpl_v2;
 using vector_detail = eka.vector_detail;
-using AllocatorBase = eka.gq;
-using ServiceStrategy = eka.mx;
 
 internal partial class Module1 {
     /// <summary>

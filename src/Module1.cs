@@ -18,19 +18,19 @@ internal partial class Module1
 	/// move and such pointers would dangle.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static h.Progress ProgressCurrent;
+	internal static CrtImplementationDetails.Progress ProgressCurrent;
 	
 	[FixedAddressValueType]
 	internal static Int32 ProgressStep;
 	
 	[FixedAddressValueType]
-	internal static h.Progress ProgressTotal;
+	internal static CrtImplementationDetails.Progress ProgressTotal;
 	
 	[FixedAddressValueType]
 	internal static Int32 ProgressIndex;
 	
 	[FixedAddressValueType]
-	internal static h.Progress ProgressLast;
+	internal static CrtImplementationDetails.Progress ProgressLast;
 	
 	/// <summary>
 	/// Boolean here is a managed field read at a fixed address. Native code reading it through a
@@ -40,7 +40,7 @@ internal partial class Module1
 	internal static Boolean IsReady;
 	
 	[FixedAddressValueType]
-	internal static h.Progress ProgressPending;
+	internal static CrtImplementationDetails.Progress ProgressPending;
 	
 	/// <summary>
 	/// This pointer and __onexitbegin_app_domain bound a list of parameterless native function
@@ -521,7 +521,7 @@ internal partial class Module1
 	
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe eka.types.cr* AllocateCr(eka.abi_v1_allocator* p0, UInt32 p1);
+	internal static extern unsafe eka.types.wide_string* AllocateCr(eka.abi_v1_allocator* p0, UInt32 p1);
 	
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -537,7 +537,7 @@ internal partial class Module1
 	
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe eka.types.da* AllocateDa(eka.abi_v1_allocator* p0, UInt32 p1);
+	internal static extern unsafe eka.types.narrow_string* AllocateDa(eka.abi_v1_allocator* p0, UInt32 p1);
 	
 	[DllImport("vcruntime140.dll", EntryPoint = "__FrameUnwindFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

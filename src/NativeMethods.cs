@@ -38,7 +38,7 @@ internal static class NativeMethods
 	{
 		if (observer != null)
 		{
-			Module1.FreeManagedObserverHandle((msclr.lo*)((byte*)observer + 36));
+			Module1.FreeManagedObserverHandle((msclr.progress_observer_gcroot*)((byte*)observer + 36));
 			Marshal.FreeHGlobal((IntPtr)observer);
 		}
 	}

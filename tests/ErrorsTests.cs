@@ -8,7 +8,7 @@ using Xunit;
 
 public class ErrorsTests
 {
-    private const string Layout = "\nh.ModuleLoadExceptionHandlerException: {0}\n--- Start of primary exception ---\n{1}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{2}\n--- End of nested exception ---\n";
+    private const string Layout = "\nCrtImplementationDetails.ModuleLoadExceptionHandlerException: {0}\n--- Start of primary exception ---\n{1}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{2}\n--- End of nested exception ---\n";
 
     [Fact]
     public void ToStringLaysOutTypeMessagePrimaryAndNestedWithEmptyPartsAsEmptyText()
@@ -16,8 +16,8 @@ public class ErrorsTests
         var inner = new InvalidOperationException("inner");
         var nested = new ArgumentException("nested");
 
-        Assert.Equal(string.Format(Layout, "load failed", inner, nested), new h.ModuleLoadExceptionHandlerException("load failed", inner, nested).ToString());
-        Assert.Equal(string.Format(Layout, "load failed", "", ""), new h.ModuleLoadExceptionHandlerException("load failed", null, null).ToString());
+        Assert.Equal(string.Format(Layout, "load failed", inner, nested), new CrtImplementationDetails.ModuleLoadExceptionHandlerException("load failed", inner, nested).ToString());
+        Assert.Equal(string.Format(Layout, "load failed", "", ""), new CrtImplementationDetails.ModuleLoadExceptionHandlerException("load failed", null, null).ToString());
     }
 
     [Fact]
@@ -26,9 +26,9 @@ public class ErrorsTests
         var formatter = new BinaryFormatter();
         using (var stream = new MemoryStream())
         {
-            formatter.Serialize(stream, new h.ModuleLoadExceptionHandlerException("load failed", new InvalidOperationException("inner"), new ArgumentException("nested")));
+            formatter.Serialize(stream, new CrtImplementationDetails.ModuleLoadExceptionHandlerException("load failed", new InvalidOperationException("inner"), new ArgumentException("nested")));
             stream.Position = 0;
-            var copy = (h.ModuleLoadExceptionHandlerException)formatter.Deserialize(stream);
+            var copy = (CrtImplementationDetails.ModuleLoadExceptionHandlerException)formatter.Deserialize(stream);
 
             Assert.Equal("nested", copy.NestedException.Message);
             Assert.Equal("inner", copy.InnerException.Message);

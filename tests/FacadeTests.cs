@@ -41,9 +41,9 @@ public class FacadeTests
             fixed (char* downloading = "Downloading", file = "a.dat", size = "1 KB", done = "Done")
             {
                 char* message = downloading, param1 = file, param2 = size, result = done;
-                Module1.PublishMessage(part, 5, (eka.types.cr*)&param1, (eka.types.cr*)&param2, (eka.types.cr*)&message);
+                Module1.PublishMessage(part, 5, (eka.types.wide_string*)&param1, (eka.types.wide_string*)&param2, (eka.types.wide_string*)&message);
                 Assert.Equal("5:Downloading:a.dat:1 KB", observer.Last);
-                Module1.PublishResult(part, 0xFFFFFFFDu, (eka.types.cr*)&result);
+                Module1.PublishResult(part, 0xFFFFFFFDu, (eka.types.wide_string*)&result);
                 Assert.Equal("-3:Done", observer.Last);
             }
         }

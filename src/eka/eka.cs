@@ -107,7 +107,7 @@ namespace eka
 	}
 
 	/// <summary>
-	/// The message string (eka.types.cr) is held at +24.
+	/// The message string (eka.types.wide_string) is held at +24.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 56)]
 	[NativeCppClass]
@@ -134,11 +134,11 @@ namespace eka
 	}
 
 	/// <summary>
-	/// An allocator reference: the IAllocator* at 0. Module1.5 names it AllocatorBase.
+	/// An allocator reference: the IAllocator* at 0.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal unsafe struct gq
+	internal unsafe struct AllocatorBase
 	{
 		internal unsafe IAllocator* _Allocator;
 	}
@@ -151,13 +151,13 @@ namespace eka
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct hj
+	internal struct DescriptorBlock
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct hk
+	internal struct LicensingTrustedStateHolder
 	{
 	}
 
@@ -169,19 +169,19 @@ namespace eka
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct ht
+	internal struct TrustedStateSettingsSerObjHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct hu
+	internal struct ServiceManagerHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct hv
+	internal struct StructMetaInfoRegistryHolder
 	{
 	}
 
@@ -215,7 +215,7 @@ namespace eka
 	{
 		internal uint _major;
 		internal uint _minor;
-		internal gq _policies;
+		internal AllocatorBase _policies;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 56)]
@@ -271,37 +271,37 @@ namespace eka
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct jp
+	internal struct AllocatedBlock
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct jt
+	internal struct ObjectHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct jy
+	internal struct BasesSignatureTypeValue
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct ka
+	internal struct SourceTempStorage
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct kb
+	internal struct SourceDestroyGuard
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct kc
+	internal struct SourceTypeValue
 	{
 	}
 
@@ -316,55 +316,55 @@ namespace eka
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]
-	internal struct kv
+	internal struct RefCountedStringObject
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct lf
+	internal struct ServiceLocatorHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct lg
+	internal struct UpdateProgressObserverObject
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct lh
+	internal struct RollbackStatTraits
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct li
+	internal struct ResultStatTraits
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct lj
+	internal struct CommonStatTraits
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct lk
+	internal struct StatSenderHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct ll
+	internal struct SendInfoUpdaterHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct lm
+	internal struct StatSenderExHolder
 	{
 	}
 
@@ -382,11 +382,11 @@ namespace eka
 	}
 
 	/// <summary>
-	/// The service-locator holder; Module1.5 names it ServiceStrategy.
+	/// The service-locator holder: the IServiceLocator* at 0.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal unsafe struct mx
+	internal unsafe struct ServiceStrategy
 	{
 		internal unsafe IServiceLocator* _ServiceLocator;
 	}
@@ -454,7 +454,7 @@ namespace eka
 	{
 		internal unsafe void* _Value;
 		internal unsafe SerObjDescriptor* _Descr;
-		internal gq _Alloc;
+		internal AllocatorBase _Alloc;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -515,19 +515,19 @@ namespace eka
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct zj
+	internal struct FileInfoSerVectorHelper
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct zx
+	internal struct FileInfoDestroyGuard
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct zy
+	internal struct FileInfoTempStorage
 	{
 	}
 }
@@ -545,7 +545,7 @@ namespace eka.memory_detail
 {
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct ze
+	internal struct FileInfoRangeGuard
 	{
 	}
 }
@@ -554,49 +554,49 @@ namespace eka.mpl_v2
 {
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct ar
+	internal struct WideCharTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct at
+	internal struct NarrowCharTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct ce
+	internal struct AllocatorTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct cg
+	internal struct Utf16TranscodeTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct cn
+	internal struct ObjectTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct hf
+	internal struct LicensingTrustedStateTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct hg
+	internal struct ServiceManagerTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct hh
+	internal struct StructMetaInfoRegistryTag
 	{
 	}
 
@@ -623,7 +623,7 @@ namespace eka.vector_detail
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct jz
+	internal struct inserter_copy_t
 	{
 	}
 }

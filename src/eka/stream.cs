@@ -20,7 +20,7 @@ namespace eka.stream
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct ih
+	internal struct formatted_uint
 	{
 	}
 
@@ -29,19 +29,19 @@ namespace eka.stream
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct ii
+	internal struct wide_string_ostream
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct iq
+	internal struct formatted_int
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct jb
+	internal struct formatted_cstring
 	{
 	}
 
@@ -56,19 +56,19 @@ namespace eka.stream.detail
 {
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct br
+	internal struct int_value_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct ci
+	internal struct uint_value_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct ij
+	internal struct wide_string_ostream_proxy
 	{
 	}
 }

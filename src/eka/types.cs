@@ -5,7 +5,7 @@ namespace eka.types
 {
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct ao
+	internal struct array_t
 	{
 	}
 
@@ -14,13 +14,13 @@ namespace eka.types
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	[NativeCppClass]
-	internal struct cr
+	internal struct wide_string
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct cy
+	internal struct binary_vector_range
 	{
 	}
 
@@ -29,7 +29,7 @@ namespace eka.types
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	[NativeCppClass]
-	internal struct da
+	internal struct narrow_string
 	{
 	}
 
@@ -41,31 +41,31 @@ namespace eka.types
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct fv
+	internal struct narrow_string_deleter
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	[NativeCppClass]
-	internal struct gb
+	internal struct narrow_string_base
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct gc
+	internal struct narrow_string_allocator_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct gd
+	internal struct narrow_string_rep
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct gn
+	internal struct binary_vector_storage
 	{
 	}
 
@@ -74,37 +74,37 @@ namespace eka.types
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct go
+	internal struct binary_vector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	[NativeCppClass]
-	internal struct gp
+	internal struct wide_string_base
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct gr
+	internal struct wide_string_deleter
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct gz
+	internal struct binary_vector_allocator_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct ha
+	internal struct wide_string_rep
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct hb
+	internal struct wide_string_allocator_holder
 	{
 	}
 
@@ -115,71 +115,71 @@ namespace eka.types
 	}
 
 	/// <summary>
-	/// A vector of wide strings, laid out as go.
+	/// A vector of wide strings, laid out as binary_vector.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct hq
+	internal struct wide_string_vector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct jq
+	internal struct wide_string_vector_range
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct jr
+	internal struct wide_string_vector_storage
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct js
+	internal struct wide_string_vector_allocator_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct ju
+	internal struct source_vector_allocator_holder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct jv
+	internal struct source_vector_range
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct jw
+	internal struct source_vector_storage
 	{
 	}
 
 	/// <summary>
-	/// A vector of updater.Source, laid out as go.
+	/// A vector of updater.Source, laid out as binary_vector.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct jx
+	internal struct source_vector
 	{
 	}
 
 	/// <summary>
-	/// A vector of updater.FileInfo, laid out as go.
+	/// A vector of updater.FileInfo, laid out as binary_vector.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct lq
+	internal struct file_info_vector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct mw
+	internal struct file_info_vector_range
 	{
 	}
 
@@ -246,9 +246,9 @@ namespace eka.types
 		}
 
 		/// <summary>
-		/// The payload kinds, in the order of the accessors. String is the narrow string (da),
-		/// WideString the wide one (cr), Object an eka.jt, Binary an eka.types.go and Descriptor an
-		/// eka.hj; the kinds before String hold plain values of at most 8 bytes.
+		/// The payload kinds, in the order of the accessors. String is a narrow_string,
+		/// WideString a wide_string, Object an eka.ObjectHolder, Binary an eka.types.binary_vector and Descriptor an
+		/// eka.DescriptorBlock; the kinds before String hold plain values of at most 8 bytes.
 		/// </summary>
 		internal enum valtype_t
 		{
@@ -282,13 +282,13 @@ namespace eka.types
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct xv
+	internal struct file_info_vector_storage
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
-	internal struct xw
+	internal struct file_info_vector_allocator_holder
 	{
 	}
 }

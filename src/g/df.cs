@@ -1,11 +1,11 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace g
+namespace CppImplementationDetails
 {
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct df
+	internal struct CharArray
 	{
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace h
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Raised when the module's native part fails to load.

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
 
-namespace h
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class ModuleLoadExceptionHandlerException : ModuleLoadException

@@ -1,4 +1,4 @@
-namespace h
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// The stage a module's initialization has reached, as the native half records it.

@@ -11,31 +11,31 @@ namespace msclr
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct hm
+	internal struct updater_config_gcroot
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct hn
+	internal struct settings_editor_gcroot
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct ho
+	internal struct infrastructure_gcroot
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct lo
+	internal struct progress_observer_gcroot
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct lp
+	internal struct string_list_gcroot
 	{
 	}
 }

@@ -43,13 +43,13 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct aea
+	internal struct array_uint3_iterator
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct aet
+	internal struct array_uint3
 	{
 	}
 
@@ -73,7 +73,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct cz
+	internal struct basic_string_wchar
 	{
 	}
 
@@ -109,7 +109,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct ge
+	internal struct String_val_wchar
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		[NativeCppClass]
@@ -120,7 +120,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct gg
+	internal struct allocator_wchar
 	{
 	}
 
@@ -132,7 +132,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct hi
+	internal struct basic_string_char
 	{
 	}
 
@@ -144,13 +144,13 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[NativeCppClass]
-	internal struct jk
+	internal struct allocator_char
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct jl
+	internal struct String_val_char
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		[NativeCppClass]

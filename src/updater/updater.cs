@@ -19,7 +19,7 @@ namespace updater
 	}
 
 	/// <summary>
-	/// Four wide strings at 0, 32, 64 and 96, a binary vector (eka.types.go) at +128 and a 64-bit value at +144.
+	/// Four wide strings at 0, 32, 64 and 96, a binary vector (eka.types.binary_vector) at +128 and a 64-bit value at +144.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 152)]
 	[NativeCppClass]
@@ -103,7 +103,7 @@ namespace updater
 	}
 
 	/// <summary>
-	/// A wide string at 0 and a vector of FileInfo (eka.types.lq) at +32.
+	/// A wide string at 0 and a vector of FileInfo (eka.types.file_info_vector) at +32.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 48)]
 	[NativeCppClass]

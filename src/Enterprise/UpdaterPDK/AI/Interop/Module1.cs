@@ -12,7 +12,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 	internal partial class Module1
 	{
-		internal static unsafe char* GetWideStringData(std.ge* str)
+		internal static unsafe char* GetWideStringData(std.String_val_wchar* str)
 		{
 			char* data = (char*)str;
 			// The capacity word at offset 20 decides where the characters live. At 8 or more the
@@ -25,7 +25,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return data;
 		}
 
-		internal static unsafe std.jk* ConstructCharAllocator(std.jk* allocator, std.jk* _Al)
+		internal static unsafe std.allocator_char* ConstructCharAllocator(std.allocator_char* allocator, std.allocator_char* _Al)
 		{
 			return allocator;
 		}
@@ -34,7 +34,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// Memory is freed only when both the data pointer and the allocator pointer are non-null;
 		/// the size at offset 8 is passed to ReleaseAllocation along with them.
 		/// </summary>
-		internal static unsafe void ReleaseBuffer(eka.types.fv* buffer)
+		internal static unsafe void ReleaseBuffer(eka.types.narrow_string_deleter* buffer)
 		{
 			uint data = (uint)(*(int*)buffer);
 			if (data != 0u)
@@ -47,7 +47,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe eka.types.fv* InitBuffer(eka.types.fv* buffer)
+		internal static unsafe eka.types.narrow_string_deleter* InitBuffer(eka.types.narrow_string_deleter* buffer)
 		{
 			*(int*)buffer = 0;
 			*(int*)((byte*)buffer + 4) = 0;
@@ -55,7 +55,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return buffer;
 		}
 
-		internal static unsafe void DeallocateFileInfoStorage(eka.types.xv* storage)
+		internal static unsafe void DeallocateFileInfoStorage(eka.types.file_info_vector_storage* storage)
 		{
 			uint begin = (uint)(*(int*)storage);
 			if (begin != 0u)
@@ -67,7 +67,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe void ClearFileInfoVector(eka.types.lq* vector)
+		internal static unsafe void ClearFileInfoVector(eka.types.file_info_vector* vector)
 		{
 			updater.FileInfo* end = (updater.FileInfo*)(*(int*)((byte*)vector + 4));
 			updater.FileInfo* item = (updater.FileInfo*)(*(int*)vector);
@@ -83,7 +83,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			*(int*)((byte*)vector + 4) = *(int*)vector;
 		}
 
-		internal static unsafe void SwapFileInfoVectors(eka.types.lq* vector, eka.types.lq* other)
+		internal static unsafe void SwapFileInfoVectors(eka.types.file_info_vector* vector, eka.types.file_info_vector* other)
 		{
 			eka.abi_v1_allocator* otherAllocator;
 			if (other != null)
@@ -118,12 +118,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			*(int*)((byte*)other + 8) = capacityEnd;
 		}
 
-		internal static unsafe uint GetFileInfoCount(eka.types.lq* vector)
+		internal static unsafe uint GetFileInfoCount(eka.types.file_info_vector* vector)
 		{
 			return (uint)((*(int*)((byte*)vector + 4) - *(int*)vector) / 152);
 		}
 
-		internal static unsafe eka.abi_v1_allocator* GetFileInfoVectorAllocator(eka.types.lq* vector)
+		internal static unsafe eka.abi_v1_allocator* GetFileInfoVectorAllocator(eka.types.file_info_vector* vector)
 		{
 			eka.abi_v1_allocator* allocator;
 			if (vector != null)
@@ -137,32 +137,32 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return allocator;
 		}
 
-		internal static unsafe void DestroyFileInfoVector(eka.types.lq* vector)
+		internal static unsafe void DestroyFileInfoVector(eka.types.file_info_vector* vector)
 		{
 		}
 
-		internal static unsafe eka.types.mw* AsFileInfoRange(eka.types.lq* vector)
+		internal static unsafe eka.types.file_info_vector_range* AsFileInfoRange(eka.types.file_info_vector* vector)
 		{
-			return (eka.types.mw*)vector;
+			return (eka.types.file_info_vector_range*)vector;
 		}
 
-		internal static unsafe std.gg* AsWideCharAllocator(std.gi* value)
+		internal static unsafe std.allocator_wchar* AsWideCharAllocator(std.gi* value)
 		{
-			return (std.gg*)value;
+			return (std.allocator_wchar*)value;
 		}
 
-		internal static unsafe std.gg* AsWideCharAllocatorBase(std.cz* value)
+		internal static unsafe std.allocator_wchar* AsWideCharAllocatorBase(std.basic_string_wchar* value)
 		{
-			return (std.gg*)value;
+			return (std.allocator_wchar*)value;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static unsafe bool IsWideStringOnHeap(std.ge* str)
+		internal static unsafe bool IsWideStringOnHeap(std.String_val_wchar* str)
 		{
 			return 8u <= (uint)(*(int*)((byte*)str + 20));
 		}
 
-		internal static unsafe std.gg* ConstructWideCharAllocator(std.gg* allocator, std.gg* _Al)
+		internal static unsafe std.allocator_wchar* ConstructWideCharAllocator(std.allocator_wchar* allocator, std.allocator_wchar* _Al)
 		{
 			return allocator;
 		}
@@ -172,7 +172,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			*(ushort*)_Left = *(ushort*)_Right;
 		}
 
-		internal static unsafe void ResetFileInfoStorage(eka.types.xv* storage)
+		internal static unsafe void ResetFileInfoStorage(eka.types.file_info_vector_storage* storage)
 		{
 			*(int*)storage = 0;
 			*(int*)((byte*)storage + 4) = 0;
@@ -180,20 +180,20 @@ using Enterprise.UpdaterPDK.Interfaces;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static unsafe bool HasFileInfoStorage(eka.types.xv* storage)
+		internal static unsafe bool HasFileInfoStorage(eka.types.file_info_vector_storage* storage)
 		{
 			return *(int*)storage != 0;
 		}
 
-		internal static unsafe uint GetFileInfoStorageMaxSize(eka.types.xv* storage)
+		internal static unsafe uint GetFileInfoStorageMaxSize(eka.types.file_info_vector_storage* storage)
 		{
 			return 28256363U;
 		}
 
-		internal static unsafe eka.types.xw* ConstructFileInfoStorage(eka.types.xw* storage, eka.abi_v1_allocator* allocator)
+		internal static unsafe eka.types.file_info_vector_allocator_holder* ConstructFileInfoStorage(eka.types.file_info_vector_allocator_holder* storage, eka.abi_v1_allocator* allocator)
 		{
 			eka.abi_v1_allocator* ownAllocator = (eka.abi_v1_allocator*)((byte*)storage + 12);
-			Module1.ConstructAllocatorRef((eka.gq*)ownAllocator, (eka.gq*)allocator);
+			Module1.ConstructAllocatorRef((eka.AllocatorBase*)ownAllocator, (eka.AllocatorBase*)allocator);
 			return storage;
 		}
 
@@ -201,29 +201,29 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The range starts empty (first equals last) and has room for n elements of 152 bytes
 		/// each.
 		/// </summary>
-		internal static unsafe void InitFileInfoRange(eka.types.mw* range, updater.FileInfo* storage, uint n)
+		internal static unsafe void InitFileInfoRange(eka.types.file_info_vector_range* range, updater.FileInfo* storage, uint n)
 		{
 			*(int*)range = (int)storage;
 			*(int*)((byte*)range + 4) = (int)storage;
 			*(int*)((byte*)range + 8) = (int)((byte*)storage + (int)n * 152);
 		}
 
-		internal static unsafe uint GetFileInfoCapacity(eka.types.mw* range)
+		internal static unsafe uint GetFileInfoCapacity(eka.types.file_info_vector_range* range)
 		{
 			return (uint)((*(int*)((byte*)range + 8) - *(int*)range) / 152);
 		}
 
-		internal static unsafe std.gg* GetWideCharAllocator(std.gi* value)
+		internal static unsafe std.allocator_wchar* GetWideCharAllocator(std.gi* value)
 		{
-			return (std.gg*)value;
+			return (std.allocator_wchar*)value;
 		}
 
-		internal static unsafe uint GetWideCharMaxSize(std.cz* allocator)
+		internal static unsafe uint GetWideCharMaxSize(std.basic_string_wchar* allocator)
 		{
 			return 2147483646U;
 		}
 
-		internal static unsafe char* AllocateWideChars(std.gg* allocator, uint _Count)
+		internal static unsafe char* AllocateWideChars(std.allocator_wchar* allocator, uint _Count)
 		{
 			// Counts above 2147483647 go to RaiseNativeError; at that size, doubling into bytes would overflow
 			// 32 bits.
@@ -254,14 +254,14 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The used part ends at storage + size * 152 and the capacity at storage + capacity * 152,
 		/// so size must not be greater than capacity.
 		/// </summary>
-		internal static unsafe void InitFileInfoRangeWithSize(eka.types.mw* range, updater.FileInfo* storage, uint size, uint capacity)
+		internal static unsafe void InitFileInfoRangeWithSize(eka.types.file_info_vector_range* range, updater.FileInfo* storage, uint size, uint capacity)
 		{
 			*(int*)range = (int)storage;
 			*(int*)((byte*)range + 4) = (int)((byte*)storage + (int)size * 152);
 			*(int*)((byte*)range + 8) = (int)((byte*)storage + (int)capacity * 152);
 		}
 
-		internal static unsafe uint GetAllocatorMaxSize(std.gg* A_0)
+		internal static unsafe uint GetAllocatorMaxSize(std.allocator_wchar* A_0)
 		{
 			return 2147483647u;
 		}
@@ -305,14 +305,14 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe eka.hj** GetVariantDescriptorReference(eka.types.variant_t* variant)
+		internal static unsafe eka.DescriptorBlock** GetVariantDescriptorReference(eka.types.variant_t* variant)
 		{
-			return (eka.hj**)((byte*)variant + 8);
+			return (eka.DescriptorBlock**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.hj* GetVariantDescriptorValue(eka.types.variant_t* variant)
+		internal static unsafe eka.DescriptorBlock* GetVariantDescriptorValue(eka.types.variant_t* variant)
 		{
-			return (eka.hj*)((byte*)variant + 8);
+			return (eka.DescriptorBlock*)((byte*)variant + 8);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -336,8 +336,8 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// </summary>
 		internal static unsafe void AssignUpdateInfo(updater.UpdateInfo* to, updater.UpdateInfo* from)
 		{
-			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
-			Module1.CopyAssignFileInfoVector((eka.types.lq*)((byte*)to + 32), (eka.types.lq*)((byte*)from + 32));
+			Module1.CopyAssignString((eka.types.wide_string*)to, (eka.types.wide_string*)from);
+			Module1.CopyAssignFileInfoVector((eka.types.file_info_vector*)((byte*)to + 32), (eka.types.file_info_vector*)((byte*)from + 32));
 		}
 
 		/// <summary>
@@ -346,11 +346,11 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// </summary>
 		internal static unsafe void CopyConstructUpdateInfo(updater.UpdateInfo* to, updater.UpdateInfo* from)
 		{
-			Module1.CopyConstructString((eka.types.cr*)to, (eka.types.cr*)from);
-			eka.types.lq* vector = (eka.types.lq*)((byte*)to + 32);
-			Module1.ConstructFileInfoStorage((eka.types.xw*)vector, Module1.GetFileInfoVectorAllocator((eka.types.lq*)((byte*)from + 32)));
-			Module1.ResetFileInfoStorage((eka.types.xv*)vector);
-			Module1.CopyAssignFileInfoVector(vector, (eka.types.lq*)((byte*)from + 32));
+			Module1.CopyConstructString((eka.types.wide_string*)to, (eka.types.wide_string*)from);
+			eka.types.file_info_vector* vector = (eka.types.file_info_vector*)((byte*)to + 32);
+			Module1.ConstructFileInfoStorage((eka.types.file_info_vector_allocator_holder*)vector, Module1.GetFileInfoVectorAllocator((eka.types.file_info_vector*)((byte*)from + 32)));
+			Module1.ResetFileInfoStorage((eka.types.file_info_vector_storage*)vector);
+			Module1.CopyAssignFileInfoVector(vector, (eka.types.file_info_vector*)((byte*)from + 32));
 		}
 
 		/// <summary>
@@ -359,11 +359,11 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// </summary>
 		internal static unsafe void AssignFileInfo(updater.FileInfo* to, updater.FileInfo* from)
 		{
-			Module1.CopyAssignString((eka.types.cr*)to, (eka.types.cr*)from);
-			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 32), (eka.types.cr*)((byte*)from + 32));
-			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 64), (eka.types.cr*)((byte*)from + 64));
-			Module1.CopyAssignString((eka.types.cr*)((byte*)to + 96), (eka.types.cr*)((byte*)from + 96));
-			Module1.CopyAssignBinary((eka.types.go*)((byte*)to + 128), (eka.types.go*)((byte*)from + 128));
+			Module1.CopyAssignString((eka.types.wide_string*)to, (eka.types.wide_string*)from);
+			Module1.CopyAssignString((eka.types.wide_string*)((byte*)to + 32), (eka.types.wide_string*)((byte*)from + 32));
+			Module1.CopyAssignString((eka.types.wide_string*)((byte*)to + 64), (eka.types.wide_string*)((byte*)from + 64));
+			Module1.CopyAssignString((eka.types.wide_string*)((byte*)to + 96), (eka.types.wide_string*)((byte*)from + 96));
+			Module1.CopyAssignBinary((eka.types.binary_vector*)((byte*)to + 128), (eka.types.binary_vector*)((byte*)from + 128));
 			*(long*)((byte*)to + 144) = *(long*)((byte*)from + 144);
 		}
 
@@ -418,7 +418,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return _Count << 1;
 		}
 
-		internal static unsafe eka.types.lq* MoveAssignFileInfoVector(eka.types.lq* vector, eka.types.lq* x)
+		internal static unsafe eka.types.file_info_vector* MoveAssignFileInfoVector(eka.types.file_info_vector* vector, eka.types.file_info_vector* x)
 		{
 			// The target's elements are destroyed first; the swap then hands the target's old, now
 			// empty buffer to x, so x is left empty but keeps its capacity.
@@ -432,7 +432,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// x's elements; otherwise it is freed and a block of exactly that many is taken. The
 		/// elements are then copy-constructed in order.
 		/// </summary>
-		internal static unsafe void CopyAssignFileInfoVector(eka.types.lq* vector, eka.types.lq* x)
+		internal static unsafe void CopyAssignFileInfoVector(eka.types.file_info_vector* vector, eka.types.file_info_vector* x)
 		{
 			if (vector != x)
 			{
@@ -440,7 +440,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 				Module1.ClearFileInfoVector(vector);
 				if (Module1.GetFileInfoCapacity(Module1.AsFileInfoRange(vector)) < count)
 				{
-					Module1.DeallocateFileInfoStorage((eka.types.xv*)vector);
+					Module1.DeallocateFileInfoStorage((eka.types.file_info_vector_storage*)vector);
 					Module1.InitFileInfoRange(Module1.AsFileInfoRange(vector), Module1.AllocateFileInfo(Module1.GetFileInfoVectorAllocator(vector), count), count);
 				}
 				updater.FileInfo* end = (updater.FileInfo*)(*(int*)((byte*)x + 4));
@@ -460,7 +460,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe std.ge._Bxty* ConstructStringBuffer(std.ge._Bxty* buffer)
+		internal static unsafe std.String_val_wchar._Bxty* ConstructStringBuffer(std.String_val_wchar._Bxty* buffer)
 		{
 			return buffer;
 		}
@@ -485,62 +485,62 @@ using Enterprise.UpdaterPDK.Interfaces;
 		{
 		}
 
-		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.da* t)
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.narrow_string* t)
 		{
 			Module1.InitVariantString((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
-		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.cr* t)
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.wide_string* t)
 		{
 			Module1.InitVariantWideString((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
-		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.jt* t)
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.ObjectHolder* t)
 		{
 			Module1.InitVariantObject((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
-		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.go* t)
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.types.binary_vector* t)
 		{
 			Module1.InitVariantBinary((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
-		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.hj* t)
+		internal static unsafe void VisitInitVariant(eka.types.variant_t.init_variant_visitor* visitor, eka.DescriptorBlock* t)
 		{
 			Module1.InitVariantDescriptor((eka.types.variant_t*)(*(int*)visitor), t);
 		}
 
 		/// <summary>
-		/// The dh* functions set the type tag of v and copy-construct t into the payload at +8.
+		/// The InitVariant* functions set the type tag of v and copy-construct t into the payload at +8.
 		/// </summary>
-		internal static unsafe void InitVariantString(eka.types.variant_t* v, eka.types.da* t)
+		internal static unsafe void InitVariantString(eka.types.variant_t* v, eka.types.narrow_string* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.String;
-			Module1.CopyConstructNarrowString((eka.types.da*)((byte*)v + 8), t);
+			Module1.CopyConstructNarrowString((eka.types.narrow_string*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void InitVariantWideString(eka.types.variant_t* v, eka.types.cr* t)
+		internal static unsafe void InitVariantWideString(eka.types.variant_t* v, eka.types.wide_string* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.WideString;
-			Module1.CopyConstructString((eka.types.cr*)((byte*)v + 8), t);
+			Module1.CopyConstructString((eka.types.wide_string*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void InitVariantObject(eka.types.variant_t* v, eka.jt* t)
+		internal static unsafe void InitVariantObject(eka.types.variant_t* v, eka.ObjectHolder* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Object;
-			Module1.CopyConstructObject((eka.jt*)((byte*)v + 8), t);
+			Module1.CopyConstructObject((eka.ObjectHolder*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void InitVariantBinary(eka.types.variant_t* v, eka.types.go* t)
+		internal static unsafe void InitVariantBinary(eka.types.variant_t* v, eka.types.binary_vector* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Binary;
-			Module1.CopyConstructBinary((eka.types.go*)((byte*)v + 8), t);
+			Module1.CopyConstructBinary((eka.types.binary_vector*)((byte*)v + 8), t);
 		}
 
-		internal static unsafe void InitVariantDescriptor(eka.types.variant_t* v, eka.hj* t)
+		internal static unsafe void InitVariantDescriptor(eka.types.variant_t* v, eka.DescriptorBlock* t)
 		{
 			*(int*)v = (int)eka.types.variant_t.valtype_t.Descriptor;
-			Module1.InitBlock((eka.jp*)((byte*)v + 8), (eka.jp*)t);
+			Module1.InitBlock((eka.AllocatedBlock*)((byte*)v + 8), (eka.AllocatedBlock*)t);
 		}
 
 		internal static unsafe datetime_t* GetVariantDateTimeValue(eka.types.variant_t* variant)
@@ -558,12 +558,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return _Arg;
 		}
 
-		internal static unsafe std.gg* ForwardWideCharAllocator(std.gg* _Arg)
+		internal static unsafe std.allocator_wchar* ForwardWideCharAllocator(std.allocator_wchar* _Arg)
 		{
 			return _Arg;
 		}
 
-		internal static unsafe std.jk* ForwardCharAllocator(std.jk* _Arg)
+		internal static unsafe std.allocator_char* ForwardCharAllocator(std.allocator_char* _Arg)
 		{
 			return _Arg;
 		}
@@ -602,12 +602,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return _Arg;
 		}
 
-		internal static unsafe sbyte* GetStringData(eka.types.da* str)
+		internal static unsafe sbyte* GetStringData(eka.types.narrow_string* str)
 		{
 			return (sbyte*)(*(int*)str);
 		}
 
-		internal static unsafe uint GetStringLength(eka.types.da* str)
+		internal static unsafe uint GetStringLength(eka.types.narrow_string* str)
 		{
 			return (uint)(*(int*)((byte*)str + 4));
 		}
@@ -737,54 +737,54 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return (datetime_t**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.da* GetVariantStringValue(eka.types.variant_t* variant)
+		internal static unsafe eka.types.narrow_string* GetVariantStringValue(eka.types.variant_t* variant)
 		{
-			return (eka.types.da*)((byte*)variant + 8);
+			return (eka.types.narrow_string*)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.da** GetVariantStringReference(eka.types.variant_t* variant)
+		internal static unsafe eka.types.narrow_string** GetVariantStringReference(eka.types.variant_t* variant)
 		{
-			return (eka.types.da**)((byte*)variant + 8);
+			return (eka.types.narrow_string**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.cr* GetVariantWideStringValue(eka.types.variant_t* variant)
+		internal static unsafe eka.types.wide_string* GetVariantWideStringValue(eka.types.variant_t* variant)
 		{
-			return (eka.types.cr*)((byte*)variant + 8);
+			return (eka.types.wide_string*)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.cr** GetVariantWideStringReference(eka.types.variant_t* variant)
+		internal static unsafe eka.types.wide_string** GetVariantWideStringReference(eka.types.variant_t* variant)
 		{
-			return (eka.types.cr**)((byte*)variant + 8);
+			return (eka.types.wide_string**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.jt* GetVariantObjectValue(eka.types.variant_t* variant)
+		internal static unsafe eka.ObjectHolder* GetVariantObjectValue(eka.types.variant_t* variant)
 		{
-			return (eka.jt*)((byte*)variant + 8);
+			return (eka.ObjectHolder*)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.jt** GetVariantObjectReference(eka.types.variant_t* variant)
+		internal static unsafe eka.ObjectHolder** GetVariantObjectReference(eka.types.variant_t* variant)
 		{
-			return (eka.jt**)((byte*)variant + 8);
+			return (eka.ObjectHolder**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.go* GetVariantBinaryValue(eka.types.variant_t* variant)
+		internal static unsafe eka.types.binary_vector* GetVariantBinaryValue(eka.types.variant_t* variant)
 		{
-			return (eka.types.go*)((byte*)variant + 8);
+			return (eka.types.binary_vector*)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.go** GetVariantBinaryReference(eka.types.variant_t* variant)
+		internal static unsafe eka.types.binary_vector** GetVariantBinaryReference(eka.types.variant_t* variant)
 		{
-			return (eka.types.go**)((byte*)variant + 8);
+			return (eka.types.binary_vector**)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.ao* GetVariantArrayValue(eka.types.variant_t* variant)
+		internal static unsafe eka.types.array_t* GetVariantArrayValue(eka.types.variant_t* variant)
 		{
-			return (eka.types.ao*)((byte*)variant + 8);
+			return (eka.types.array_t*)((byte*)variant + 8);
 		}
 
-		internal static unsafe eka.types.ao** GetVariantArrayReference(eka.types.variant_t* variant)
+		internal static unsafe eka.types.array_t** GetVariantArrayReference(eka.types.variant_t* variant)
 		{
-			return (eka.types.ao**)((byte*)variant + 8);
+			return (eka.types.array_t**)((byte*)variant + 8);
 		}
 
 		internal static unsafe void DestroyFileInfoElements(updater.FileInfo* begin, updater.FileInfo* end)
@@ -804,12 +804,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// <summary>
 		/// Clearing the active byte at offset 8 stops the guard from acting on its range.
 		/// </summary>
-		internal static unsafe void DismissRangeGuard(eka.memory_detail.ze* guard)
+		internal static unsafe void DismissRangeGuard(eka.memory_detail.FileInfoRangeGuard* guard)
 		{
 			*(sbyte*)((byte*)guard + 8) = 0;
 		}
 
-		internal static unsafe eka.memory_detail.ze* ConstructRangeGuard(eka.memory_detail.ze* guard, updater.FileInfo** begin, updater.FileInfo** end)
+		internal static unsafe eka.memory_detail.FileInfoRangeGuard* ConstructRangeGuard(eka.memory_detail.FileInfoRangeGuard* guard, updater.FileInfo** begin, updater.FileInfo** end)
 		{
 			*(int*)guard = (int)begin;
 			*(int*)((byte*)guard + 4) = (int)end;
@@ -856,7 +856,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The item size reported to the serializer is the 152-byte element stride used throughout
 		/// this file.
 		/// </summary>
-		internal static unsafe int GetItemSize(eka.zj* helper, uint* size)
+		internal static unsafe int GetItemSize(eka.FileInfoSerVectorHelper* helper, uint* size)
 		{
 			int result;
 			if (size == null)
@@ -873,7 +873,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return result;
 		}
 
-		internal static unsafe int GetItemDescriptor(eka.zj* helper, eka.SerObjDescriptor** descr)
+		internal static unsafe int GetItemDescriptor(eka.FileInfoSerVectorHelper* helper, eka.SerObjDescriptor** descr)
 		{
 			return Module1.QueryFileInfoDescriptor(descr);
 		}
@@ -888,12 +888,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return 0;
 		}
 
-		internal static unsafe int GetItem(eka.zj* helper, void* vecPtr, uint idx, void** item)
+		internal static unsafe int GetItem(eka.FileInfoSerVectorHelper* helper, void* vecPtr, uint idx, void** item)
 		{
 			return Module1.GetFileInfoItem(vecPtr, idx, item);
 		}
 
-		internal static unsafe int GetVectorSize(eka.zj* helper, void* vecPtr, uint* size)
+		internal static unsafe int GetVectorSize(eka.FileInfoSerVectorHelper* helper, void* vecPtr, uint* size)
 		{
 			int result;
 			if (vecPtr == null)
@@ -912,7 +912,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return result;
 		}
 
-		internal static unsafe int ResizeVector(eka.zj* helper, void* vecPtr, uint size)
+		internal static unsafe int ResizeVector(eka.FileInfoSerVectorHelper* helper, void* vecPtr, uint size)
 		{
 			int result;
 			if (vecPtr == null)
@@ -921,7 +921,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 			else
 			{
-				result = Module1.ResizeFileInfos((eka.types.lq*)vecPtr, size);
+				result = Module1.ResizeFileInfos((eka.types.file_info_vector*)vecPtr, size);
 			}
 			return result;
 		}
@@ -978,14 +978,14 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				return -2147483578;
 			}
-			return Module1.ResizeFileInfos((eka.types.lq*)vec, size);
+			return Module1.ResizeFileInfos((eka.types.file_info_vector*)vec, size);
 		}
 
 		/// <summary>
 		/// Shrinking destroys the elements from size on; growing appends default-constructed
 		/// elements through AppendDefaultFileInfos.
 		/// </summary>
-		internal static unsafe int ResizeFileInfos(eka.types.lq* vector, uint size)
+		internal static unsafe int ResizeFileInfos(eka.types.file_info_vector* vector, uint size)
 		{
 			uint count = Module1.GetFileInfoCount(vector);
 			if (size < count)
@@ -1002,30 +1002,30 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return 0;
 		}
 
-		internal static unsafe void CopyString(eka.types.da* @out, eka.types.da* @in)
+		internal static unsafe void CopyString(eka.types.narrow_string* @out, eka.types.narrow_string* @in)
 		{
 			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
-		internal static unsafe void CopyWideString(eka.types.cr* @out, eka.types.cr* @in)
+		internal static unsafe void CopyWideString(eka.types.wide_string* @out, eka.types.wide_string* @in)
 		{
 			Module1.CopyConstructString(@out, @in);
 		}
 
-		internal static unsafe void CopyObject(eka.jt* @out, eka.jt* @in)
+		internal static unsafe void CopyObject(eka.ObjectHolder* @out, eka.ObjectHolder* @in)
 		{
 			Module1.CopyConstructObject(@out, @in);
 		}
 
-		internal static unsafe void CopyBinary(eka.types.go* @out, eka.types.go* @in)
+		internal static unsafe void CopyBinary(eka.types.binary_vector* @out, eka.types.binary_vector* @in)
 		{
 			Module1.CopyConstructBinary(@out, @in);
 		}
 
 		/// <summary>
-		/// The copy shares the pointer; eka.jt holds one IObject* at offset 0.
+		/// The copy shares the pointer; eka.ObjectHolder holds one IObject* at offset 0.
 		/// </summary>
-		internal static unsafe void CopyConstructObject(eka.jt* @out, eka.jt* @in)
+		internal static unsafe void CopyConstructObject(eka.ObjectHolder* @out, eka.ObjectHolder* @in)
 		{
 			*(int*)@out = *(int*)@in;
 		}
@@ -1033,10 +1033,10 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// <summary>
 		/// The copy starts empty with the allocator of in and then takes in's bytes.
 		/// </summary>
-		internal static unsafe void CopyConstructBinary(eka.types.go* @out, eka.types.go* @in)
+		internal static unsafe void CopyConstructBinary(eka.types.binary_vector* @out, eka.types.binary_vector* @in)
 		{
-			Module1.ConstructBinaryStorage((eka.types.gz*)@out, Module1.GetBinaryVectorAllocator(@in));
-			Module1.ResetBinaryStorage((eka.types.gn*)@out);
+			Module1.ConstructBinaryStorage((eka.types.binary_vector_allocator_holder*)@out, Module1.GetBinaryVectorAllocator(@in));
+			Module1.ResetBinaryStorage((eka.types.binary_vector_storage*)@out);
 			Module1.CopyAssignBinary(@out, @in);
 		}
 
@@ -1044,7 +1044,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The target's block is reused when it holds all of other's bytes; otherwise it is freed
 		/// and a block of exactly that size is taken from the target's own allocator.
 		/// </summary>
-		internal static unsafe void CopyAssignBinary(eka.types.go* vector, eka.types.go* other)
+		internal static unsafe void CopyAssignBinary(eka.types.binary_vector* vector, eka.types.binary_vector* other)
 		{
 			if (vector != other)
 			{
@@ -1065,7 +1065,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// The whole block, up to the capacity end at offset 8, goes back to the allocator embedded
 		/// at offset 12.
 		/// </summary>
-		internal static unsafe void DeallocateBinaryStorage(eka.types.go* vector)
+		internal static unsafe void DeallocateBinaryStorage(eka.types.binary_vector* vector)
 		{
 			uint begin = (uint)(*(int*)vector);
 			if (begin != 0u)
@@ -1081,11 +1081,11 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void FileInfoCopyConstructor(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
-			Module1.CopyConstructString((eka.types.cr*)@out, (eka.types.cr*)@in);
-			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 32), (eka.types.cr*)((byte*)@in + 32));
-			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 64), (eka.types.cr*)((byte*)@in + 64));
-			Module1.CopyConstructString((eka.types.cr*)((byte*)@out + 96), (eka.types.cr*)((byte*)@in + 96));
-			Module1.CopyConstructBinary((eka.types.go*)((byte*)@out + 128), (eka.types.go*)((byte*)@in + 128));
+			Module1.CopyConstructString((eka.types.wide_string*)@out, (eka.types.wide_string*)@in);
+			Module1.CopyConstructString((eka.types.wide_string*)((byte*)@out + 32), (eka.types.wide_string*)((byte*)@in + 32));
+			Module1.CopyConstructString((eka.types.wide_string*)((byte*)@out + 64), (eka.types.wide_string*)((byte*)@in + 64));
+			Module1.CopyConstructString((eka.types.wide_string*)((byte*)@out + 96), (eka.types.wide_string*)((byte*)@in + 96));
+			Module1.CopyConstructBinary((eka.types.binary_vector*)((byte*)@out + 128), (eka.types.binary_vector*)((byte*)@in + 128));
 			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
 		}
 
@@ -1096,11 +1096,11 @@ using Enterprise.UpdaterPDK.Interfaces;
 
 		internal static unsafe void FileInfoDestructor(updater.FileInfo* p)
 		{
-			Module1.DestroyWideString((eka.types.cr*)p);
-			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 32));
-			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 64));
-			Module1.DestroyWideString((eka.types.cr*)((byte*)p + 96));
-			Module1.DeallocateBinaryStorage((eka.types.go*)((byte*)p + 128));
+			Module1.DestroyWideString((eka.types.wide_string*)p);
+			Module1.DestroyWideString((eka.types.wide_string*)((byte*)p + 32));
+			Module1.DestroyWideString((eka.types.wide_string*)((byte*)p + 64));
+			Module1.DestroyWideString((eka.types.wide_string*)((byte*)p + 96));
+			Module1.DeallocateBinaryStorage((eka.types.binary_vector*)((byte*)p + 128));
 		}
 
 		internal static unsafe void DestroyFileInfoRangeReverse(updater.FileInfo* begin, updater.FileInfo* end)
@@ -1119,7 +1119,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe int GetContainerSize(eka.types.lq* container, uint* sizeOut)
+		internal static unsafe int GetContainerSize(eka.types.file_info_vector* container, uint* sizeOut)
 		{
 			*(int*)sizeOut = (*(int*)((byte*)container + 4) - *(int*)container) / 152;
 			return 0;
@@ -1129,33 +1129,33 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// Unlike GetFileInfoItem, this does no null or bounds check; the caller must pass a valid
 		/// index.
 		/// </summary>
-		internal static unsafe int GetContainerItem(eka.types.lq* container, uint index, void** item)
+		internal static unsafe int GetContainerItem(eka.types.file_info_vector* container, uint index, void** item)
 		{
 			*(int*)item = (int)index * 152 + *(int*)container;
 			return 0;
 		}
 
-		internal static unsafe updater.FileInfo* GetFileInfoAt(eka.types.lq* vector, uint n)
+		internal static unsafe updater.FileInfo* GetFileInfoAt(eka.types.file_info_vector* vector, uint n)
 		{
 			return (updater.FileInfo*)((int)(n * 152u) + *(int*)vector);
 		}
 
-		internal static unsafe void CopyStringValue(eka.types.da* @out, eka.types.da* @in)
+		internal static unsafe void CopyStringValue(eka.types.narrow_string* @out, eka.types.narrow_string* @in)
 		{
 			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
-		internal static unsafe void CopyWideStringValue(eka.types.cr* @out, eka.types.cr* @in)
+		internal static unsafe void CopyWideStringValue(eka.types.wide_string* @out, eka.types.wide_string* @in)
 		{
 			Module1.CopyConstructString(@out, @in);
 		}
 
-		internal static unsafe void CopyObjectValue(eka.jt* @out, eka.jt* @in)
+		internal static unsafe void CopyObjectValue(eka.ObjectHolder* @out, eka.ObjectHolder* @in)
 		{
 			Module1.CopyConstructObject(@out, @in);
 		}
 
-		internal static unsafe void CopyBinaryValue(eka.types.go* @out, eka.types.go* @in)
+		internal static unsafe void CopyBinaryValue(eka.types.binary_vector* @out, eka.types.binary_vector* @in)
 		{
 			Module1.CopyConstructBinary(@out, @in);
 		}
@@ -1179,7 +1179,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe void AppendDefaultFileInfos(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
+		internal static unsafe void AppendDefaultFileInfos(eka.types.file_info_vector* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
 		{
 			// 28256363 is the largest element count handled here; with 152-byte elements, 28256363
 			// * 152 = 4294966976, which still fits in 32 bits, so n * 152 below cannot wrap.
@@ -1207,7 +1207,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static unsafe bool CanAppendInPlace(eka.types.lq* vector, uint n)
+		internal static unsafe bool CanAppendInPlace(eka.types.file_info_vector* vector, uint n)
 		{
 			// Counts over the maximum are refused here so that n * 152 cannot overflow in the
 			// comparison that follows.
@@ -1218,7 +1218,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4)) >= n * 152u;
 		}
 
-		internal static unsafe uint GetFileInfoVectorMaxSize(eka.types.lq* vector)
+		internal static unsafe uint GetFileInfoVectorMaxSize(eka.types.file_info_vector* vector)
 		{
 			return 28256363U;
 		}
@@ -1228,7 +1228,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// moved elements and then the n new ones. The old block is swapped into the temporary
 		/// storage, which frees it.
 		/// </summary>
-		internal static unsafe void GrowAndAppendDefaultFileInfos(eka.types.lq* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
+		internal static unsafe void GrowAndAppendDefaultFileInfos(eka.types.file_info_vector* vector, eka.vector_detail.inserter_default_1_t* inserter, uint n)
 		{
 			uint count = Module1.GetFileInfoCount(vector);
 			uint maxSize = Module1.GetFileInfoVectorMaxSize(vector);
@@ -1241,7 +1241,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				capacity = maxSize;
 			}
-			eka.zy storage;
+			eka.FileInfoTempStorage storage;
 			Module1.AllocateTemporaryStorage(&storage, Module1.GetFileInfoVectorAllocator(vector), capacity);
 			updater.FileInfo* end = Module1.RelocateAndDestroyFileInfos((updater.FileInfo*)(*(int*)vector), (updater.FileInfo*)(*(int*)((byte*)vector + 4)), (updater.FileInfo*)(*(int*)(&storage)));
 			Module1.InsertDefaultFileInfos(inserter, end, n);
@@ -1251,22 +1251,22 @@ using Enterprise.UpdaterPDK.Interfaces;
 			Module1.FreeTemporaryStorage(&storage);
 		}
 
-		internal static unsafe void CopyStringItem(eka.types.da* @out, eka.types.da* @in)
+		internal static unsafe void CopyStringItem(eka.types.narrow_string* @out, eka.types.narrow_string* @in)
 		{
 			Module1.CopyConstructNarrowString(@out, @in);
 		}
 
-		internal static unsafe void CopyWideStringItem(eka.types.cr* @out, eka.types.cr* @in)
+		internal static unsafe void CopyWideStringItem(eka.types.wide_string* @out, eka.types.wide_string* @in)
 		{
 			Module1.CopyConstructString(@out, @in);
 		}
 
-		internal static unsafe void CopyObjectItem(eka.jt* @out, eka.jt* @in)
+		internal static unsafe void CopyObjectItem(eka.ObjectHolder* @out, eka.ObjectHolder* @in)
 		{
 			Module1.CopyConstructObject(@out, @in);
 		}
 
-		internal static unsafe void CopyBinaryItem(eka.types.go* @out, eka.types.go* @in)
+		internal static unsafe void CopyBinaryItem(eka.types.binary_vector* @out, eka.types.binary_vector* @in)
 		{
 			Module1.CopyConstructBinary(@out, @in);
 		}
@@ -1290,12 +1290,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			{
 				do
 				{
-					Module1.DefaultConstructWideString((eka.types.cr*)item);
-					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 32));
-					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 64));
-					Module1.DefaultConstructWideString((eka.types.cr*)((byte*)item + 96));
-					Module1.ConstructAllocatorRef((eka.gq*)((byte*)item + 140));
-					Module1.ResetBinaryStorage((eka.types.gn*)((byte*)item + 128));
+					Module1.DefaultConstructWideString((eka.types.wide_string*)item);
+					Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)item + 32));
+					Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)item + 64));
+					Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)item + 96));
+					Module1.ConstructAllocatorRef((eka.AllocatorBase*)((byte*)item + 140));
+					Module1.ResetBinaryStorage((eka.types.binary_vector_storage*)((byte*)item + 128));
 					*(long*)((byte*)item + 144) = 0L;
 					item = (updater.FileInfo*)((byte*)item + 152);
 				}
@@ -1303,7 +1303,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe void ReleaseDestroyGuard(eka.zx* guard)
+		internal static unsafe void ReleaseDestroyGuard(eka.FileInfoDestroyGuard* guard)
 		{
 			*(int*)guard = 0;
 		}
@@ -1312,7 +1312,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// A begin of 0 means the guard was released, and then nothing is destroyed. Otherwise the
 		/// elements in [begin, end) are destroyed in reverse order.
 		/// </summary>
-		internal static unsafe void DestroyGuardedFileInfos(eka.zx* guard)
+		internal static unsafe void DestroyGuardedFileInfos(eka.FileInfoDestroyGuard* guard)
 		{
 			uint begin = (uint)(*(int*)guard);
 			if (begin != 0u)
@@ -1331,7 +1331,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe eka.zx* ConstructDestroyGuard(eka.zx* guard, updater.FileInfo* begin, updater.FileInfo* end)
+		internal static unsafe eka.FileInfoDestroyGuard* ConstructDestroyGuard(eka.FileInfoDestroyGuard* guard, updater.FileInfo* begin, updater.FileInfo* end)
 		{
 			*(int*)guard = (int)begin;
 			*(int*)((byte*)guard + 4) = (int)end;
@@ -1339,12 +1339,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static unsafe bool HasTemporaryStorage(eka.zy* storage)
+		internal static unsafe bool HasTemporaryStorage(eka.FileInfoTempStorage* storage)
 		{
 			return *(int*)storage != 0;
 		}
 
-		internal static unsafe void FreeTemporaryStorage(eka.zy* storage)
+		internal static unsafe void FreeTemporaryStorage(eka.FileInfoTempStorage* storage)
 		{
 			uint begin = (uint)(*(int*)storage);
 			if (begin != 0u)
@@ -1356,7 +1356,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe eka.zy* AllocateTemporaryStorage(eka.zy* storage, eka.abi_v1_allocator* allocator, uint n)
+		internal static unsafe eka.FileInfoTempStorage* AllocateTemporaryStorage(eka.FileInfoTempStorage* storage, eka.abi_v1_allocator* allocator, uint n)
 		{
 			// The storage records begin, begin + n * 152 and the allocator, so that
 			// FreeTemporaryStorage can later give the block back to the allocator it came from.
@@ -1367,12 +1367,12 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return storage;
 		}
 
-		internal static unsafe eka.IObject* GetObject(eka.jt* pointer)
+		internal static unsafe eka.IObject* GetObject(eka.ObjectHolder* pointer)
 		{
 			return (eka.IObject*)(*(int*)pointer);
 		}
 
-		internal static unsafe eka.abi_v1_allocator* GetStringAllocator(eka.types.da* str)
+		internal static unsafe eka.abi_v1_allocator* GetStringAllocator(eka.types.narrow_string* str)
 		{
 			eka.abi_v1_allocator* allocator;
 			if (str != null)
@@ -1410,9 +1410,9 @@ using Enterprise.UpdaterPDK.Interfaces;
 			}
 		}
 
-		internal static unsafe eka.gq* GetAllocator(eka.jp* holder)
+		internal static unsafe eka.AllocatorBase* GetAllocator(eka.AllocatedBlock* holder)
 		{
-			return (eka.gq*)((byte*)holder + 8);
+			return (eka.AllocatorBase*)((byte*)holder + 8);
 		}
 
 		internal static unsafe void DefaultConstructFileInfoRange(updater.FileInfo* begin, updater.FileInfo* end)
@@ -1502,19 +1502,19 @@ using Enterprise.UpdaterPDK.Interfaces;
 		/// </summary>
 		internal static unsafe void FileInfoMoveConstructor(updater.FileInfo* @out, updater.FileInfo* @in)
 		{
-			Module1.DefaultConstructWideString((eka.types.cr*)@out);
+			Module1.DefaultConstructWideString((eka.types.wide_string*)@out);
 			Module1.SwapU16Strings((eka.types.u16string*)@out, (eka.types.u16string*)@in);
-			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 32));
+			Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)@out + 32));
 			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 32), (eka.types.u16string*)((byte*)@in + 32));
-			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 64));
+			Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)@out + 64));
 			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 64), (eka.types.u16string*)((byte*)@in + 64));
-			Module1.DefaultConstructWideString((eka.types.cr*)((byte*)@out + 96));
+			Module1.DefaultConstructWideString((eka.types.wide_string*)((byte*)@out + 96));
 			Module1.SwapU16Strings((eka.types.u16string*)((byte*)@out + 96), (eka.types.u16string*)((byte*)@in + 96));
-			Module1.ConstructBinaryStorage((eka.types.gz*)((byte*)@out + 128), Module1.GetBinaryVectorAllocator((eka.types.go*)((byte*)@in + 128)));
+			Module1.ConstructBinaryStorage((eka.types.binary_vector_allocator_holder*)((byte*)@out + 128), Module1.GetBinaryVectorAllocator((eka.types.binary_vector*)((byte*)@in + 128)));
 			*(int*)((byte*)@out + 128) = *(int*)((byte*)@in + 128);
 			*(int*)((byte*)@out + 132) = *(int*)((byte*)@in + 132);
 			*(int*)((byte*)@out + 136) = *(int*)((byte*)@in + 136);
-			Module1.ResetBinaryStorage((eka.types.gn*)((byte*)@in + 128));
+			Module1.ResetBinaryStorage((eka.types.binary_vector_storage*)((byte*)@in + 128));
 			*(long*)((byte*)@out + 144) = *(long*)((byte*)@in + 144);
 		}
 
@@ -1597,20 +1597,20 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return 0U;
 		}
 
-		internal static unsafe uint* GetElementAt(std.aet* array, uint _Pos)
+		internal static unsafe uint* GetElementAt(std.array_uint3* array, uint _Pos)
 		{
 			// Each element is 4 bytes, so position 2 is at byte offset 8. The end iterator below
 			// is set at byte 12, which gives three elements.
 			return (uint*)((byte*)array + (int)(_Pos * 4u));
 		}
 
-		internal static unsafe std.aea* GetEnd(std.aet* array, std.aea* iterator)
+		internal static unsafe std.array_uint3_iterator* GetEnd(std.array_uint3* array, std.array_uint3_iterator* iterator)
 		{
 			*(int*)iterator = (int)((byte*)array + 12);
 			return iterator;
 		}
 
-		internal static unsafe std.aea* GetBegin(std.aet* array, std.aea* iterator)
+		internal static unsafe std.array_uint3_iterator* GetBegin(std.array_uint3* array, std.array_uint3_iterator* iterator)
 		{
 			*(int*)iterator = (int)array;
 			return iterator;
@@ -1633,7 +1633,7 @@ using Enterprise.UpdaterPDK.Interfaces;
 			return holder;
 		}
 
-		internal static unsafe eka.mx* InitNullPointer(eka.mx* pointer)
+		internal static unsafe eka.ServiceStrategy* InitNullPointer(eka.ServiceStrategy* pointer)
 		{
 			*(int*)pointer = 0;
 			return pointer;
