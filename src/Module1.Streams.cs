@@ -3,25 +3,21 @@ using System.Runtime.InteropServices;
 
 partial class Module1
 {
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* FormattedUIntOptions(eka.stream.formatted_uint* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* GetWideStreamOptions(eka.stream.wide_string_ostream* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* GetWideStreamString(eka.stream.wide_string_ostream* self)
     {
         return ((eka.types.wide_string*)(*((int*)(self))));
     }
     
-    /// Return type: eka.stream.wide_string_ostream*
     internal static unsafe eka.stream.wide_string_ostream* WriteNarrowLiteral(eka.stream.wide_string_ostream* os, CppImplementationDetails.CharArray* arg)
     {
         // The stream's first word is its output buffer and the options follow at +4, matching the
@@ -40,26 +36,22 @@ partial class Module1
         return os;
     }
     
-    /// Return type: eka.stream.wide_string_ostream*
     internal static unsafe eka.stream.wide_string_ostream* AsWideStream(eka.stream.detail.wide_string_ostream_proxy* self)
     {
         return ((eka.stream.wide_string_ostream*)(self));
     }
     
-    /// Return type: eka.stream.wide_string_ostream*
     internal static unsafe eka.stream.wide_string_ostream* WriteInterfaceId(eka.stream.detail.wide_string_ostream_proxy* os, eka.format_iid* value)
     {
         return Module1.WriteInterfaceId(((eka.stream.wide_string_ostream*)(os)), value);
     }
     
-    /// Return type: eka.format_iid*
     internal static unsafe eka.format_iid* InitFormatIid(eka.format_iid* self, uint id)
     {
         *((int*)(self)) = ((int)(id));
         return self;
     }
     
-    /// Return type: eka.stream.wide_string_ostream*
     internal static unsafe eka.stream.wide_string_ostream* InitWideStream(eka.stream.wide_string_ostream* self, eka.types.wide_string* buffer)
     {
         *((int*)(self)) = ((int)(buffer));
@@ -72,19 +64,16 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void DestroyGetInterfaceException(eka.GetInterfaceException* self)
     {
         Module1.DestroyException(((eka.Exception*)(self)));
     }
     
-    /// Return type: int
     internal static unsafe int FormatOptionsRadix(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 4)))));
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool FormatOptionsFlag(eka.stream.format_options_t* self)
     {
@@ -158,7 +147,6 @@ partial class Module1
         return result;
     }
     
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* GetFormattedIntOptions(eka.stream.formatted_int* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
@@ -170,7 +158,6 @@ partial class Module1
         return self;
     }
     
-    /// Return type: eka.stream.formatted_int*
     internal static unsafe eka.stream.formatted_int* InitFormattedInt(eka.stream.formatted_int* self, int value)
     {
         *((int*)(self)) = ((int)(value));
@@ -183,51 +170,43 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void SetFormatOptionsRadix(eka.stream.format_options_t* self, int r)
     {
         *((int*)(((int)(self) + 4))) = ((int)(r));
     }
     
-    /// Return type: void
     internal static unsafe void SetFormatOptionsWidth(eka.stream.format_options_t* self, int w)
     {
         *((int*)(self)) = ((int)(w));
     }
     
-    /// Return type: void
     internal static unsafe void SetFormatOptionsFill(eka.stream.format_options_t* self, uint f)
     {
         *((int*)(((int)(self) + 16))) = ((int)(f));
     }
     
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* FormattedIntOptions(eka.stream.formatted_int* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.stream.fill*
     internal static unsafe eka.stream.fill* InitStreamFill(eka.stream.fill* self, uint ch)
     {
         *((int*)(self)) = ((int)(ch));
         return self;
     }
     
-    /// Return type: eka.stream.width*
     internal static unsafe eka.stream.width* InitStreamWidth(eka.stream.width* self, int n)
     {
         *((int*)(self)) = ((int)(n));
         return self;
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* WideStringAsStream(eka.types.wide_string* stream)
     {
         return stream;
     }
     
-    /// Return type: int
     internal static unsafe int FormatOptionsPrecision(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 8)))));
@@ -295,25 +274,21 @@ partial class Module1
         return null;
     }
     
-    /// Return type: int
     internal static unsafe int FormatOptionsAdjust(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(((int)(self) + 12)))));
     }
     
-    /// Return type: int
     internal static unsafe int FormatOptionsWidth(eka.stream.format_options_t* self)
     {
         return ((int)(*((int*)(self))));
     }
     
-    /// Return type: int
     internal static unsafe int WideCharDistance(char* _First, char* _Last)
     {
         return ((int)(_Last - _First));
     }
     
-    /// Return type: void
     internal static unsafe void AppendWideCharsForward(eka.types.wide_string* self, char* first, char* last, std.forward_iterator_tag tag)
     {
         uint inserted_len;
@@ -341,14 +316,12 @@ partial class Module1
         }
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* WideStringAppendRange(eka.types.wide_string* self, char* first, char* last)
     {
         Module1.AppendWideCharsForward(self, first, last, default(std.forward_iterator_tag));
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void AppendToWideString(eka.types.wide_string* cont, char* str, uint n)
     {
         Module1.AppendWideCharsForward(cont, str, (str + n), default(std.forward_iterator_tag));
@@ -458,7 +431,6 @@ partial class Module1
         return 0;
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool TryEncodeBmpChar(uint* @in, char* @out)
     {
@@ -717,20 +689,17 @@ partial class Module1
         return ((sbyte*)(*((int*)(self))));
     }
     
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* GetFormattedNarrowStringOptions(eka.stream.formatted_cstring* self)
     {
         return ((eka.stream.format_options_t*)(((int)(self) + 4)));
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* WriteFormattedNarrowString(eka.types.wide_string* output, eka.stream.formatted_cstring* fmt)
     {
         Module1.WritePaddedNarrowCString(output, ((eka.stream.format_options_t*)(((int)(fmt) + 4))), ((sbyte*)(*((int*)(fmt)))));
         return output;
     }
     
-    /// Return type: eka.stream.format_options_t*
     internal static unsafe eka.stream.format_options_t* InitFormatOptions(eka.stream.format_options_t* self)
     {
         *((int*)(self)) = ((int)(0));
@@ -766,14 +735,12 @@ partial class Module1
         return self;
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* AssignWideString(eka.types.wide_string* self, eka.types.wide_string* str)
     {
         Module1.WideStringAssignChars(self, ((char*)(*((int*)(str)))), ((uint)(*((int*)(((int)(str) + 4))))));
         return self;
     }
     
-    /// Return type: int
     internal static int EKA_GET_RESULT_FACILITY(int res)
     {
         // Facility is bits 16..30 of the result code, with the sign bit masked off, so a negative
@@ -781,69 +748,58 @@ partial class Module1
         return (((int)(((res >> 16) & 32767))) & 32767);
     }
     
-    /// Return type: int
     internal static unsafe int GetExceptionResultCode(eka.ResultCodeException* self)
     {
         return ((int)(*((int*)(((int)(self) + 60)))));
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* AssignWideString(eka.types.wide_string* self, char* s)
     {
         Module1.WideStringAssignChars(self, s, ((uint)(Module1.StringLength(s))));
         return self;
     }
     
-    /// Return type: eka.types.wide_string*
     internal static unsafe eka.types.wide_string* GetExceptionMessage(eka.Exception* self)
     {
         return ((eka.types.wide_string*)(((int)(self) + 24)));
     }
     
-    /// Return type: void
     internal static unsafe void DestroyException(eka.Exception* self)
     {
         Module1.DestroyWideString(Module1.GetExceptionMessage(self));
     }
     
-    /// Return type: void
     internal static unsafe void DestroyException(eka.ic* self)
     {
         Module1.DestroyException(((eka.Exception*)(self)));
     }
     
-    /// Return type: void
     internal static unsafe void DestroyResultCodeException(eka.ResultCodeException* self)
     {
         Module1.DestroyException(((eka.Exception*)(self)));
     }
     
-    /// Return type: void
     internal static unsafe void DestroyException(eka.ie* self)
     {
         Module1.DestroyException(((eka.Exception*)(self)));
     }
     
-    /// Return type: eka.IAllocator**
     internal static unsafe eka.IAllocator** GetAllocatorAddress(eka.AllocatorBase* self)
     {
         return ((eka.IAllocator**)(self));
     }
     
-    /// Return type: eka.IStructMetaInfoRegistry**
     internal static unsafe eka.IStructMetaInfoRegistry** GetMetaInfoRegistryAddress(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry**)(self));
     }
     
-    /// Return type: eka.StructMetaInfoRegistryHolder*
     internal static unsafe eka.StructMetaInfoRegistryHolder* InitMetaInfoRegistryPtr(eka.StructMetaInfoRegistryHolder* self)
     {
         *((int*)(self)) = ((int)(0));
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void DestroyNarrowCharPointer(sbyte** _Obj)
     {
     }
@@ -858,22 +814,18 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void DestroyStdStringBuffer(std.String_val_char._Bxty* self)
     {
     }
     
-    /// Return type: void
     internal static unsafe void DestroyStdStringVal(std.String_val_char* self)
     {
     }
     
-    /// Return type: void
     internal static unsafe void DestroyCharAllocatorBase(std.jm* self)
     {
     }
     
-    /// Return type: std._Fake_proxy_ptr_impl*
     internal static unsafe std._Fake_proxy_ptr_impl* ConstructFakeProxy(std._Fake_proxy_ptr_impl* self, std._Fake_allocator* allocator, std._Container_base0* container)
     {
         return self;
@@ -932,7 +884,6 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void ReleaseFakeProxy(std._Fake_proxy_ptr_impl* self)
     {
     }
@@ -1020,7 +971,6 @@ partial class Module1
         return ((sbyte*)(_Ptr));
     }
     
-    /// Return type: void
     internal static unsafe void AssignNarrowChar(sbyte* _Left, sbyte* _Right)
     {
         *(_Left) = *(_Right);
@@ -1036,7 +986,6 @@ partial class Module1
         return _Arg;
     }
     
-    /// Return type: void
     internal static unsafe void ConstructNarrowCharPointer(sbyte** _Obj, sbyte** _Val)
     {
         *((int*)(_Obj)) = ((int)(*((int*)(_Val))));
@@ -1077,13 +1026,11 @@ partial class Module1
         return Module1.AssignStdString(self, _Ptr, ((uint)((p - _Ptr))));
     }
     
-    /// Return type: eka.IStructMetaInfoRegistry*
     internal static unsafe eka.IStructMetaInfoRegistry* GetMetaInfoRegistry(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
     }
     
-    /// Return type: eka.IStructMetaInfoRegistry*
     internal static unsafe eka.IStructMetaInfoRegistry* MetaInfoRegistryValue(eka.StructMetaInfoRegistryHolder* self)
     {
         return ((eka.IStructMetaInfoRegistry*)(*((int*)(self))));
@@ -1117,13 +1064,11 @@ partial class Module1
         return _Minval;
     }
     
-    /// Return type: int
     internal static int IntMaxValue()
     {
         return ((int)(2147483647));
     }
     
-    /// Return type: void*
     internal static unsafe void* AllocateBigBlockAligned(uint _Bytes)
     {
         void* _Block;
@@ -1149,13 +1094,11 @@ partial class Module1
         return null;
     }
     
-    /// Return type: void*
     internal static unsafe void* AllocateDefaultBlock(uint _Bytes)
     {
         return Module1.@new(_Bytes);
     }
     
-    /// Return type: void*
     internal static unsafe void* AllocateStdBlock(uint _Bytes)
     {
         if (_Bytes >= 4096)
@@ -1169,20 +1112,17 @@ partial class Module1
         return null;
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool IsAllocatorNull(eka.AllocatorBase* self)
     {
         return (*((eka.IAllocator**)(self))) == null;
     }
     
-    /// Return type: eka.types.wide_string_vector_range*
     internal static unsafe eka.types.wide_string_vector_range* AsWideStringVectorRange(eka.types.wide_string_vector* self)
     {
         return ((eka.types.wide_string_vector_range*)(self));
     }
     
-    /// Return type: void*
     internal static unsafe void* DeleteWideString(eka.types.wide_string* self, uint flags)
     {
         Module1.DestroyWideString(self);
@@ -1193,13 +1133,11 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void DestroyWideStringInPlace(eka.types.wide_string* p)
     {
         Module1.DestroyWideString(p);
     }
     
-    /// Return type: void
     internal static unsafe void DestroyWideStringRange(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
         eka.types.wide_string* _Cur;
@@ -1215,7 +1153,6 @@ partial class Module1
         }
     }
     
-    /// Return type: void
     internal static unsafe void DestroyWideStringElements(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
         eka.types.wide_string* _Cur;
@@ -1231,7 +1168,6 @@ partial class Module1
         }
     }
     
-    /// Return type: void
     internal static unsafe void DestroyWideStrings(eka.types.wide_string* begin, eka.types.wide_string* end)
     {
         eka.types.wide_string* _Cur;
@@ -1247,7 +1183,6 @@ partial class Module1
         }
     }
     
-    /// Return type: void
     internal static unsafe void ClearWideStringVector(eka.types.wide_string_vector* self)
     {
         eka.types.wide_string* _Cur;
@@ -1266,7 +1201,6 @@ partial class Module1
         *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool HasWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
@@ -1288,7 +1222,6 @@ partial class Module1
         return ((uint)(((*((int*)(((int)(self) + 8)))) - *((int*)(self))) >> 5));
     }
     
-    /// Return type: void
     internal static unsafe void DeallocateWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
         uint storage;
@@ -1299,7 +1232,6 @@ partial class Module1
         }
     }
     
-    /// Return type: void
     internal static unsafe void DestroyWideStringVector(eka.types.wide_string_vector* self)
     {
         Module1.ClearWideStringVector(self);
@@ -1314,7 +1246,6 @@ partial class Module1
         return vector;
     }
     
-    /// Return type: void
     internal static unsafe void InitWideStringVectorRangeWithSize(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
@@ -1322,7 +1253,6 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 32)) + (int)(storage))));
     }
     
-    /// Return type: void
     internal static unsafe void InitWideStringVectorRange(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
@@ -1330,7 +1260,6 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 32)) + (int)(storage))));
     }
     
-    /// Return type: void
     internal static unsafe void ResetWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
         *((int*)(self)) = ((int)(0));
@@ -1338,38 +1267,32 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(0));
     }
     
-    /// Return type: void
     internal static unsafe void WideStringVectorNoOp(eka.types.wide_string_vector* self)
     {
     }
     
-    /// Return type: void
     internal static unsafe void InitWideStringVector(eka.types.wide_string_vector* self)
     {
         Module1.ConstructAllocatorRef(((eka.AllocatorBase*)(((int)(self) + 12))));
         Module1.ResetWideStringVectorStorage(((eka.types.wide_string_vector_storage*)(self)));
     }
     
-    /// Return type: eka.IObject*
     internal static unsafe eka.IObject* CastToIObjectWithTag(std.ay tag, eka.IObject* @object, eka.mpl_v2.ObjectTag unused)
     {
         return @object;
     }
     
-    /// Return type: eka.IObject*
     internal static unsafe eka.IObject* CastToIObject(eka.IObject* @object)
     {
         return @object;
     }
     
-    /// Return type: eka.ObjectHolder*
     internal static unsafe eka.ObjectHolder* ConstructObjectPtr(eka.ObjectHolder* self, eka.attach_ref_t attach, eka.IObject* p)
     {
         *((int*)(self)) = ((int)(p));
         return self;
     }
     
-    /// Return type: eka.IObject*
     internal static unsafe eka.IObject* ExchangeObject(eka.IObject** val, eka.IObject* newVal)
     {
         eka.IObject* oldVal;
@@ -1378,7 +1301,6 @@ partial class Module1
         return oldVal;
     }
     
-    /// Return type: eka.IObject*
     internal static unsafe eka.IObject* DetachObject(eka.ObjectHolder* self)
     {
         eka.IObject* result;
@@ -1387,7 +1309,6 @@ partial class Module1
         return result;
     }
     
-    /// Return type: eka.ObjectHolder*
     internal static unsafe eka.ObjectHolder* ConstructObjectPtr(eka.ObjectHolder* self, eka.ObjectHolder* p)
     {
         eka.IObject* tmp;
@@ -1405,7 +1326,6 @@ partial class Module1
         return vector;
     }
     
-    /// Return type: void
     internal static unsafe void InitSourceVectorRangeWithSize(eka.types.source_vector_range* self, updater.Source* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
@@ -1413,7 +1333,6 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 72)) + (int)(storage))));
     }
     
-    /// Return type: void
     internal static unsafe void InitSourceVectorRange(eka.types.source_vector_range* self, updater.Source* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
@@ -1421,7 +1340,6 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 72)) + (int)(storage))));
     }
     
-    /// Return type: void
     internal static unsafe void ResetSourceVectorStorage(eka.types.source_vector_storage* self)
     {
         *((int*)(self)) = ((int)(0));
@@ -1429,12 +1347,10 @@ partial class Module1
         *((int*)(((int)(self) + 8))) = ((int)(0));
     }
     
-    /// Return type: void
     internal static unsafe void SourceVectorNoOp(eka.types.source_vector* self)
     {
     }
     
-    /// Return type: void
     internal static unsafe void DestroySourceElements(updater.Source* begin, updater.Source* end)
     {
         updater.Source* _Cur;
@@ -1450,7 +1366,6 @@ partial class Module1
         }
     }
     
-    /// Return type: void
     internal static unsafe void ClearSourceVector(eka.types.source_vector* self)
     {
         updater.Source* _Cur;
@@ -1469,7 +1384,6 @@ partial class Module1
         *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool HasSourceVectorStorage(eka.types.source_vector_storage* self)
     {
@@ -1490,7 +1404,6 @@ partial class Module1
         return ((uint)((((*((int*)(((int)(self) + 8)))) - *((int*)(self))) / 72)));
     }
     
-    /// Return type: void
     internal static unsafe void DeallocateSourceVectorStorage(eka.types.source_vector_storage* self)
     {
         uint storage;
@@ -1502,7 +1415,6 @@ partial class Module1
         }
     }
     
-    /// Return type: updater.HttpsSettings*
     internal static unsafe updater.HttpsSettings* InitHttpsSettings(updater.HttpsSettings* self)
     {
         *((sbyte*)(self)) = ((sbyte)(1));
@@ -1511,13 +1423,11 @@ partial class Module1
         return self;
     }
     
-    /// Return type: void
     internal static unsafe void DestroyHttpsSettings(updater.HttpsSettings* self)
     {
         Module1.DestroyWideString(((eka.types.wide_string*)(((int)(self) + 4))));
     }
     
-    /// Return type: eka.BasesSignatureTypeValue*
     internal static unsafe eka.BasesSignatureTypeValue* InitBasesSignatureType(eka.BasesSignatureTypeValue* self, updater.bases_signature_type.Enum value)
     {
         *((int*)(self)) = ((int)(value));
@@ -1530,7 +1440,6 @@ partial class Module1
         return self;
     }
     
-    /// Return type: bool
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     internal static unsafe bool CanAppendSourcesInPlace(eka.types.source_vector* self, uint n)
     {
@@ -1553,7 +1462,6 @@ partial class Module1
         }
     }
     
-    /// Return type: eka.types.source_vector_range*
     internal static unsafe eka.types.source_vector_range* AsSourceRange(eka.types.source_vector* self)
     {
         return ((eka.types.source_vector_range*)(self));
@@ -1588,7 +1496,6 @@ partial class Module1
         return subscript;
     }
     
-    /// Return type: eka.types.source_vector_range*
     internal static unsafe eka.types.source_vector_range* GetSourceRange(eka.types.source_vector* self)
     {
         return ((eka.types.source_vector_range*)(self));
