@@ -55,11 +55,11 @@ partial class Module1
     internal static unsafe eka.stream.wide_string_ostream* InitWideStream(eka.stream.wide_string_ostream* self, eka.types.wide_string* buffer)
     {
         *((int*)(self)) = ((int)(buffer));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
-        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
-        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
-        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 4) + 4)) = 10;
+        *((int*)(((int)(self) + 4) + 8)) = -1;
+        *((int*)(((int)(self) + 4) + 12)) = 1;
+        *((int*)(((int)(self) + 4) + 16)) = 32;
         *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
         return self;
     }
@@ -71,7 +71,7 @@ partial class Module1
     
     internal static unsafe int FormatOptionsRadix(eka.stream.format_options_t* self)
     {
-        return ((int)(*((int*)(((int)(self) + 4)))));
+        return *((int*)(((int)(self) + 4)));
     }
     
     [return: MarshalAsAttribute(UnmanagedType.U1)]
@@ -154,30 +154,30 @@ partial class Module1
     
     internal static unsafe eka.stream.detail.int_value_holder* InitStreamIntValue(eka.stream.detail.int_value_holder* self, int value_)
     {
-        *((int*)(self)) = ((int)(value_));
+        *((int*)(self)) = value_;
         return self;
     }
     
     internal static unsafe eka.stream.formatted_int* InitFormattedInt(eka.stream.formatted_int* self, int value)
     {
-        *((int*)(self)) = ((int)(value));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
-        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
-        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
-        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((int*)(self)) = value;
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 4) + 4)) = 10;
+        *((int*)(((int)(self) + 4) + 8)) = -1;
+        *((int*)(((int)(self) + 4) + 12)) = 1;
+        *((int*)(((int)(self) + 4) + 16)) = 32;
         *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
         return self;
     }
     
     internal static unsafe void SetFormatOptionsRadix(eka.stream.format_options_t* self, int r)
     {
-        *((int*)(((int)(self) + 4))) = ((int)(r));
+        *((int*)(((int)(self) + 4))) = r;
     }
     
     internal static unsafe void SetFormatOptionsWidth(eka.stream.format_options_t* self, int w)
     {
-        *((int*)(self)) = ((int)(w));
+        *((int*)(self)) = w;
     }
     
     internal static unsafe void SetFormatOptionsFill(eka.stream.format_options_t* self, uint f)
@@ -198,7 +198,7 @@ partial class Module1
     
     internal static unsafe eka.stream.width* InitStreamWidth(eka.stream.width* self, int n)
     {
-        *((int*)(self)) = ((int)(n));
+        *((int*)(self)) = n;
         return self;
     }
     
@@ -209,7 +209,7 @@ partial class Module1
     
     internal static unsafe int FormatOptionsPrecision(eka.stream.format_options_t* self)
     {
-        return ((int)(*((int*)(((int)(self) + 8)))));
+        return *((int*)(((int)(self) + 8)));
     }
     
     /// <summary>
@@ -276,12 +276,12 @@ partial class Module1
     
     internal static unsafe int FormatOptionsAdjust(eka.stream.format_options_t* self)
     {
-        return ((int)(*((int*)(((int)(self) + 12)))));
+        return *((int*)(((int)(self) + 12)));
     }
     
     internal static unsafe int FormatOptionsWidth(eka.stream.format_options_t* self)
     {
-        return ((int)(*((int*)(self))));
+        return *((int*)(self));
     }
     
     internal static unsafe int WideCharDistance(char* _First, char* _Last)
@@ -305,7 +305,7 @@ partial class Module1
             {
                 do
                 {
-                    *((ushort*)(buffer)) = ((ushort)(*((ushort*)(first))));
+                    *((ushort*)(buffer)) = *((ushort*)(first));
                     first = (first + 1);
                     buffer = (buffer + 1);
                 } 
@@ -381,7 +381,7 @@ partial class Module1
     /// </summary>
     internal static unsafe uint CopyUtf32Unit(uint* src_begin, uint* src_end, uint* dst)
     {
-        *((int*)(dst)) = ((int)(*((int*)(src_begin))));
+        *((int*)(dst)) = *((int*)(src_begin));
         return 1;
     }
     
@@ -702,11 +702,11 @@ partial class Module1
     
     internal static unsafe eka.stream.format_options_t* InitFormatOptions(eka.stream.format_options_t* self)
     {
-        *((int*)(self)) = ((int)(0));
-        *((int*)(((int)(self) + 4))) = ((int)(10));
-        *((int*)(((int)(self) + 8))) = ((int)(-1));
-        *((int*)(((int)(self) + 12))) = ((int)(1));
-        *((int*)(((int)(self) + 16))) = ((int)(32));
+        *((int*)(self)) = 0;
+        *((int*)(((int)(self) + 4))) = 10;
+        *((int*)(((int)(self) + 8))) = -1;
+        *((int*)(((int)(self) + 12))) = 1;
+        *((int*)(((int)(self) + 16))) = 32;
         *((sbyte*)(((int)(self) + 20))) = ((sbyte)(0));
         return self;
     }
@@ -714,11 +714,11 @@ partial class Module1
     internal static unsafe eka.stream.formatted_cstring* InitFormattedNarrowValue(eka.stream.formatted_cstring* self, sbyte* value)
     {
         *((int*)(self)) = ((int)(value));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
-        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
-        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
-        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 4) + 4)) = 10;
+        *((int*)(((int)(self) + 4) + 8)) = -1;
+        *((int*)(((int)(self) + 4) + 12)) = 1;
+        *((int*)(((int)(self) + 4) + 16)) = 32;
         *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
         return self;
     }
@@ -726,11 +726,11 @@ partial class Module1
     internal static unsafe eka.stream.formatted_cstring* InitFormattedNarrowString(eka.stream.formatted_cstring* self, sbyte* str)
     {
         *((int*)(self)) = ((int)(str));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 4) + 4)) = ((int)(10));
-        *((int*)(((int)(self) + 4) + 8)) = ((int)(-1));
-        *((int*)(((int)(self) + 4) + 12)) = ((int)(1));
-        *((int*)(((int)(self) + 4) + 16)) = ((int)(32));
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 4) + 4)) = 10;
+        *((int*)(((int)(self) + 4) + 8)) = -1;
+        *((int*)(((int)(self) + 4) + 12)) = 1;
+        *((int*)(((int)(self) + 4) + 16)) = 32;
         *((sbyte*)(((int)(self) + 4) + 20)) = ((sbyte)(0));
         return self;
     }
@@ -745,17 +745,17 @@ partial class Module1
     {
         // Facility is bits 16..30 of the result code, with the sign bit masked off, so a negative
         // result still yields a value from 0 to 32767.
-        return (((int)(((res >> 16) & 32767))) & 32767);
+        return (((res >> 16) & 32767) & 32767);
     }
     
     internal static unsafe int GetExceptionResultCode(eka.ResultCodeException* self)
     {
-        return ((int)(*((int*)(((int)(self) + 60)))));
+        return *((int*)(((int)(self) + 60)));
     }
     
     internal static unsafe eka.types.wide_string* AssignWideString(eka.types.wide_string* self, char* s)
     {
-        Module1.WideStringAssignChars(self, s, ((uint)(Module1.StringLength(s))));
+        Module1.WideStringAssignChars(self, s, Module1.StringLength(s));
         return self;
     }
     
@@ -796,7 +796,7 @@ partial class Module1
     
     internal static unsafe eka.StructMetaInfoRegistryHolder* InitMetaInfoRegistryPtr(eka.StructMetaInfoRegistryHolder* self)
     {
-        *((int*)(self)) = ((int)(0));
+        *((int*)(self)) = 0;
         return self;
     }
     
@@ -837,8 +837,8 @@ partial class Module1
     /// </summary>
     internal static unsafe void ResetStdString(std.basic_string_char* self)
     {
-        *((int*)(((int)(self) + 16))) = ((int)(0));
-        *((int*)(((int)(self) + 20))) = ((int)(15));
+        *((int*)(((int)(self) + 16))) = 0;
+        *((int*)(((int)(self) + 20))) = 15;
         *((sbyte*)(self)) = ((sbyte)(0));
     }
     
@@ -880,7 +880,7 @@ partial class Module1
         _Data = Module1.ConstStringData(self);
         Module1.MoveStdStringChars(_Data, _Ptr, _Count);
         *((int*)(((int)(self) + 16))) = ((int)(_Count));
-        *((sbyte*)((_Data + _Count))) = ((sbyte)(0));
+        *(_Data + _Count) = ((sbyte)(0));
         return self;
     }
     
@@ -988,7 +988,7 @@ partial class Module1
     
     internal static unsafe void ConstructNarrowCharPointer(sbyte** _Obj, sbyte** _Val)
     {
-        *((int*)(_Obj)) = ((int)(*((int*)(_Val))));
+        *((int*)(_Obj)) = *((int*)(_Val));
     }
     
     internal static uint ConvertStringSize(uint _Len)
@@ -1066,7 +1066,7 @@ partial class Module1
     
     internal static int IntMaxValue()
     {
-        return ((int)(2147483647));
+        return 2147483647;
     }
     
     internal static unsafe void* AllocateBigBlockAligned(uint _Bytes)
@@ -1198,7 +1198,7 @@ partial class Module1
             } 
             while ((!((_Cur == _Last))));
         }
-        *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
+        *((int*)(((int)(self) + 4))) = *((int*)(self));
     }
     
     [return: MarshalAsAttribute(UnmanagedType.U1)]
@@ -1228,7 +1228,7 @@ partial class Module1
         storage = ((uint)(*((int*)(self))));
         if ((!((storage == 0))))
         {
-            Module1.ReleaseCr(((eka.abi_v1_allocator*)(((int)(self) + 12))), ((void*)(storage)), ((uint)((((uint)(*((int*)(((int)(self) + 8))))) - storage) >> 5)));
+            Module1.ReleaseCr(((eka.abi_v1_allocator*)(((int)(self) + 12))), ((void*)(storage)), (((uint)(*((int*)(((int)(self) + 8))))) - storage) >> 5);
         }
     }
     
@@ -1249,22 +1249,22 @@ partial class Module1
     internal static unsafe void InitWideStringVectorRangeWithSize(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
-        *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 32)) + (int)(storage))));
-        *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 32)) + (int)(storage))));
+        *((int*)(((int)(self) + 4))) = (int)((size * 32)) + (int)(storage);
+        *((int*)(((int)(self) + 8))) = (int)((capacity * 32)) + (int)(storage);
     }
     
     internal static unsafe void InitWideStringVectorRange(eka.types.wide_string_vector_range* self, eka.types.wide_string* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
-        *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 32)) + (int)(storage))));
+        *((int*)(((int)(self) + 8))) = (int)((n * 32)) + (int)(storage);
     }
     
     internal static unsafe void ResetWideStringVectorStorage(eka.types.wide_string_vector_storage* self)
     {
-        *((int*)(self)) = ((int)(0));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 8))) = ((int)(0));
+        *((int*)(self)) = 0;
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 8))) = 0;
     }
     
     internal static unsafe void WideStringVectorNoOp(eka.types.wide_string_vector* self)
@@ -1305,7 +1305,7 @@ partial class Module1
     {
         eka.IObject* result;
         result = ((eka.IObject*)(*((int*)(self))));
-        *((int*)(self)) = ((int)(0));
+        *((int*)(self)) = 0;
         return result;
     }
     
@@ -1313,7 +1313,7 @@ partial class Module1
     {
         eka.IObject* tmp;
         tmp = ((eka.IObject*)(*((int*)(p))));
-        *((int*)(p)) = ((int)(0));
+        *((int*)(p)) = 0;
         *((int*)(self)) = ((int)(tmp));
         return self;
     }
@@ -1329,22 +1329,22 @@ partial class Module1
     internal static unsafe void InitSourceVectorRangeWithSize(eka.types.source_vector_range* self, updater.Source* storage, uint size, uint capacity)
     {
         *((int*)(self)) = ((int)(storage));
-        *((int*)(((int)(self) + 4))) = ((int)(((int)((size * 72)) + (int)(storage))));
-        *((int*)(((int)(self) + 8))) = ((int)(((int)((capacity * 72)) + (int)(storage))));
+        *((int*)(((int)(self) + 4))) = (int)((size * 72)) + (int)(storage);
+        *((int*)(((int)(self) + 8))) = (int)((capacity * 72)) + (int)(storage);
     }
     
     internal static unsafe void InitSourceVectorRange(eka.types.source_vector_range* self, updater.Source* storage, uint n)
     {
         *((int*)(self)) = ((int)(storage));
         *((int*)(((int)(self) + 4))) = ((int)(storage));
-        *((int*)(((int)(self) + 8))) = ((int)(((int)((n * 72)) + (int)(storage))));
+        *((int*)(((int)(self) + 8))) = (int)((n * 72)) + (int)(storage);
     }
     
     internal static unsafe void ResetSourceVectorStorage(eka.types.source_vector_storage* self)
     {
-        *((int*)(self)) = ((int)(0));
-        *((int*)(((int)(self) + 4))) = ((int)(0));
-        *((int*)(((int)(self) + 8))) = ((int)(0));
+        *((int*)(self)) = 0;
+        *((int*)(((int)(self) + 4))) = 0;
+        *((int*)(((int)(self) + 8))) = 0;
     }
     
     internal static unsafe void SourceVectorNoOp(eka.types.source_vector* self)
@@ -1381,7 +1381,7 @@ partial class Module1
             } 
             while ((!((_Cur == _Last))));
         }
-        *((int*)(((int)(self) + 4))) = ((int)(*((int*)(self))));
+        *((int*)(((int)(self) + 4))) = *((int*)(self));
     }
     
     [return: MarshalAsAttribute(UnmanagedType.U1)]
@@ -1476,7 +1476,7 @@ partial class Module1
         updater.Source* ptr;
         ptr = Module1.AllocateSource(allocator, n);
         *((int*)(self)) = ((int)(ptr));
-        *((int*)(((int)(self) + 4))) = ((int)(((int)((n * 72)) + (int)(ptr))));
+        *((int*)(((int)(self) + 4))) = (int)((n * 72)) + (int)(ptr);
         *((int*)(((int)(self) + 8))) = ((int)(allocator));
         return self;
     }

@@ -290,7 +290,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetNarrowStringToInline(eka.types.narrow_string_base* self)
     {
-        *(int*)self = (int)((int)self + 16);
+        *(int*)self = (int)self + 16;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 15;
     }
@@ -625,7 +625,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetWideStringToInline(eka.types.wide_string_base* self)
     {
-        *(int*)self = (int)((int)self + 16);
+        *(int*)self = (int)self + 16;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 7;
     }

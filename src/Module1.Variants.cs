@@ -60,7 +60,7 @@ internal partial class Module1 {
     internal unsafe static SerObjHolder* ConstructResultStatHolder(SerObjHolder* a, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
         a -> _Value = objectPtr;
         a -> _Descr = descr;
-        ConstructAllocatorRef((AllocatorBase*)(&a -> _Alloc), allocator);
+        ConstructAllocatorRef(&a -> _Alloc, allocator);
         return a;
     }
 
@@ -113,7 +113,7 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static uint DecodeUtf16CodePoint(char* s, char* e, uint* wc) {
         ushort w;
-        w = (ushort)(*((ushort*)(s)));
+        w = *((ushort*)(s));
         // 55296..56319 is the high-surrogate range. The low-surrogate check below covers
         // 56320..57343.
         if (w >= 55296 && w <= 56319) {
@@ -121,7 +121,7 @@ internal partial class Module1 {
             s2 = s + 1;
             if (s2 < e) {
                 ushort low;
-                low = (ushort)(*((ushort*)(s2)));
+                low = *((ushort*)(s2));
                 if (low >= 56320 && low <= 57343) {
                     *wc = (uint)((w - 55287) * 1024 + low);
                     return 2;
@@ -323,7 +323,7 @@ internal partial class Module1 {
         char tempChar;
         // The allocators are swapped first, so each heap buffer moves with the allocator that owns
         // it.
-        SwapAllocatorRefs((abi_v1_allocator*)(&a -> _Alloc), (abi_v1_allocator*)(&other -> _Alloc));
+        SwapAllocatorRefs(&a -> _Alloc, &other -> _Alloc);
         tmp = a -> _M_capacity;
         a -> _M_capacity = other -> _M_capacity;
         other -> _M_capacity = tmp;
@@ -537,7 +537,7 @@ internal partial class Module1 {
     /// caller already owns.
     /// </summary>
     internal unsafe static TraceHolder* AdoptTracer(TraceHolder* a, attach_ref_t _, ITracer* p) {
-        a -> _Tracer = (ITracer*)(p);
+        a -> _Tracer = p;
         return a;
     }
 
@@ -688,7 +688,7 @@ internal partial class Module1 {
     internal unsafe static InterfaceVersion* AssignInterfaceVersion(InterfaceVersion* a, InterfaceVersion* other) {
         a -> _major = other -> _major;
         a -> _minor = other -> _minor;
-        ConstructAllocatorRef((AllocatorBase*)(&a -> _policies), (AllocatorBase*)(&other -> _policies));
+        ConstructAllocatorRef(&a -> _policies, &other -> _policies);
         return a;
     }
 
@@ -709,7 +709,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static types.variant_t.init_variant_visitor* ConstructInitVariantVisitor(types.variant_t.init_variant_visitor* a, types.variant_t* self) {
-        a -> _selfVariant = (types.variant_t*)(self);
+        a -> _selfVariant = self;
         return a;
     }
 
@@ -717,7 +717,7 @@ internal partial class Module1 {
     /// _needFinish starts at 0, and SetScopedEmptyInitializerNeedFinish sets it to 1 once the variant has been set up.
     /// </summary>
     internal unsafe static types.variant_t.scoped_empty_initializer* ConstructScopedEmptyInitializer(types.variant_t.scoped_empty_initializer* a, types.variant_t* variant) {
-        a -> _variant = (types.variant_t*)(variant);
+        a -> _variant = variant;
         a -> _needFinish = 0;
         return a;
     }
