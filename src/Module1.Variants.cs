@@ -30,11 +30,11 @@ internal partial class Module1 {
     /// <summary>
     /// Copies the shared part first through the common-stat view, then the two rollback counters.
     /// </summary>
-    internal unsafe static UntrustedUpdateRollbackStat* AssignRollbackStat(UntrustedUpdateRollbackStat* a, UntrustedUpdateRollbackStat* A) {
-        AssignCommonStat((UnstrustedCommonStat*)a, (UnstrustedCommonStat*)A);
-        a -> transactionsRolledBackCount = A -> transactionsRolledBackCount;
-        a -> actionsCount = A -> actionsCount;
-        return a;
+    internal unsafe static UntrustedUpdateRollbackStat* AssignRollbackStat(UntrustedUpdateRollbackStat* self, UntrustedUpdateRollbackStat* other) {
+        AssignCommonStat((UnstrustedCommonStat*)self, (UnstrustedCommonStat*)other);
+        self -> transactionsRolledBackCount = other -> transactionsRolledBackCount;
+        self -> actionsCount = other -> actionsCount;
+        return self;
     }
 
     internal unsafe static UntrustedUpdateRollbackStat* ForwardRollbackStat(UntrustedUpdateRollbackStat* _Arg) {
@@ -57,11 +57,11 @@ internal partial class Module1 {
     /// Stores the object and its descriptor without copying them, and copies the allocator through
     /// ConstructAllocatorRef.
     /// </summary>
-    internal unsafe static SerObjHolder* ConstructResultStatHolder(SerObjHolder* a, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
-        a -> _Value = objectPtr;
-        a -> _Descr = descr;
-        ConstructAllocatorRef(&a -> _Alloc, allocator);
-        return a;
+    internal unsafe static SerObjHolder* ConstructResultStatHolder(SerObjHolder* self, UntrustedUpdateResultStat* objectPtr, SerObjDescriptor* descr, IAllocator* allocator) {
+        self -> _Value = objectPtr;
+        self -> _Descr = descr;
+        ConstructAllocatorRef(&self -> _Alloc, allocator);
+        return self;
     }
 
     internal unsafe static SerVectorHelper* GetFourthVectorHelper() {
@@ -88,21 +88,21 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static IMetaInfoProvider* GetMetaInfoProvider(MetaInfoProviderHolder* a) {
-        return (a) -> _MetaInfoProvider;
+    internal unsafe static IMetaInfoProvider* GetMetaInfoProvider(MetaInfoProviderHolder* self) {
+        return (self) -> _MetaInfoProvider;
     }
 
-    internal unsafe static IMetaInfoProvider* PeekMetaInfoProvider(MetaInfoProviderHolder* a) {
-        return (a) -> _MetaInfoProvider;
+    internal unsafe static IMetaInfoProvider* PeekMetaInfoProvider(MetaInfoProviderHolder* self) {
+        return (self) -> _MetaInfoProvider;
     }
 
-    internal unsafe static IMetaInfoProvider** GetMetaInfoProviderAddress(MetaInfoProviderHolder* a) {
-        return (&((a) -> _MetaInfoProvider));
+    internal unsafe static IMetaInfoProvider** GetMetaInfoProviderAddress(MetaInfoProviderHolder* self) {
+        return (&((self) -> _MetaInfoProvider));
     }
 
-    internal unsafe static MetaInfoProviderHolder* InitMetaInfoProviderPtr(MetaInfoProviderHolder* a) {
-        a -> _MetaInfoProvider = null;
-        return a;
+    internal unsafe static MetaInfoProviderHolder* InitMetaInfoProviderPtr(MetaInfoProviderHolder* self) {
+        self -> _MetaInfoProvider = null;
+        return self;
     }
 
     /// <summary>
@@ -236,16 +236,16 @@ internal partial class Module1 {
         TraceStreamWriteUtf16(os, 0, 0, str, n);
     }
 
-    internal unsafe static void DestroySystemException(SystemException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroySystemException(SystemException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyLogicError(LogicError* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyLogicError(LogicError* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static types.ToStringDecoratorBase* AsToStringDecoratorBase(types.ToStringDecorator* a) {
-        return (types.ToStringDecoratorBase*)(a);
+    internal unsafe static types.ToStringDecoratorBase* AsToStringDecoratorBase(types.ToStringDecorator* self) {
+        return (types.ToStringDecoratorBase*)(self);
     }
 
     internal unsafe static IServiceLocator* GetTaggedServiceLocator(std.defaultValue_t _v, IServiceLocator* object_, mpl_v2.ServiceLocatorTag _1) {
@@ -256,29 +256,30 @@ internal partial class Module1 {
         return object_;
     }
 
-    internal unsafe static DirectServiceStrategy* ConstructDirectServiceStrategy(DirectServiceStrategy* a, IServiceLocator* pLocator) {
-        SetStrategyServiceLocator((ServiceStrategy*)a, pLocator);
-        return a;
+    internal unsafe static DirectServiceStrategy* ConstructDirectServiceStrategy(DirectServiceStrategy* self, IServiceLocator* pLocator) {
+        SetStrategyServiceLocator((ServiceStrategy*)self, pLocator);
+        return self;
     }
 
-    internal unsafe static IAllocator* GetAllocatorInterface(AllocatorBase* a) {
-        return (a) -> _Allocator;
+    internal unsafe static IAllocator* GetAllocatorInterface(AllocatorBase* self) {
+        return (self) -> _Allocator;
     }
 
     /// <summary>
-    /// Moves the allocator from A to a. A is left null, so only a holds the interface afterwards.
+    /// Moves the allocator from other to self and leaves other null, so only self holds the interface
+    /// afterwards.
     /// </summary>
-    internal unsafe static abi_v1_allocator* MoveAssignAbiAllocator(abi_v1_allocator* a, abi_v1_allocator* A) {
+    internal unsafe static abi_v1_allocator* MoveAssignAbiAllocator(abi_v1_allocator* self, abi_v1_allocator* other) {
         IAllocator* p;
-        p = A -> _Allocator;
-        A -> _Allocator = null;
-        a -> _Allocator = p;
-        return a;
+        p = other -> _Allocator;
+        other -> _Allocator = null;
+        self -> _Allocator = p;
+        return self;
     }
 
-    internal unsafe static abi_v1_allocator* CopyAssignAbiAllocator(abi_v1_allocator* a, abi_v1_allocator* A) {
-        ConstructAllocatorRef((AllocatorBase*)a, (AllocatorBase*)A);
-        return a;
+    internal unsafe static abi_v1_allocator* CopyAssignAbiAllocator(abi_v1_allocator* self, abi_v1_allocator* other) {
+        ConstructAllocatorRef((AllocatorBase*)self, (AllocatorBase*)other);
+        return self;
     }
 
     internal unsafe static abi_v1_allocator* ForwardAbiAllocator(abi_v1_allocator* _Arg) {
@@ -312,10 +313,10 @@ internal partial class Module1 {
     /// the object) cannot hand that pointer over. Its characters are copied into the other object's
     /// inline buffer instead, and each side ends up pointing into itself.
     /// </summary>
-    internal unsafe static void SwapU16Strings(types.u16string* a, types.u16string* other) {
-        char* ptr1 = a -> _M_start;
-        uint sz1 = a -> _M_length;
-        char* last1 = (char*)((long)a + 16);
+    internal unsafe static void SwapU16Strings(types.u16string* self, types.u16string* other) {
+        char* ptr1 = self -> _M_start;
+        uint sz1 = self -> _M_length;
+        char* last1 = (char*)((long)self + 16);
         char* ptr2 = other -> _M_start;
         uint sz2 = other -> _M_length;
         char* last2 = (char*)((long)other + 16);
@@ -323,12 +324,12 @@ internal partial class Module1 {
         char tempChar;
         // The allocators are swapped first, so each heap buffer moves with the allocator that owns
         // it.
-        SwapAllocatorRefs(&a -> _Alloc, &other -> _Alloc);
-        tmp = a -> _M_capacity;
-        a -> _M_capacity = other -> _M_capacity;
+        SwapAllocatorRefs(&self -> _Alloc, &other -> _Alloc);
+        tmp = self -> _M_capacity;
+        self -> _M_capacity = other -> _M_capacity;
         other -> _M_capacity = tmp;
-        tmp = a -> _M_length;
-        a -> _M_length = other -> _M_length;
+        tmp = self -> _M_length;
+        self -> _M_length = other -> _M_length;
         other -> _M_length = tmp;
         // Inline case: the other string gets its own inline buffer, and ptr1/sz1 still describe
         // a's inline characters still to be moved. Heap case: the pointer is handed over and
@@ -341,9 +342,9 @@ internal partial class Module1 {
             sz1 = 0;
         }
         if (ptr2 == last2) {
-            a -> _M_start = last1;
+            self -> _M_start = last1;
         } else {
-            a -> _M_start = ptr2;
+            self -> _M_start = ptr2;
             ptr2 = last2;
             sz2 = 0;
         }
@@ -392,45 +393,45 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe IObject* AsEkaObject(IObject* a) {
-        return a;
+    internal static unsafe IObject* AsEkaObject(IObject* self) {
+        return self;
     }
 
-    internal unsafe static uint TRACE_BUFFER_SIZE(detail.TraceBufferHolder* a) {
+    internal unsafe static uint TRACE_BUFFER_SIZE(detail.TraceBufferHolder* self) {
         return 512;
     }
 
     /// <summary>
-    /// Sets up a trace stream over the holder's buffer. _BufferSize 512 must equal
-    /// TRACE_BUFFER_SIZE. The defaults are precision 6, width 0 and a space (32) as fill character.
+    /// Sets up a trace stream over the holder's buffer of TRACE_BUFFER_SIZE bytes. The defaults are
+    /// precision 6, width 0 and a space (32) as fill character.
     /// </summary>
-    internal unsafe static detail.TraceStream2* ConstructTraceStream(detail.TraceStream2* a, detail.TraceBufferHolder* bufferHolder) {
-        a -> _Buffer = (sbyte*)(bufferHolder);
-        a -> _BufPtr = (sbyte*)(bufferHolder);
-        a -> _BufferSize = 512;
-        a -> _FillSpace = 0;
-        a -> _StreamOptions = 513;
-        a -> _StreamPrecision = 6;
-        a -> _StreamWidth = 0;
-        a -> _FillChar = 32;
-        return a;
+    internal unsafe static detail.TraceStream2* ConstructTraceStream(detail.TraceStream2* self, detail.TraceBufferHolder* bufferHolder) {
+        self -> _Buffer = (sbyte*)(bufferHolder);
+        self -> _BufPtr = (sbyte*)(bufferHolder);
+        self -> _BufferSize = TRACE_BUFFER_SIZE(bufferHolder);
+        self -> _FillSpace = 0;
+        self -> _StreamOptions = 513;
+        self -> _StreamPrecision = 6;
+        self -> _StreamWidth = 0;
+        self -> _FillChar = 32;
+        return self;
     }
 
-    internal unsafe static detail.TraceStreamProxy* ConstructTraceStreamProxy(detail.TraceStreamProxy* a, detail.TraceBufferHolder* holder) {
-        ConstructTraceStream((detail.TraceStream2*)(a), holder);
-        return a;
+    internal unsafe static detail.TraceStreamProxy* ConstructTraceStreamProxy(detail.TraceStreamProxy* self, detail.TraceBufferHolder* holder) {
+        ConstructTraceStream((detail.TraceStream2*)(self), holder);
+        return self;
     }
 
-    internal unsafe static detail.TraceStream2* AsTraceStream(detail.TraceStreamProxy* a) {
-        return (detail.TraceStream2*)(a);
+    internal unsafe static detail.TraceStream2* AsTraceStream(detail.TraceStreamProxy* self) {
+        return (detail.TraceStream2*)(self);
     }
 
-    internal unsafe static uint TraceStreamOptions(detail.TraceStream2* a) {
-        return a -> _StreamOptions;
+    internal unsafe static uint TraceStreamOptions(detail.TraceStream2* self) {
+        return self -> _StreamOptions;
     }
 
-    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* a) {
-        return a -> _StreamWidth;
+    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* self) {
+        return self -> _StreamWidth;
     }
 
     /// <summary>
@@ -442,17 +443,17 @@ internal partial class Module1 {
         return 0 <= res;
     }
 
-    internal unsafe static sbyte TraceStreamFillChar(detail.TraceStream2* a) {
-        return a -> _FillChar;
+    internal unsafe static sbyte TraceStreamFillChar(detail.TraceStream2* self) {
+        return self -> _FillChar;
     }
 
     /// <summary>
     /// Sets a new width and returns the old one, so a caller can restore it afterwards.
     /// </summary>
-    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* a, uint newWidth) {
+    internal unsafe static uint TraceStreamWidth(detail.TraceStream2* self, uint newWidth) {
         uint oldWidth;
-        oldWidth = a -> _StreamWidth;
-        a -> _StreamWidth = newWidth;
+        oldWidth = self -> _StreamWidth;
+        self -> _StreamWidth = newWidth;
         return oldWidth;
     }
 
@@ -486,42 +487,42 @@ internal partial class Module1 {
         traceStream -> _BufPtr = traceStream -> _Buffer;
     }
 
-    internal unsafe static detail.TraceStream2* SubmitTraceStream(detail.TraceSubmitter* a, detail.TraceStream2* traceStream) {
+    internal unsafe static detail.TraceStream2* SubmitTraceStream(detail.TraceSubmitter* self, detail.TraceStream2* traceStream) {
         FlushTraceStream(traceStream);
         return traceStream;
     }
 
-    internal unsafe static detail.TraceFinalizer_Ignore* ConstructIgnoreTraceFinalizer(detail.TraceFinalizer_Ignore* a, detail.TraceLevelTester* _, sbyte* __, int ___) {
-        return (a);
+    internal unsafe static detail.TraceFinalizer_Ignore* ConstructIgnoreTraceFinalizer(detail.TraceFinalizer_Ignore* self, detail.TraceLevelTester* _, sbyte* __, int ___) {
+        return (self);
     }
 
-    internal unsafe static ITracer* GetTracer(TraceHolder* a) {
-        return (a) -> _Tracer;
+    internal unsafe static ITracer* GetTracer(TraceHolder* self) {
+        return (self) -> _Tracer;
     }
 
-    internal unsafe static TraceHolder* InitTracerPtr(TraceHolder* a) {
-        a -> _Tracer = null;
-        return a;
+    internal unsafe static TraceHolder* InitTracerPtr(TraceHolder* self) {
+        self -> _Tracer = null;
+        return self;
     }
 
-    internal unsafe static ITracer** GetTracerAddress(TraceHolder* a) {
-        return (&((a) -> _Tracer));
+    internal unsafe static ITracer** GetTracerAddress(TraceHolder* self) {
+        return (&((self) -> _Tracer));
     }
 
-    internal unsafe static IServiceLocator* GetStrategyServiceLocator(ServiceStrategy* a) {
-        return (a) -> _ServiceLocator;
+    internal unsafe static IServiceLocator* GetStrategyServiceLocator(ServiceStrategy* self) {
+        return (self) -> _ServiceLocator;
     }
 
-    internal unsafe static void SetStrategyServiceLocator(ServiceStrategy* a, IServiceLocator* pLocator) {
-        a -> _ServiceLocator = pLocator;
+    internal unsafe static void SetStrategyServiceLocator(ServiceStrategy* self, IServiceLocator* pLocator) {
+        self -> _ServiceLocator = pLocator;
     }
 
-    internal unsafe static void DestroyNonStandardSerializatorException(NonStandardSerializatorException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyNonStandardSerializatorException(NonStandardSerializatorException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyRuntimeError(RuntimeError* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyRuntimeError(RuntimeError* self) {
+        DestroyException((eka.Exception*)self);
     }
 
     internal unsafe static ITracer* GetTaggedTracer(std.defaultValue_t _v, ITracer* object_, mpl_v2.TracerTag _e) {
@@ -536,9 +537,9 @@ internal partial class Module1 {
     /// Attaches p without touching its reference count. The holder takes over the reference the
     /// caller already owns.
     /// </summary>
-    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* a, attach_ref_t _, ITracer* p) {
-        a -> _Tracer = p;
-        return a;
+    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* self, attach_ref_t _, ITracer* p) {
+        self -> _Tracer = p;
+        return self;
     }
 
     /// <summary>
@@ -555,175 +556,175 @@ internal partial class Module1 {
     /// <summary>
     /// Detaches the tracer and leaves the holder empty, so the holder will not release it.
     /// </summary>
-    internal unsafe static ITracer* DetachTracer(TraceHolder* a) {
+    internal unsafe static ITracer* DetachTracer(TraceHolder* self) {
         ITracer* p;
-        p = (a) -> _Tracer;
-        (a) -> _Tracer = null;
+        p = (self) -> _Tracer;
+        (self) -> _Tracer = null;
         return p;
     }
 
     /// <summary>
     /// Move assignment: p's tracer is taken and p is left null, so exactly one holder owns it.
     /// </summary>
-    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* a, TraceHolder* p) {
+    internal unsafe static TraceHolder* AdoptTracer(TraceHolder* self, TraceHolder* p) {
         ITracer* tmp;
         tmp = (p) -> _Tracer;
         (p) -> _Tracer = null;
-        (a) -> _Tracer = (tmp);
-        return a;
+        (self) -> _Tracer = (tmp);
+        return self;
     }
 
-    internal unsafe static void DestroyExceptionPtr(std.exception_ptr* a) {
-        __ExceptionPtrDestroy((void*)a);
+    internal unsafe static void DestroyExceptionPtr(std.exception_ptr* self) {
+        __ExceptionPtrDestroy((void*)self);
     }
 
     [SpecialName]
-    internal unsafe static std.exception_ptr* Arg_op_Assign(std.exception_ptr* Arg, std.exception_ptr* Arg_2) {
-        __ExceptionPtrCopy((void*)Arg, (void*)Arg_2);
-        return Arg;
+    internal unsafe static std.exception_ptr* AssignExceptionPtr(std.exception_ptr* self, std.exception_ptr* other) {
+        __ExceptionPtrCopy((void*)self, (void*)other);
+        return self;
     }
 
     /// <summary>
     /// Links an iterator to its container's proxy. With no container the iterator gets no proxy.
     /// </summary>
-    internal unsafe static void AdoptIteratorProxy(std._Iterator_base12* a, std._Container_base12* _Parent) {
+    internal unsafe static void AdoptIteratorProxy(std._Iterator_base12* self, std._Container_base12* _Parent) {
         if (_Parent != null) {
-            a -> _Myproxy = (_Parent) -> _Myproxy;
+            self -> _Myproxy = (_Parent) -> _Myproxy;
         } else {
-            a -> _Myproxy = null;
+            self -> _Myproxy = null;
         }
     }
 
     [SpecialName]
-    internal unsafe static std.EmptyBase* AssignEmptyBase(std.EmptyBase* Arg, std.EmptyBase* Arg_2) {
-        return Arg;
+    internal unsafe static std.EmptyBase* AssignEmptyBase(std.EmptyBase* self, std.EmptyBase* other) {
+        return self;
     }
 
-    internal unsafe static void DestroyInvalidResultException(InvalidResultException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidResultException(InvalidResultException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyInvalidResultErrorCode(InvalidResultErrorCode* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidResultErrorCode(InvalidResultErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyInvalidArgumentException(InvalidArgumentException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidArgumentException(InvalidArgumentException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyInvalidArgumentErrorCode(InvalidArgumentErrorCode* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyInvalidArgumentErrorCode(InvalidArgumentErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyBadQueryInterfaceException(BadQueryInterfaceException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyBadQueryInterfaceException(BadQueryInterfaceException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyBadQueryInterfaceErrorCode(BadQueryInterfaceErrorCode* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyBadQueryInterfaceErrorCode(BadQueryInterfaceErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyCreateInstanceException(CreateInstanceException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyCreateInstanceException(CreateInstanceException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyCreateInstanceErrorCode(CreateInstanceErrorCode* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyCreateInstanceErrorCode(CreateInstanceErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
     /// <summary>
-    /// A copied counter starts again at 1 rather than taking A's count, because the copy is a new
+    /// A copied counter starts again at 1 rather than taking the count of other, because the copy is a new
     /// object with its own single reference.
     /// </summary>
     [SpecialName]
-    internal unsafe static detail.RefCounter* AssignRefCounter(detail.RefCounter* a, detail.RefCounter* A) {
-        a -> _Refcount = 1;
-        return a;
+    internal unsafe static detail.RefCounter* AssignRefCounter(detail.RefCounter* self, detail.RefCounter* other) {
+        self -> _Refcount = 1;
+        return self;
     }
 
     [SpecialName]
-    internal unsafe static detail.polymorphic_allocator_base* AssignPolymorphicAllocator(detail.polymorphic_allocator_base* a, detail.polymorphic_allocator_base* A) {
-        a -> _Resource = (A) -> _Resource;
-        return a;
+    internal unsafe static detail.polymorphic_allocator_base* AssignPolymorphicAllocator(detail.polymorphic_allocator_base* self, detail.polymorphic_allocator_base* other) {
+        self -> _Resource = (other) -> _Resource;
+        return self;
     }
 
-    internal unsafe static void DestroyCheckFailedException(CheckFailedException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyCheckFailedException(CheckFailedException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyCheckFailedErrorCode(CheckFailedErrorCode* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyCheckFailedErrorCode(CheckFailedErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyCheckResultFailedException(CheckResultFailedException* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyCheckResultFailedException(CheckResultFailedException* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static void DestroyCheckResultFailedErrorCode(CheckResultFailedErrorCode* a) {
-        DestroyException((eka.Exception*)a);
-    }
-
-    [SpecialName]
-    internal unsafe static error_code_t* AssignErrorCode(error_code_t* Arg, error_code_t* Arg_2) {
-        *Arg = *Arg_2;
-        return Arg;
+    internal unsafe static void DestroyCheckResultFailedErrorCode(CheckResultFailedErrorCode* self) {
+        DestroyException((eka.Exception*)self);
     }
 
     [SpecialName]
-    internal unsafe static success_code_t* AssignSuccessCode(success_code_t* Arg, success_code_t* Arg_2) {
-        *Arg = *Arg_2;
-        return Arg;
+    internal unsafe static error_code_t* AssignErrorCode(error_code_t* self, error_code_t* other) {
+        *self = *other;
+        return self;
     }
 
     [SpecialName]
-    internal unsafe static warning_code_t* AssignWarningCode(warning_code_t* Arg, warning_code_t* other) {
-        *Arg = *other;
-        return Arg;
+    internal unsafe static success_code_t* AssignSuccessCode(success_code_t* self, success_code_t* other) {
+        *self = *other;
+        return self;
+    }
+
+    [SpecialName]
+    internal unsafe static warning_code_t* AssignWarningCode(warning_code_t* self, warning_code_t* other) {
+        *self = *other;
+        return self;
     }
 
     /// <summary>
     /// Copies the version numbers and then copies the policies allocator through ConstructAllocatorRef.
     /// </summary>
     [SpecialName]
-    internal unsafe static InterfaceVersion* AssignInterfaceVersion(InterfaceVersion* a, InterfaceVersion* other) {
-        a -> _major = other -> _major;
-        a -> _minor = other -> _minor;
-        ConstructAllocatorRef(&a -> _policies, &other -> _policies);
-        return a;
+    internal unsafe static InterfaceVersion* AssignInterfaceVersion(InterfaceVersion* self, InterfaceVersion* other) {
+        self -> _major = other -> _major;
+        self -> _minor = other -> _minor;
+        ConstructAllocatorRef(&self -> _policies, &other -> _policies);
+        return self;
     }
 
-    internal unsafe static void DestroyTimeSystemError(eka.datetime.TimeSystemError* a) {
-        DestroyException((eka.Exception*)a);
+    internal unsafe static void DestroyTimeSystemError(eka.datetime.TimeSystemError* self) {
+        DestroyException((eka.Exception*)self);
     }
 
-    internal unsafe static vector_detail.inserter_default_1_t* ForwardDefaultInserter(vector_detail.inserter_default_1_t* Arg) {
-        return Arg;
+    internal unsafe static vector_detail.inserter_default_1_t* ForwardDefaultInserter(vector_detail.inserter_default_1_t* self) {
+        return self;
     }
 
     /// <summary>
     /// A variant stores its type tag in the first 4 bytes. Every accessor below points 8 bytes in,
     /// where the payload lives. Callers must check the tag before using the typed pointer.
     /// </summary>
-    internal unsafe static types.variant_t.valtype_t GetVariantType(types.variant_t* a) {
-        return (types.variant_t.valtype_t)((*(uint*)a));
+    internal unsafe static types.variant_t.valtype_t GetVariantType(types.variant_t* self) {
+        return (types.variant_t.valtype_t)((*(uint*)self));
     }
 
-    internal unsafe static types.variant_t.init_variant_visitor* ConstructInitVariantVisitor(types.variant_t.init_variant_visitor* a, types.variant_t* self) {
-        a -> _selfVariant = self;
-        return a;
+    internal unsafe static types.variant_t.init_variant_visitor* ConstructInitVariantVisitor(types.variant_t.init_variant_visitor* self, types.variant_t* variant) {
+        self -> _selfVariant = variant;
+        return self;
     }
 
     /// <summary>
     /// _needFinish starts at 0, and SetScopedEmptyInitializerNeedFinish sets it to 1 once the variant has been set up.
     /// </summary>
-    internal unsafe static types.variant_t.scoped_empty_initializer* ConstructScopedEmptyInitializer(types.variant_t.scoped_empty_initializer* a, types.variant_t* variant) {
-        a -> _variant = variant;
-        a -> _needFinish = 0;
-        return a;
+    internal unsafe static types.variant_t.scoped_empty_initializer* ConstructScopedEmptyInitializer(types.variant_t.scoped_empty_initializer* self, types.variant_t* variant) {
+        self -> _variant = variant;
+        self -> _needFinish = 0;
+        return self;
     }
 
-    internal unsafe static void SetScopedEmptyInitializerNeedFinish(types.variant_t.scoped_empty_initializer* a) {
-        a -> _needFinish = 1;
+    internal unsafe static void SetScopedEmptyInitializerNeedFinish(types.variant_t.scoped_empty_initializer* self) {
+        self -> _needFinish = 1;
     }
 
     internal unsafe static types.empty_t* GetVariantEmptyValue2(types.variant_t* v) {
@@ -1070,30 +1071,30 @@ internal partial class Module1 {
         FileInfoDestructor((FileInfo*)first);
     }
 
-    internal unsafe static SerVectorHolder* InitSerVectorHolder(SerVectorHolder* Arg) {
-        Arg -> _Vector = null;
-        return Arg;
+    internal unsafe static SerVectorHolder* InitSerVectorHolder(SerVectorHolder* self) {
+        self -> _Vector = null;
+        return self;
     }
 
     /// <summary>
     /// Any resource compares equal to this one.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool DefaultMemoryResourceIsEqual(DefaultMemoryResource* a, polymorphic_memory_resource* _) {
+    internal unsafe static bool DefaultMemoryResourceIsEqual(DefaultMemoryResource* self, polymorphic_memory_resource* _) {
         return true;
     }
 
     /// <summary>
     /// Frees memory through FreeToProcessHeap, using the same size and alignment it was allocated with.
     /// </summary>
-    internal unsafe static void DefaultMemoryResourceDeallocate(DefaultMemoryResource* a, void* ptr, uint bytes, uint alignment) {
+    internal unsafe static void DefaultMemoryResourceDeallocate(DefaultMemoryResource* self, void* ptr, uint bytes, uint alignment) {
         FreeToProcessHeap(ptr, bytes, alignment);
     }
 
     /// <summary>
     /// Allocates through AllocateFromProcessHeap. Memory obtained here must go back through DefaultMemoryResourceDeallocate.
     /// </summary>
-    internal unsafe static void* DefaultMemoryResourceAllocate(DefaultMemoryResource* a, uint bytes, uint alignment) {
+    internal unsafe static void* DefaultMemoryResourceAllocate(DefaultMemoryResource* self, uint bytes, uint alignment) {
         return (AllocateFromProcessHeap(bytes, alignment));
     }
 
@@ -1113,23 +1114,23 @@ internal partial class Module1 {
     internal unsafe static void DestroyStringAlloc(std.String_alloc* this_ptr) {
     }
 
-    internal unsafe static void DestroyStringVal(std.String_val* a) {
+    internal unsafe static void DestroyStringVal(std.String_val* self) {
     }
 
-    internal unsafe static SerObjDescriptor* GetSerObjHolderDescriptor(SerObjHolder* a) {
-        return (a) -> _Descr;
+    internal unsafe static SerObjDescriptor* GetSerObjHolderDescriptor(SerObjHolder* self) {
+        return (self) -> _Descr;
     }
 
-    internal unsafe static void* GetSerObjHolderValue(SerObjHolder* a) {
-        return (a) -> _Value;
+    internal unsafe static void* GetSerObjHolderValue(SerObjHolder* self) {
+        return (self) -> _Value;
     }
 
-    internal unsafe static IServiceLocator* PeekStrategyServiceLocator(ServiceStrategy* a) {
-        return (a) -> _ServiceLocator;
+    internal unsafe static IServiceLocator* PeekStrategyServiceLocator(ServiceStrategy* self) {
+        return (self) -> _ServiceLocator;
     }
 
-    internal unsafe static std.basic_string_view* AsStringView(std.StringViewShort* a) {
-        return (std.basic_string_view*)(a);
+    internal unsafe static std.basic_string_view* AsStringView(std.StringViewShort* self) {
+        return (std.basic_string_view*)(self);
     }
 
     internal unsafe static void DestroyStringValBuffer(std.String_val._Bxty* this_ptr) {
