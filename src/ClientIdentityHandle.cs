@@ -25,8 +25,7 @@ public class ClientIdentityHandle : IDisposable
     private unsafe void DisposeNonManaged()
     {
 		// The null check keeps Module1.ScalarDeletingDestructor from running after the pointer is cleared.
-		eka.NativeClientIdentity* tmp = m_ptr;
-		if (tmp != null) { Module1.ScalarDeletingDestructor(tmp, 1); }
+		if (m_ptr != null) { Module1.ScalarDeletingDestructor(m_ptr, 1); }
         m_ptr = default(eka.NativeClientIdentity*) ;
 
     } // end of DisposeNonManaged()

@@ -261,7 +261,7 @@ internal partial class Module1
 		*(int*)((byte*)range + 8) = (int)((byte*)storage + (int)capacity * 152);
 	}
 
-	internal static unsafe uint GetAllocatorMaxSize(std.allocator_wchar* A_0)
+	internal static unsafe uint GetAllocatorMaxSize(std.allocator_wchar* allocator)
 	{
 		return 2147483647u;
 	}
@@ -465,23 +465,23 @@ internal partial class Module1
 		return buffer;
 	}
 
-	internal static unsafe void HandleResultCodeException(eka.detail.VoidExceptionProcessor* processor, eka.ResultCodeException* A_0)
+	internal static unsafe void HandleResultCodeException(eka.detail.VoidExceptionProcessor* processor, eka.ResultCodeException* exception)
 	{
 	}
 
-	internal static unsafe void HandleEkaException(eka.detail.VoidExceptionProcessor* processor, eka.Exception* A_0)
+	internal static unsafe void HandleEkaException(eka.detail.VoidExceptionProcessor* processor, eka.Exception* exception)
 	{
 	}
 
-	internal static unsafe void HandleBadAlloc(eka.detail.VoidExceptionProcessor* processor, std.bad_alloc* A_0)
+	internal static unsafe void HandleBadAlloc(eka.detail.VoidExceptionProcessor* processor, std.bad_alloc* exception)
 	{
 	}
 
-	internal static unsafe void HandleLengthError(eka.detail.VoidExceptionProcessor* processor, std.length_error* A_0)
+	internal static unsafe void HandleLengthError(eka.detail.VoidExceptionProcessor* processor, std.length_error* exception)
 	{
 	}
 
-	internal static unsafe void HandleStdException(eka.detail.VoidExceptionProcessor* processor, std.exception* A_0)
+	internal static unsafe void HandleStdException(eka.detail.VoidExceptionProcessor* processor, std.exception* exception)
 	{
 	}
 

@@ -1508,4 +1508,4 @@ partial class Module1
     {
         return ((uint)((((*((int*)(((int)(self) + 4)))) - *((int*)(self))) / 72)));
     }
-};
+}

@@ -1145,7 +1145,7 @@ internal partial class Module1
     }
     internal static unsafe uint WriteUInt32(eka.types.wide_string* os, eka.stream.format_options_t* options, uint value)
     {
-        // The value at offset 4 of options is passed on as the explicit width-style argument.
+        // The value at offset 4 of options is passed on as the radix.
         return WriteUInt32(os, options, value, (uint)(*(int*)((byte*)options + 4)), 0, 0u);
     }
     /// <summary>

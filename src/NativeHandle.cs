@@ -72,4 +72,4 @@ public class NativeHandle : System.IDisposable
 		// The reference is already released, so the finalizer must not release it again.
 		System.GC.SuppressFinalize(this);
 	}
-};
+}

@@ -2,7 +2,6 @@ using System;
 using Enterprise.AI.Interfaces;
 using Enterprise.Eka.Interfaces;
 using Enterprise.Common.Interop.Interfaces;
-using Enterprise.UpdaterPDK.AI.Interop;
 using Enterprise.UpdaterPDK.Interfaces;
 
 
@@ -75,7 +74,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         #region IDisposable
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected void Dispose(bool disposing)
+        private void Dispose(bool disposing)
         {
             if (disposing)
             {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Enterprise.AI.Interfaces;
 using Enterprise.Common.Interop.Interfaces;
 using Enterprise.Eka.Interfaces;
-using Enterprise.UpdaterPDK.AI.Interop;
 using Enterprise.UpdaterPDK.Interfaces;
 
 
@@ -17,10 +16,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         /// </summary>
         public static string BuildFilters(UpdaterConfig config, string[] components, bool isRetranslation)
         {
-            Guid installationId;
-            installationId = config.InstallationId;
-            var result = NativeMethods.BuildFilterString(config.ApplicationName, components, config.UserInstructionSet, installationId, isRetranslation);
-            return result;
+            return NativeMethods.BuildFilterString(config.ApplicationName, components, config.UserInstructionSet, config.InstallationId, isRetranslation);
         }
         
         /// <summary>
@@ -29,11 +25,8 @@ namespace Enterprise.UpdaterPDK.AI.Interop
         /// </summary>
         public static string BuildFiltersForSelfUpdater(UpdaterConfig config)
         {
-            Guid installationId;
-            installationId = config.InstallationId;
-
             // NOTE: SelfUpdater always updates ALL its components, so we pass empty list for components and ignore override settings
-            return NativeMethods.BuildFilterString(config.ApplicationName, new string[0], "i386", installationId, false);
+            return NativeMethods.BuildFilterString(config.ApplicationName, new string[0], "i386", config.InstallationId, false);
         }
 
         /// <summary>

@@ -87,15 +87,7 @@ namespace Enterprise.UpdaterPDK.AI.Interop
 
                             finally
                             {
-                                try
-                                {
-                                    m_clientIdentityProvider.Dispose();
-                                }
-
-                                finally
-                                {
-                                } // end of finally
-
+                                m_clientIdentityProvider.Dispose();
                             } // end of finally
 
                         } // end of finally
