@@ -12,28 +12,28 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same limit as in AppendSources; at 72 bytes per Source it keeps the byte size inside a uint.
     /// </summary>
-    internal static uint MaxSourceCount(eka.types.source_vector* a)
+    internal static uint MaxSourceCount(eka.types.source_vector* self)
     {
         return 59652323u;
     }
 
-    internal static void DeallocateSourceStorage(eka.SourceTempStorage* a)
+    internal static void DeallocateSourceStorage(eka.SourceTempStorage* self)
     {
         // The storage holds begin at offset 0, end at offset 4 and the allocator at offset 8.
-        byte* begin = *(byte**)a;
+        byte* begin = *(byte**)self;
         if (begin != null)
         {
-            byte* end = *(byte**)((byte*)a + 4);
+            byte* end = *(byte**)((byte*)self + 4);
             // The allocator gets the element count, not bytes: a 720-byte span gives 720 / 72 =
             // 10.
-            ReleaseSource(*(eka.abi_v1_allocator**)((byte*)a + 8), begin, (uint)((end - begin) / 72));
+            ReleaseSource(*(eka.abi_v1_allocator**)((byte*)self + 8), begin, (uint)((end - begin) / 72));
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasSourceStorage(eka.SourceTempStorage* a)
+    internal static bool HasSourceStorage(eka.SourceTempStorage* self)
     {
-        return *(void**)a != null;
+        return *(void**)self != null;
     }
 
     internal static void CopyConstructSource(updater.Source* @out, updater.Source* @in)
@@ -67,27 +67,27 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys the two strings a Source holds: its own at 0 and the HttpsSettings one through DestroyHttpsSettings.
     /// </summary>
-    internal static void DestroySource(updater.Source* a)
+    internal static void DestroySource(updater.Source* self)
     {
-        DestroyWideString((eka.types.wide_string*)a);
-        DestroyHttpsSettings((updater.HttpsSettings*)((byte*)a + 36));
+        DestroyWideString((eka.types.wide_string*)self);
+        DestroyHttpsSettings((updater.HttpsSettings*)((byte*)self + 36));
     }
 
-    internal static void FillSources(eka.vector_detail.inserter_copy_t* a, updater.Source* ptr, uint n)
+    internal static void FillSources(eka.vector_detail.inserter_copy_t* self, updater.Source* ptr, uint n)
     {
         byte* target = (byte*)ptr;
         for (uint i = 0u; i < n; i++)
         {
-            SourceCopyConstructor((updater.Source*)target, *(updater.Source**)a);
+            SourceCopyConstructor((updater.Source*)target, *(updater.Source**)self);
             target += 72;
         }
     }
 
-    internal static eka.SourceDestroyGuard* InitSourceRange(eka.SourceDestroyGuard* a, updater.Source* begin, updater.Source* end)
+    internal static eka.SourceDestroyGuard* InitSourceRange(eka.SourceDestroyGuard* self, updater.Source* begin, updater.Source* end)
     {
-        *(updater.Source**)a = begin;
-        *(updater.Source**)((byte*)a + 4) = end;
-        return a;
+        *(updater.Source**)self = begin;
+        *(updater.Source**)((byte*)self + 4) = end;
+        return self;
     }
 
     internal static void DestroySourceRange(updater.Source* begin, updater.Source* end)
@@ -124,12 +124,12 @@ internal unsafe partial class Module1
     /// Destroys the constructed range only while the guard still owns it; ReleaseSourceGuard nulls
     /// begin so a committed range is kept.
     /// </summary>
-    internal static void DestroySourceGuard(eka.SourceDestroyGuard* a)
+    internal static void DestroySourceGuard(eka.SourceDestroyGuard* self)
     {
-        updater.Source* begin = *(updater.Source**)a;
+        updater.Source* begin = *(updater.Source**)self;
         if (begin != null)
         {
-            DestroySourcesFromEnd(begin, *(updater.Source**)((byte*)a + 4));
+            DestroySourcesFromEnd(begin, *(updater.Source**)((byte*)self + 4));
         }
     }
 
@@ -138,10 +138,10 @@ internal unsafe partial class Module1
         return _Where;
     }
 
-    internal static eka.types.wide_string* CopyConstructString(eka.types.wide_string* a, eka.types.wide_string* other)
+    internal static eka.types.wide_string* CopyConstructString(eka.types.wide_string* self, eka.types.wide_string* other)
     {
-        CopyConstructWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
-        return a;
+        CopyConstructWideStringBase((eka.types.wide_string_base*)self, (eka.types.wide_string_base*)other);
+        return self;
     }
 
     internal static updater.Source* ForwardSource(updater.Source* _Arg)
@@ -228,33 +228,33 @@ internal unsafe partial class Module1
         *_Right = tmp;
     }
 
-    internal static void ReleaseSourceGuard(eka.SourceDestroyGuard* a)
+    internal static void ReleaseSourceGuard(eka.SourceDestroyGuard* self)
     {
-        *(void**)a = null;
+        *(void**)self = null;
     }
 
-    internal static void AppendSources(eka.types.source_vector* a, eka.vector_detail.inserter_copy_t* inserter, uint n)
+    internal static void AppendSources(eka.types.source_vector* self, eka.vector_detail.inserter_copy_t* inserter, uint n)
     {
         // 59652323 is the largest count for which n * 72 still fits in a uint (59652323 * 72 =
         // 4294967256), so the byte size below cannot overflow. Larger counts take the slow path.
         if (n <= 59652323u)
         {
-            byte* end = *(byte**)((byte*)a + 4);
+            byte* end = *(byte**)((byte*)self + 4);
             // Byte count of the new elements, for example 3 sources take 3 * 72 = 216 bytes.
             uint size = n * 72u;
-            byte* capacityEnd = *(byte**)((byte*)a + 8);
+            byte* capacityEnd = *(byte**)((byte*)self + 8);
             // Fast path only when the spare capacity between end and capacity end holds all n
             // elements; otherwise GrowAndAppendSources handles growth.
             if ((uint)(capacityEnd - end) >= size)
             {
                 // Each of the n elements is constructed from the inserter's source.
                 FillSources(inserter, (updater.Source*)end, n);
-                *(byte**)((byte*)a + 4) = end + size;
+                *(byte**)((byte*)self + 4) = end + size;
                 return;
             }
         }
         // Reached both when n exceeds the overflow limit and when capacity is too small.
-        GrowAndAppendSources(a, inserter, n);
+        GrowAndAppendSources(self, inserter, n);
     }
 
     /// <summary>
@@ -262,10 +262,10 @@ internal unsafe partial class Module1
     /// elements and then n copies of the inserter's source. The old block is swapped into the
     /// temporary storage, which frees it.
     /// </summary>
-    internal static void GrowAndAppendSources(eka.types.source_vector* a, eka.vector_detail.inserter_copy_t* inserter, uint n)
+    internal static void GrowAndAppendSources(eka.types.source_vector* self, eka.vector_detail.inserter_copy_t* inserter, uint n)
     {
-        uint count = GetSourceCount(a);
-        uint maxSize = MaxSourceCount(a);
+        uint count = GetSourceCount(self);
+        uint maxSize = MaxSourceCount(self);
         if (n > maxSize - count)
         {
             RaiseNativeError();
@@ -276,20 +276,20 @@ internal unsafe partial class Module1
             capacity = maxSize;
         }
         eka.SourceTempStorage storage;
-        AllocateSourceStorage(&storage, (eka.abi_v1_allocator*)((byte*)a + 12), capacity);
-        byte* end = (byte*)RelocateSources(*(updater.Source**)a, *(updater.Source**)((byte*)a + 4), *(updater.Source**)&storage);
+        AllocateSourceStorage(&storage, (eka.abi_v1_allocator*)((byte*)self + 12), capacity);
+        byte* end = (byte*)RelocateSources(*(updater.Source**)self, *(updater.Source**)((byte*)self + 4), *(updater.Source**)&storage);
         FillSources(inserter, (updater.Source*)end, n);
         end += n * 72u;
-        SwapSourcePointers((updater.Source**)a, (updater.Source**)&storage);
-        SwapSourcePointers((updater.Source**)((byte*)a + 8), (updater.Source**)((byte*)&storage + 4));
-        *(byte**)((byte*)a + 4) = end;
+        SwapSourcePointers((updater.Source**)self, (updater.Source**)&storage);
+        SwapSourcePointers((updater.Source**)((byte*)self + 8), (updater.Source**)((byte*)&storage + 4));
+        *(byte**)((byte*)self + 4) = end;
         DeallocateSourceStorage(&storage);
     }
 
-    internal static eka.SourceTypeValue* InitSourceType(eka.SourceTypeValue* a, updater.source_type.Enum value)
+    internal static eka.SourceTypeValue* InitSourceType(eka.SourceTypeValue* self, updater.source_type.Enum value)
     {
-        *(int*)a = (int)value;
-        return a;
+        *(int*)self = (int)value;
+        return self;
     }
 
     #endregion
@@ -329,35 +329,35 @@ internal unsafe partial class Module1
         return count;
     }
 
-    internal static eka.types.wide_string* AssignString(eka.types.wide_string* a, char* s)
+    internal static eka.types.wide_string* AssignString(eka.types.wide_string* self, char* s)
     {
-        WideStringAssignChars(a, s, StringLength(s));
-        return a;
+        WideStringAssignChars(self, s, StringLength(s));
+        return self;
     }
 
-    internal static eka.types.wide_string* AssignString(eka.types.wide_string* a, eka.types.wide_string* other)
+    internal static eka.types.wide_string* AssignString(eka.types.wide_string* self, eka.types.wide_string* other)
     {
         // Self-assignment is skipped so the string is not overwritten while being read from.
-        if (a != other)
+        if (self != other)
         {
-            CopyAssignWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
+            CopyAssignWideStringBase((eka.types.wide_string_base*)self, (eka.types.wide_string_base*)other);
         }
-        return a;
+        return self;
     }
 
-    internal static eka.types.wide_string* CopyAssignString(eka.types.wide_string* a, eka.types.wide_string* other)
+    internal static eka.types.wide_string* CopyAssignString(eka.types.wide_string* self, eka.types.wide_string* other)
     {
-        if (a != other)
+        if (self != other)
         {
-            CopyAssignWideStringBase((eka.types.wide_string_base*)a, (eka.types.wide_string_base*)other);
+            CopyAssignWideStringBase((eka.types.wide_string_base*)self, (eka.types.wide_string_base*)other);
         }
-        return a;
+        return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsStringEmpty(eka.types.wide_string* a)
+    internal static bool IsStringEmpty(eka.types.wide_string* self)
     {
-        return *(int*)((byte*)a + 4) == 0;
+        return *(int*)((byte*)self + 4) == 0;
     }
 
     /// <summary>
@@ -411,25 +411,25 @@ internal unsafe partial class Module1
     /// Growing fills the new positions through WideStringInsertFill; shrinking only lowers the stored length at
     /// offset 4 and keeps the buffer.
     /// </summary>
-    internal static void ResizeString(eka.types.wide_string* a, uint new_size)
+    internal static void ResizeString(eka.types.wide_string* self, uint new_size)
     {
-        uint size = *(uint*)((byte*)a + 4);
+        uint size = *(uint*)((byte*)self + 4);
         if (new_size > size)
         {
-            WideStringInsertFill(a, 0, new_size - size, 0u, size);
+            WideStringInsertFill(self, 0, new_size - size, 0u, size);
         }
         else
         {
-            *(int*)((byte*)a + 4) = (int)new_size;
+            *(int*)((byte*)self + 4) = (int)new_size;
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool UsesHeapBuffer(std.String_val_char* a)
+    internal static bool UsesHeapBuffer(std.String_val_char* self)
     {
         // A capacity at offset 20 of 16 or more means the text lives in a heap buffer whose
         // pointer is at offset 0; below that the chars sit inline in the object.
-        return *(uint*)((byte*)a + 20) >= 16u;
+        return *(uint*)((byte*)self + 20) >= 16u;
     }
 
     internal static sbyte* ForwardChars(sbyte* _Ptr)
@@ -437,25 +437,25 @@ internal unsafe partial class Module1
         return _Ptr;
     }
 
-    internal static sbyte* StringData(std.String_val_char* a)
+    internal static sbyte* StringData(std.String_val_char* self)
     {
-        if (*(uint*)((byte*)a + 20) >= 16u)
+        if (*(uint*)((byte*)self + 20) >= 16u)
         {
-            return *(sbyte**)a;
+            return *(sbyte**)self;
         }
-        return (sbyte*)a;
+        return (sbyte*)self;
     }
 
-    internal static sbyte* ConstStringData(std.basic_string_char* a)
+    internal static sbyte* ConstStringData(std.basic_string_char* self)
     {
-        if (*(uint*)((byte*)a + 20) >= 16u)
+        if (*(uint*)((byte*)self + 20) >= 16u)
         {
-            return *(sbyte**)a;
+            return *(sbyte**)self;
         }
-        return (sbyte*)a;
+        return (sbyte*)self;
     }
 
-    internal static void OrphanAllIterators(std._Container_base0* a)
+    internal static void OrphanAllIterators(std._Container_base0* self)
     {
     }
 
@@ -463,56 +463,56 @@ internal unsafe partial class Module1
 
     #region Allocator references
 
-    internal static eka.AllocatorBase* InitAllocatorRefNull(eka.AllocatorBase* a, void* other)
+    internal static eka.AllocatorBase* InitAllocatorRefNull(eka.AllocatorBase* self, void* other)
     {
-        *(void**)a = null;
-        return a;
+        *(void**)self = null;
+        return self;
     }
 
-    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* a)
+    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* self)
     {
-        *(int*)a = 0;
-        *(int*)((byte*)a + 4) = 0;
-        *(int*)((byte*)a + 8) = 0;
-        return a;
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
     }
 
     /// <summary>
     /// Copies the first two fields but leaves the allocator reference null instead of sharing it,
     /// so the copy does not take over the original's allocator.
     /// </summary>
-    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* a, eka.AllocatedBlock* other)
+    internal static eka.AllocatedBlock* InitBlock(eka.AllocatedBlock* self, eka.AllocatedBlock* other)
     {
-        *(int*)a = *(int*)other;
-        *(int*)((byte*)a + 4) = *(int*)((byte*)other + 4);
-        InitAllocatorRefNull((eka.AllocatorBase*)((byte*)a + 8), (eka.AllocatorBase*)((byte*)other + 8));
-        return a;
+        *(int*)self = *(int*)other;
+        *(int*)((byte*)self + 4) = *(int*)((byte*)other + 4);
+        InitAllocatorRefNull((eka.AllocatorBase*)((byte*)self + 8), (eka.AllocatorBase*)((byte*)other + 8));
+        return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsBlockSet(eka.AllocatedBlock* a)
+    internal static bool IsBlockSet(eka.AllocatedBlock* self)
     {
-        return *(int*)a != 0;
+        return *(int*)self != 0;
     }
 
     /// <summary>
     /// ReleaseHeldBlock is called only when the first field is nonzero, so an empty block is left untouched.
     /// </summary>
-    internal static void ReleaseBlockIfSet(eka.DescriptorBlock* a)
+    internal static void ReleaseBlockIfSet(eka.DescriptorBlock* self)
     {
-        if (*(int*)a != 0)
+        if (*(int*)self != 0)
         {
-            ReleaseHeldBlock((eka.AllocatedBlock*)a);
+            ReleaseHeldBlock((eka.AllocatedBlock*)self);
         }
     }
 
     /// <summary>
     /// Gives the block at offset 0, of the size at offset 4, back to the allocator at offset 8.
     /// </summary>
-    internal static void ReleaseHeldBlock(eka.AllocatedBlock* a)
+    internal static void ReleaseHeldBlock(eka.AllocatedBlock* self)
     {
-        DeallocateBlock((eka.abi_v1_allocator*)GetAllocator(a), *(void**)a, *(uint*)((byte*)a + 4));
-        *(void**)a = null;
+        DeallocateBlock((eka.abi_v1_allocator*)GetAllocator(self), *(void**)self, *(uint*)((byte*)self + 4));
+        *(void**)self = null;
     }
 
     internal static eka.IAllocator** ForwardAllocator(eka.IAllocator** _Arg)
@@ -527,22 +527,22 @@ internal unsafe partial class Module1
         *_Right = tmp;
     }
 
-    internal static void SwapAllocatorRefs(eka.AllocatorBase* a, eka.AllocatorBase* other)
+    internal static void SwapAllocatorRefs(eka.AllocatorBase* self, eka.AllocatorBase* other)
     {
-        eka.IAllocator* tmp = *(eka.IAllocator**)a;
-        *(eka.IAllocator**)a = *(eka.IAllocator**)other;
+        eka.IAllocator* tmp = *(eka.IAllocator**)self;
+        *(eka.IAllocator**)self = *(eka.IAllocator**)other;
         *(eka.IAllocator**)other = tmp;
     }
 
-    internal static void SwapAllocatorRefs(eka.abi_v1_allocator* a, eka.abi_v1_allocator* other)
+    internal static void SwapAllocatorRefs(eka.abi_v1_allocator* self, eka.abi_v1_allocator* other)
     {
-        SwapAllocatorRefs((eka.AllocatorBase*)a, (eka.AllocatorBase*)other);
+        SwapAllocatorRefs((eka.AllocatorBase*)self, (eka.AllocatorBase*)other);
     }
 
-    internal static eka.AllocatorBase* AttachAllocator(eka.AllocatorBase* a, eka.attach_ref_t attach, eka.IAllocator* p)
+    internal static eka.AllocatorBase* AttachAllocator(eka.AllocatorBase* self, eka.attach_ref_t attach, eka.IAllocator* p)
     {
-        *(eka.IAllocator**)a = p;
-        return a;
+        *(eka.IAllocator**)self = p;
+        return self;
     }
 
     internal static eka.IAllocator* ExchangeAllocator(eka.IAllocator** val, eka.IAllocator* newVal)
@@ -556,22 +556,22 @@ internal unsafe partial class Module1
     /// Hands the pointer to the caller and clears the holder, so the holder will not release it
     /// again.
     /// </summary>
-    internal static eka.IAllocator* DetachAllocator(eka.AllocatorBase* a)
+    internal static eka.IAllocator* DetachAllocator(eka.AllocatorBase* self)
     {
-        eka.IAllocator* p = *(eka.IAllocator**)a;
-        *(eka.IAllocator**)a = null;
+        eka.IAllocator* p = *(eka.IAllocator**)self;
+        *(eka.IAllocator**)self = null;
         return p;
     }
 
     /// <summary>
     /// Moves ownership: the source reference becomes null, so only one holder keeps the allocator.
     /// </summary>
-    internal static eka.AllocatorBase* MoveAllocatorRef(eka.AllocatorBase* a, eka.AllocatorBase* p)
+    internal static eka.AllocatorBase* MoveAllocatorRef(eka.AllocatorBase* self, eka.AllocatorBase* p)
     {
         eka.IAllocator* allocator = *(eka.IAllocator**)p;
         *(eka.IAllocator**)p = null;
-        *(eka.IAllocator**)a = allocator;
-        return a;
+        *(eka.IAllocator**)self = allocator;
+        return self;
     }
 
     internal static eka.AllocatorBase* ForwardAllocatorRef(eka.AllocatorBase* _Arg)
@@ -589,9 +589,9 @@ internal unsafe partial class Module1
 
     #region Update progress observer
 
-    internal static void SetManagedObserver(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, IUpdateProgressManagedObserver managedObserver)
+    internal static void SetManagedObserver(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* self, IUpdateProgressManagedObserver managedObserver)
     {
-        SetManagedObserverTarget((msclr.progress_observer_gcroot*)((byte*)a + 36), managedObserver);
+        SetManagedObserverTarget((msclr.progress_observer_gcroot*)((byte*)self + 36), managedObserver);
     }
 
     /// <summary>
@@ -610,69 +610,69 @@ internal unsafe partial class Module1
     /// Only records the code at offset 16; the localization text is ignored and the call always
     /// succeeds.
     /// </summary>
-    internal static int OnLegacyCode(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint legacyResultCode, eka.types.wide_string* defaultLocalization)
+    internal static int OnLegacyCode(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* self, uint legacyResultCode, eka.types.wide_string* defaultLocalization)
     {
-        *(int*)((byte*)a + 16) = (int)legacyResultCode;
+        *(int*)((byte*)self + 16) = (int)legacyResultCode;
         return 0;
     }
 
-    internal static int PublishMessage(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.wide_string* param1, eka.types.wide_string* param2, eka.types.wide_string* defaultLocalization)
+    internal static int PublishMessage(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* self, uint coreCode, eka.types.wide_string* param1, eka.types.wide_string* param2, eka.types.wide_string* defaultLocalization)
     {
         // Converts each native string to managed before calling the observer. The managed call
         // gets the localization first and then the two parameters.
         string second = InteropConvert(*(char**)param2);
         string first = InteropConvert(*(char**)param1);
         string localization = InteropConvert(*(char**)defaultLocalization);
-        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)a + 24)).PublishMessage((int)coreCode, localization, first, second);
+        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)self + 24)).PublishMessage((int)coreCode, localization, first, second);
         return 0;
     }
 
-    internal static int PublishResult(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint coreCode, eka.types.wide_string* defaultLocalization)
+    internal static int PublishResult(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* self, uint coreCode, eka.types.wide_string* defaultLocalization)
     {
         string localization = InteropConvert(*(char**)defaultLocalization);
-        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)a + 24)).PublishResult((int)coreCode, localization);
+        GetManagedObserver((msclr.progress_observer_gcroot*)((byte*)self + 24)).PublishResult((int)coreCode, localization);
         return 0;
     }
 
-    internal static updater.IUpdateProgressObserver* AsProgressObserver(updater.IUpdateProgressObserver* a)
+    internal static updater.IUpdateProgressObserver* AsProgressObserver(updater.IUpdateProgressObserver* self)
     {
-        return a;
+        return self;
     }
 
-    internal static updater.IUpdaterObserver* AsUpdaterObserver(updater.IUpdaterObserver* a)
+    internal static updater.IUpdaterObserver* AsUpdaterObserver(updater.IUpdaterObserver* self)
     {
-        return a;
+        return self;
     }
 
-    internal static updater.legacy.core.ICoreResultCodeObserver* AsCoreResultCodeObserver(updater.legacy.core.ICoreResultCodeObserver* a)
+    internal static updater.legacy.core.ICoreResultCodeObserver* AsCoreResultCodeObserver(updater.legacy.core.ICoreResultCodeObserver* self)
     {
-        return a;
+        return self;
     }
 
-    internal static updater.IInstalledComponentObserver* AsInstalledComponentObserver(updater.IInstalledComponentObserver* a)
+    internal static updater.IInstalledComponentObserver* AsInstalledComponentObserver(updater.IInstalledComponentObserver* self)
     {
-        return a;
+        return self;
     }
 
-    internal static updater.IUpdateJournalObserver* AsUpdateJournalObserver(updater.IUpdateJournalObserver* a)
+    internal static updater.IUpdateJournalObserver* AsUpdateJournalObserver(updater.IUpdateJournalObserver* self)
     {
-        return a;
+        return self;
     }
 
-    internal static int ObserverQueryInterface(eka.UpdateProgressObserverObject* a, uint iid, void** obj)
+    internal static int ObserverQueryInterface(eka.UpdateProgressObserverObject* self, uint iid, void** obj)
     {
-        return ProgressObserverQueryInterface((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)a, iid, obj);
+        return ProgressObserverQueryInterface((Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver*)self, iid, obj);
     }
 
     /// <summary>
     /// The observer answers for the progress observer interface (GetProgressObserverInterfaceId) with its part 12 bytes in;
     /// any other id gives the failure code and a null object.
     /// </summary>
-    internal static int ProgressObserverQueryInterface(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* a, uint iid, void** obj)
+    internal static int ProgressObserverQueryInterface(Enterprise.UpdaterPDK.AI.Interop.UpdateProgressObserver* self, uint iid, void** obj)
     {
         if (iid == GetProgressObserverInterfaceId())
         {
-            *obj = AsProgressObserver((updater.IUpdateProgressObserver*)((byte*)a + 12));
+            *obj = AsProgressObserver((updater.IUpdateProgressObserver*)((byte*)self + 12));
             return 0;
         }
         *obj = null;
@@ -683,12 +683,12 @@ internal unsafe partial class Module1
     /// Reference counting is a no-op and always returns 0, so the observer's lifetime is not
     /// governed by these calls.
     /// </summary>
-    internal static uint ObserverAddRef(eka.UpdateProgressObserverObject* a)
+    internal static uint ObserverAddRef(eka.UpdateProgressObserverObject* self)
     {
         return 0u;
     }
 
-    internal static uint ObserverRelease(eka.UpdateProgressObserverObject* a)
+    internal static uint ObserverRelease(eka.UpdateProgressObserverObject* self)
     {
         return 0u;
     }
@@ -698,15 +698,15 @@ internal unsafe partial class Module1
     #region Statistics
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ToStat(Enterprise.UpdaterPDK.AI.Interop.ProductStatisticsCollector* a, ksn.stat.UntrustedUpdateResultStat* statistics)
+    internal static bool ToStat(Enterprise.UpdaterPDK.AI.Interop.ProductStatisticsCollector* self, ksn.stat.UntrustedUpdateResultStat* statistics)
     {
         // A zero flag at offset 4 means no statistics were collected; the output is left untouched
         // and false is returned.
-        if (*((byte*)a + 4) == 0)
+        if (*((byte*)self + 4) == 0)
         {
             return false;
         }
-        ksn.stat.UntrustedUpdateResultStat* source = (ksn.stat.UntrustedUpdateResultStat*)((byte*)a + 8);
+        ksn.stat.UntrustedUpdateResultStat* source = (ksn.stat.UntrustedUpdateResultStat*)((byte*)self + 8);
         // The three common strings are copy-constructed into statistics, so it is treated as raw
         // storage rather than an existing object.
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)statistics, (ksn.stat.UnstrustedCommonStat*)source);
@@ -734,72 +734,72 @@ internal unsafe partial class Module1
     /// The deleting destructors: the three strings of the common part go first; bit 0 of flags
     /// also frees the record.
     /// </summary>
-    internal static void* DeleteRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* a, uint flags)
+    internal static void* DeleteRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* self, uint flags)
     {
-        return DestroyStat(a, flags, 104u);
+        return DestroyStat(self, flags, 104u);
     }
 
-    internal static void* DeleteResultStat(ksn.stat.UntrustedUpdateResultStat* a, uint flags)
+    internal static void* DeleteResultStat(ksn.stat.UntrustedUpdateResultStat* self, uint flags)
     {
-        return DestroyStat(a, flags, 108u);
+        return DestroyStat(self, flags, 108u);
     }
 
-    internal static void* DeleteCommonStat(ksn.stat.UnstrustedCommonStat* a, uint flags)
+    internal static void* DeleteCommonStat(ksn.stat.UnstrustedCommonStat* self, uint flags)
     {
-        return DestroyStat(a, flags, 96u);
+        return DestroyStat(self, flags, 96u);
     }
 
-    private static void* DestroyStat(void* a, uint flags, uint size)
+    private static void* DestroyStat(void* self, uint flags, uint size)
     {
-        DestroyWideString((eka.types.wide_string*)a);
-        DestroyWideString((eka.types.wide_string*)((byte*)a + 32));
-        DestroyWideString((eka.types.wide_string*)((byte*)a + 64));
+        DestroyWideString((eka.types.wide_string*)self);
+        DestroyWideString((eka.types.wide_string*)((byte*)self + 32));
+        DestroyWideString((eka.types.wide_string*)((byte*)self + 64));
         if ((flags & 1u) != 0u)
         {
-            delete(a, size);
+            delete(self, size);
         }
-        return a;
+        return self;
     }
 
-    internal static ksn.stat.UntrustedUpdateResultStat* CopyConstructResultStat(ksn.stat.UntrustedUpdateResultStat* a, ksn.stat.UntrustedUpdateResultStat* other)
+    internal static ksn.stat.UntrustedUpdateResultStat* CopyConstructResultStat(ksn.stat.UntrustedUpdateResultStat* self, ksn.stat.UntrustedUpdateResultStat* other)
     {
-        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
-        CopyResultFields(other, a);
-        return a;
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)self, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyResultFields(other, self);
+        return self;
     }
 
-    internal static ksn.stat.UntrustedUpdateResultStat* AssignResultStat(ksn.stat.UntrustedUpdateResultStat* a, ksn.stat.UntrustedUpdateResultStat* other)
+    internal static ksn.stat.UntrustedUpdateResultStat* AssignResultStat(ksn.stat.UntrustedUpdateResultStat* self, ksn.stat.UntrustedUpdateResultStat* other)
     {
-        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
-        CopyResultFields(other, a);
-        return a;
+        AssignCommonStat((ksn.stat.UnstrustedCommonStat*)self, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyResultFields(other, self);
+        return self;
     }
 
-    internal static ksn.stat.UnstrustedCommonStat* CopyConstructCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
+    internal static ksn.stat.UnstrustedCommonStat* CopyConstructCommonStat(ksn.stat.UnstrustedCommonStat* self, ksn.stat.UnstrustedCommonStat* other)
     {
         // The common part is three strings of 32 bytes each, at offsets 0, 32 and 64.
-        CopyConstructString((eka.types.wide_string*)a, (eka.types.wide_string*)other);
-        CopyConstructString((eka.types.wide_string*)((byte*)a + 32), (eka.types.wide_string*)((byte*)other + 32));
-        CopyConstructString((eka.types.wide_string*)((byte*)a + 64), (eka.types.wide_string*)((byte*)other + 64));
-        return a;
+        CopyConstructString((eka.types.wide_string*)self, (eka.types.wide_string*)other);
+        CopyConstructString((eka.types.wide_string*)((byte*)self + 32), (eka.types.wide_string*)((byte*)other + 32));
+        CopyConstructString((eka.types.wide_string*)((byte*)self + 64), (eka.types.wide_string*)((byte*)other + 64));
+        return self;
     }
 
     /// <summary>
     /// Assignment form of CopyConstructCommonStat; the target strings must already be constructed.
     /// </summary>
-    internal static ksn.stat.UnstrustedCommonStat* AssignCommonStat(ksn.stat.UnstrustedCommonStat* a, ksn.stat.UnstrustedCommonStat* other)
+    internal static ksn.stat.UnstrustedCommonStat* AssignCommonStat(ksn.stat.UnstrustedCommonStat* self, ksn.stat.UnstrustedCommonStat* other)
     {
-        CopyAssignString((eka.types.wide_string*)a, (eka.types.wide_string*)other);
-        CopyAssignString((eka.types.wide_string*)((byte*)a + 32), (eka.types.wide_string*)((byte*)other + 32));
-        CopyAssignString((eka.types.wide_string*)((byte*)a + 64), (eka.types.wide_string*)((byte*)other + 64));
-        return a;
+        CopyAssignString((eka.types.wide_string*)self, (eka.types.wide_string*)other);
+        CopyAssignString((eka.types.wide_string*)((byte*)self + 32), (eka.types.wide_string*)((byte*)other + 32));
+        CopyAssignString((eka.types.wide_string*)((byte*)self + 64), (eka.types.wide_string*)((byte*)other + 64));
+        return self;
     }
 
-    internal static ksn.stat.UntrustedUpdateRollbackStat* CopyConstructRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* a, ksn.stat.UntrustedUpdateRollbackStat* other)
+    internal static ksn.stat.UntrustedUpdateRollbackStat* CopyConstructRollbackStat(ksn.stat.UntrustedUpdateRollbackStat* self, ksn.stat.UntrustedUpdateRollbackStat* other)
     {
-        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)a, (ksn.stat.UnstrustedCommonStat*)other);
-        CopyRollbackFields(other, a);
-        return a;
+        CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)self, (ksn.stat.UnstrustedCommonStat*)other);
+        CopyRollbackFields(other, self);
+        return self;
     }
 
     /// <summary>
@@ -835,20 +835,20 @@ internal unsafe partial class Module1
     /// Serializer hooks take the source before the target as well.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool RollbackStatSerializerAssign(eka.RollbackStatTraits* a, void* from, void* to)
+    internal static bool RollbackStatSerializerAssign(eka.RollbackStatTraits* self, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyRollbackFields(from, to);
         return true;
     }
 
-    internal static void RollbackStatSerializerCopy(eka.RollbackStatTraits* a, void* from, void* to)
+    internal static void RollbackStatSerializerCopy(eka.RollbackStatTraits* self, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyRollbackFields(from, to);
     }
 
-    internal static void RollbackStatSerializerDestroy(eka.RollbackStatTraits* a, void* obj)
+    internal static void RollbackStatSerializerDestroy(eka.RollbackStatTraits* self, void* obj)
     {
         DeleteRollbackStat((ksn.stat.UntrustedUpdateRollbackStat*)obj, 0u);
     }
@@ -864,20 +864,20 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ResultStatSerializerAssign(eka.ResultStatTraits* a, void* from, void* to)
+    internal static bool ResultStatSerializerAssign(eka.ResultStatTraits* self, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyResultFields(from, to);
         return true;
     }
 
-    internal static void ResultStatSerializerCopy(eka.ResultStatTraits* a, void* from, void* to)
+    internal static void ResultStatSerializerCopy(eka.ResultStatTraits* self, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         CopyResultFields(from, to);
     }
 
-    internal static void ResultStatSerializerDestroy(eka.ResultStatTraits* a, void* obj)
+    internal static void ResultStatSerializerDestroy(eka.ResultStatTraits* self, void* obj)
     {
         DeleteResultStat((ksn.stat.UntrustedUpdateResultStat*)obj, 0u);
     }
@@ -888,18 +888,18 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool CommonStatSerializerAssign(eka.CommonStatTraits* a, void* from, void* to)
+    internal static bool CommonStatSerializerAssign(eka.CommonStatTraits* self, void* from, void* to)
     {
         AssignCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
         return true;
     }
 
-    internal static void CommonStatSerializerCopy(eka.CommonStatTraits* a, void* from, void* to)
+    internal static void CommonStatSerializerCopy(eka.CommonStatTraits* self, void* from, void* to)
     {
         CopyConstructCommonStat((ksn.stat.UnstrustedCommonStat*)to, (ksn.stat.UnstrustedCommonStat*)from);
     }
 
-    internal static void CommonStatSerializerDestroy(eka.CommonStatTraits* a, void* obj)
+    internal static void CommonStatSerializerDestroy(eka.CommonStatTraits* self, void* obj)
     {
         DeleteCommonStat((ksn.stat.UnstrustedCommonStat*)obj, 0u);
     }
@@ -908,105 +908,105 @@ internal unsafe partial class Module1
 
     #region Tasks
 
-    internal static void DestructUpdateTask(Enterprise.UpdaterPDK.AI.Interop.UpdateTask* a)
+    internal static void DestructUpdateTask(Enterprise.UpdaterPDK.AI.Interop.UpdateTask* self)
     {
-        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self);
     }
 
-    internal static void DestructVerificationTask(Enterprise.UpdaterPDK.AI.Interop.VerificationTask* a)
+    internal static void DestructVerificationTask(Enterprise.UpdaterPDK.AI.Interop.VerificationTask* self)
     {
-        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self);
     }
 
-    internal static void DestructGetBlacklistsTask(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* a)
+    internal static void DestructGetBlacklistsTask(Enterprise.UpdaterPDK.AI.Interop.GetBlacklistsTask* self)
     {
-        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)a);
+        DestructUpdaterTask((Enterprise.UpdaterPDK.AI.Interop.UpdaterTask*)self);
     }
 
     #endregion
 
     #region Service pointers
 
-    internal static ksn.IKsnStatSender* GetStatSender(eka.StatSenderHolder* a)
+    internal static ksn.IKsnStatSender* GetStatSender(eka.StatSenderHolder* self)
     {
-        return *(ksn.IKsnStatSender**)a;
+        return *(ksn.IKsnStatSender**)self;
     }
 
-    internal static ksn.IKsnStatSender** GetStatSenderAddress(eka.StatSenderHolder* a)
+    internal static ksn.IKsnStatSender** GetStatSenderAddress(eka.StatSenderHolder* self)
     {
-        return (ksn.IKsnStatSender**)a;
+        return (ksn.IKsnStatSender**)self;
     }
 
-    internal static eka.StatSenderHolder* InitStatSenderPtr(eka.StatSenderHolder* a)
+    internal static eka.StatSenderHolder* InitStatSenderPtr(eka.StatSenderHolder* self)
     {
-        *(void**)a = null;
-        return a;
+        *(void**)self = null;
+        return self;
     }
 
-    internal static ksn.IKsnSendInfoUpdater* GetSendInfoUpdater(eka.SendInfoUpdaterHolder* a)
+    internal static ksn.IKsnSendInfoUpdater* GetSendInfoUpdater(eka.SendInfoUpdaterHolder* self)
     {
-        return *(ksn.IKsnSendInfoUpdater**)a;
+        return *(ksn.IKsnSendInfoUpdater**)self;
     }
 
-    internal static ksn.IKsnSendInfoUpdater** GetSendInfoUpdaterAddress(eka.SendInfoUpdaterHolder* a)
+    internal static ksn.IKsnSendInfoUpdater** GetSendInfoUpdaterAddress(eka.SendInfoUpdaterHolder* self)
     {
-        return (ksn.IKsnSendInfoUpdater**)a;
+        return (ksn.IKsnSendInfoUpdater**)self;
     }
 
-    internal static eka.SendInfoUpdaterHolder* InitSendInfoUpdaterPtr(eka.SendInfoUpdaterHolder* a)
+    internal static eka.SendInfoUpdaterHolder* InitSendInfoUpdaterPtr(eka.SendInfoUpdaterHolder* self)
     {
-        *(void**)a = null;
-        return a;
+        *(void**)self = null;
+        return self;
     }
 
-    internal static ksn.IKsnStatSenderEx* GetStatSenderEx(eka.StatSenderExHolder* a)
+    internal static ksn.IKsnStatSenderEx* GetStatSenderEx(eka.StatSenderExHolder* self)
     {
-        return *(ksn.IKsnStatSenderEx**)a;
+        return *(ksn.IKsnStatSenderEx**)self;
     }
 
-    internal static ksn.IKsnStatSenderEx** GetStatSenderExAddress(eka.StatSenderExHolder* a)
+    internal static ksn.IKsnStatSenderEx** GetStatSenderExAddress(eka.StatSenderExHolder* self)
     {
-        return (ksn.IKsnStatSenderEx**)a;
+        return (ksn.IKsnStatSenderEx**)self;
     }
 
-    internal static ksn.IKsnStatSenderEx* PeekStatSenderEx(eka.StatSenderExHolder* a)
+    internal static ksn.IKsnStatSenderEx* PeekStatSenderEx(eka.StatSenderExHolder* self)
     {
-        return *(ksn.IKsnStatSenderEx**)a;
+        return *(ksn.IKsnStatSenderEx**)self;
     }
 
-    internal static eka.StatSenderExHolder* InitStatSenderExPtr(eka.StatSenderExHolder* a)
+    internal static eka.StatSenderExHolder* InitStatSenderExPtr(eka.StatSenderExHolder* self)
     {
-        *(void**)a = null;
-        return a;
+        *(void**)self = null;
+        return self;
     }
 
-    internal static ksn.IKsnStatSender* StatSenderValue(eka.StatSenderHolder* a)
+    internal static ksn.IKsnStatSender* StatSenderValue(eka.StatSenderHolder* self)
     {
-        return *(ksn.IKsnStatSender**)a;
+        return *(ksn.IKsnStatSender**)self;
     }
 
-    internal static ksn.IKsnSendInfoUpdater* SendInfoUpdaterValue(eka.SendInfoUpdaterHolder* a)
+    internal static ksn.IKsnSendInfoUpdater* SendInfoUpdaterValue(eka.SendInfoUpdaterHolder* self)
     {
-        return *(ksn.IKsnSendInfoUpdater**)a;
+        return *(ksn.IKsnSendInfoUpdater**)self;
     }
 
-    internal static ksn.IKsnStatSenderEx* StatSenderExValue(eka.StatSenderExHolder* a)
+    internal static ksn.IKsnStatSenderEx* StatSenderExValue(eka.StatSenderExHolder* self)
     {
-        return *(ksn.IKsnStatSenderEx**)a;
+        return *(ksn.IKsnStatSenderEx**)self;
     }
 
-    internal static eka.ServiceLocatorHolder* InitServiceLocatorHolder(eka.ServiceLocatorHolder* a, eka.IServiceLocator* sl)
+    internal static eka.ServiceLocatorHolder* InitServiceLocatorHolder(eka.ServiceLocatorHolder* self, eka.IServiceLocator* sl)
     {
-        SetStrategyServiceLocator((eka.ServiceStrategy*)a, sl);
-        return a;
+        SetStrategyServiceLocator((eka.ServiceStrategy*)self, sl);
+        return self;
     }
 
-    internal static int ServiceHolderStatus(eka.ServiceLocatorHolder* a)
+    internal static int ServiceHolderStatus(eka.ServiceLocatorHolder* self)
     {
         return 0;
     }
 
-    internal static void ServiceHolderCleanup(eka.ServiceLocatorHolder* a)
+    internal static void ServiceHolderCleanup(eka.ServiceLocatorHolder* self)
     {
     }
 
@@ -1019,79 +1019,79 @@ internal unsafe partial class Module1
     /// called.
     /// </summary>
     [SecuritySafeCritical]
-    internal static IUpdateProgressManagedObserver GetManagedObserver(msclr.progress_observer_gcroot* a)
+    internal static IUpdateProgressManagedObserver GetManagedObserver(msclr.progress_observer_gcroot* self)
     {
-        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)self));
         return (IUpdateProgressManagedObserver)gch.Target;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static msclr.progress_observer_gcroot* SetManagedObserverTarget(msclr.progress_observer_gcroot* a, IUpdateProgressManagedObserver t)
+    internal static msclr.progress_observer_gcroot* SetManagedObserverTarget(msclr.progress_observer_gcroot* self, IUpdateProgressManagedObserver t)
     {
         // Retargets the existing handle instead of allocating a new one, so the slot keeps the
         // same pointer.
-        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)self));
         gch.Target = t;
-        return a;
+        return self;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void FreeManagedObserverHandle(msclr.progress_observer_gcroot* a)
+    internal static void FreeManagedObserverHandle(msclr.progress_observer_gcroot* self)
     {
         // Frees the handle and clears the slot so it cannot be freed or read twice.
-        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)self));
         gch.Free();
-        *(void**)a = null;
+        *(void**)self = null;
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static msclr.progress_observer_gcroot* AllocManagedObserverHandle(msclr.progress_observer_gcroot* a)
+    internal static msclr.progress_observer_gcroot* AllocManagedObserverHandle(msclr.progress_observer_gcroot* self)
     {
         // Allocates a handle with no target yet; SetManagedObserverTarget fills it in later.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(void**)a = handle.ToPointer();
-        return a;
+        *(void**)self = handle.ToPointer();
+        return self;
     }
 
     [SecuritySafeCritical]
-    internal static List<string> GetStringList(msclr.string_list_gcroot* a)
+    internal static List<string> GetStringList(msclr.string_list_gcroot* self)
     {
-        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)self));
         return (List<string>)gch.Target;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void FreeStringListHandle(msclr.string_list_gcroot* a)
+    internal static void FreeStringListHandle(msclr.string_list_gcroot* self)
     {
-        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
+        GCHandle gch = GCHandle.FromIntPtr(new IntPtr(*(void**)self));
         gch.Free();
-        *(void**)a = null;
+        *(void**)self = null;
     }
 
-    internal static msclr.string_list_gcroot* AllocStringListHandle(msclr.string_list_gcroot* a, List<string> t)
+    internal static msclr.string_list_gcroot* AllocStringListHandle(msclr.string_list_gcroot* self, List<string> t)
     {
         // Keeps the list reachable by the GC until FreeStringListHandle releases it.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(t));
-        *(void**)a = handle.ToPointer();
-        return a;
+        *(void**)self = handle.ToPointer();
+        return self;
     }
 
     #endregion
 
     #region File info range
 
-    internal static updater.FileInfo* FileInfoEnd(eka.types.file_info_vector* a)
+    internal static updater.FileInfo* FileInfoEnd(eka.types.file_info_vector* self)
     {
-        return *(updater.FileInfo**)((byte*)a + 4);
+        return *(updater.FileInfo**)((byte*)self + 4);
     }
 
-    internal static updater.FileInfo* FileInfoBegin(eka.types.file_info_vector* a)
+    internal static updater.FileInfo* FileInfoBegin(eka.types.file_info_vector* self)
     {
-        return *(updater.FileInfo**)a;
+        return *(updater.FileInfo**)self;
     }
 
     #endregion
@@ -1128,12 +1128,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// The object owns the wide string at offset 8.
     /// </summary>
-    internal static void DestroyInstance(eka.RefCountedStringObject* a)
+    internal static void DestroyInstance(eka.RefCountedStringObject* self)
     {
-        DestroyWideString((eka.types.wide_string*)((byte*)a + 8));
+        DestroyWideString((eka.types.wide_string*)((byte*)self + 8));
     }
 
-    internal static void InstanceNoOp(eka.RefCountedStringObject* a)
+    internal static void InstanceNoOp(eka.RefCountedStringObject* self)
     {
     }
 
@@ -1141,14 +1141,14 @@ internal unsafe partial class Module1
     /// Always runs DestroyInstance; memory is released only when bit 0 of flags is set, so 0 destroys in place
     /// and 1 also deletes.
     /// </summary>
-    internal static void* ScalarDeletingDestructor(eka.RefCountedStringObject* a, uint flags)
+    internal static void* ScalarDeletingDestructor(eka.RefCountedStringObject* self, uint flags)
     {
-        DestroyInstance(a);
+        DestroyInstance(self);
         if ((flags & 1u) != 0u)
         {
-            delete(a, 40u);
+            delete(self, 40u);
         }
-        return a;
+        return self;
     }
 
     #endregion
@@ -1172,17 +1172,17 @@ internal unsafe partial class Module1
     /// The base at offset 8 is first set to 10 and then to 16, so the value is formatted as
     /// hexadecimal.
     /// </summary>
-    internal static eka.stream.formatted_uint* InitHexFormat(eka.stream.formatted_uint* a, uint value)
+    internal static eka.stream.formatted_uint* InitHexFormat(eka.stream.formatted_uint* self, uint value)
     {
-        *(int*)a = (int)value;
-        *(int*)((byte*)a + 4) = 0;
-        *(int*)((byte*)a + 8) = 10;
-        *(int*)((byte*)a + 12) = -1;
-        *(int*)((byte*)a + 16) = 1;
-        *(int*)((byte*)a + 20) = 32;
-        *(sbyte*)((byte*)a + 24) = 0;
-        *(int*)((byte*)a + 8) = 16;
-        return a;
+        *(int*)self = (int)value;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 10;
+        *(int*)((byte*)self + 12) = -1;
+        *(int*)((byte*)self + 16) = 1;
+        *(int*)((byte*)self + 20) = 32;
+        *(sbyte*)((byte*)self + 24) = 0;
+        *(int*)((byte*)self + 8) = 16;
+        return self;
     }
 
     /// <summary>
